@@ -1,0 +1,10 @@
+namespace norletro.EBus.Events.PLCEvents.WriteEvents
+{
+    /// <summary>
+    /// The value goes unchanged into holding register 11.
+    /// </summary>
+    internal class PLCTargetPressureChangedEvent
+    {
+        public short targetPressure;
+    }
+}

@@ -1,0 +1,13 @@
+namespace norletro.EBus.Events.UserInputEvents
+{
+    /// <summary>
+    /// Has no payload. The event type alone is the message.
+    /// </summary>
+    class EnterEvent
+    {
+        public EnterEvent()
+        {
+
+        }
+    }
+}
