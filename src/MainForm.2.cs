@@ -1,6 +1,5 @@
 using CristiPotlog.ChartControl;
 using norletro.Classes;
-using norletro.Classes.BooUtil;
 using norletro.Classes.Utilities;
 using System;
 using System.Data;

@@ -16,7 +16,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using Tulpep.NotificationWindow;
 using ZedGraph;
 
 namespace norletro

@@ -10,12 +10,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using CodesysNetVars;
 using norletro.Classes;
-using norletro.Classes.PlcCommunications;
 using norletro.Classes.Utilities;
 using norletro.EBus;
 using norletro.EBus.Events.PLCEvents;
 using norletro.EBus.Events.PLCEvents.ReadEvents;
-using norletro.HiddenForms;
 
 namespace norletro
 {

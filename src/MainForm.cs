@@ -14,8 +14,6 @@ using System.Data.OleDb;
 using System.Reflection;
 using norletro.Classes;
 
-using Tulpep.NotificationWindow;
-using DBAbstracter;
 using System.IO.Ports;
 
 
@@ -24,14 +22,10 @@ using ToolTipIcon = System.Windows.Forms.ToolTipIcon;
 using System.Drawing.Printing;
 
 using norletro.EBus;
-using norletro.HiddenForms;
 using CodesysNetVars;
 using norletro.PLC;
-using CristiPotlog.Utils;
-using CristiPotlog.Other;
 using ZedGraph;
 using norletro.Classes.MVVM;
-using ExtendedControls;
 using CristiPotlog.ChartControl;
 using norletro.Classes.Utilities;
 

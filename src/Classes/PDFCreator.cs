@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.IO;
-using norletro.DataModel.Entities;
 
 namespace norletro.Classes
 {
@@ -86,7 +85,7 @@ namespace norletro.Classes
             // The path is the folder plus the language name plus ".xml", for example
             // "Settings\Languages\English.xml" with the default settings. The folder string
             // therefore has to end with a separator.
-            string xmlFile = Utilities.BooUtil.Settings.LanguageFolder + Utilities.BooUtil.Settings.Language + ".xml";
+            string xmlFile = BooUtil.Settings.LanguageFolder + BooUtil.Settings.Language + ".xml";
             Language aLanguage = Language.Load(xmlFile);
 
             this.word_dalisAmiri = aLanguage.dalis_amiri;

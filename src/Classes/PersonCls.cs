@@ -1,4 +1,3 @@
-using norletro.Classes.Database;
 using System;
 
 namespace norletro.Classes

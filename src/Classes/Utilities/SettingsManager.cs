@@ -3,7 +3,6 @@ using norletro.EBus.Events.GeneralEvents;
 using norletro.EBus;
 using System;
 using System.Text;
-using norletro.Classes.Report;
 using System.IO;
 using System.Windows.Forms;
 using norletro.Classes.Utilities.Base.Json;

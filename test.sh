@@ -1,0 +1,20 @@
+#!/usr/bin/env bash
+# Builds Norletro and its tests, then runs the tests under Mono (and Xvfb for the windows).
+# Installs the Debian packages it needs when they are missing.
+set -u
+cd "$(dirname "$0")"
+. ./scripts/env.sh
+
+dotnet build tests/norletro.Tests.csproj -nologo -v q -c Release || exit 1
+
+log=$(mktemp)
+mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
+    tests/bin/Release/net48/norletro.Tests.dll -noappdomain -parallel none "$@" 2>&1 | tee "$log"
+rc=${PIPESTATUS[0]}
+total=$(grep -oE 'Total: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+')
+failed=$(grep -oE 'Failed: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+')
+errors=$(grep -oE 'Errors: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+')
+rm -f "$log"
+failed=$(( ${failed:-0} + ${errors:-0} ))
+echo "$(( ${total:-0} - failed )) passed, $failed failed"
+[ "$rc" -eq 0 ] && [ -n "${total:-}" ]
