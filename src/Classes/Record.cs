@@ -161,7 +161,7 @@ namespace norletro.Classes
             string insertQuery = "INSERT INTO doneprofile_datas(doneprofileID,zTime,PressureMC,TempratureMC,OxygenMC,NemMC)" +
                 "VALUES(@doneprofileID,@zTime,@PressureMC,@TempratureMC,@OxygenMC,@NemMC)";
 
-            using (OleDbConnection conn = new OleDbConnection(Settings.Default.dbConnectionString))
+            using (OleDbConnection conn = new OleDbConnection(Properties.Settings.Default.dbConnectionString))
             {
                 using (OleDbCommand cmd = new OleDbCommand(insertQuery, conn))
                 {
@@ -192,7 +192,7 @@ namespace norletro.Classes
         public static int createTempProfileID(int profileID, String profileName)
         {
             int returnValue = -1;
-            using (OleDbConnection conn = new OleDbConnection(Settings.Default.dbConnectionString))
+            using (OleDbConnection conn = new OleDbConnection(Properties.Settings.Default.dbConnectionString))
             {
                 if (!(conn.State == ConnectionState.Open))
                 {
@@ -231,7 +231,7 @@ namespace norletro.Classes
         {
             List<personDet> personList = null;
 
-            using (OleDbConnection conn = new OleDbConnection(Settings.Default.dbConnectionString))
+            using (OleDbConnection conn = new OleDbConnection(Properties.Settings.Default.dbConnectionString))
             {
                 String query = "SELECT  doneprofile_patients.personID, doneprofile_patients.personType, doneprofile_patients.doneprofileID FROM doneprofile_patients WHERE doneprofileID = @profileID;";
 
@@ -298,7 +298,7 @@ namespace norletro.Classes
 
         public void getPersonInformation()
         {
-            using (OleDbConnection conn = new OleDbConnection(Settings.Default.dbConnectionString))
+            using (OleDbConnection conn = new OleDbConnection(Properties.Settings.Default.dbConnectionString))
             {
                 if (conn.State != ConnectionState.Open) conn.Open();
                 string sql = "SELECT FirstName, SurName FROM patient WHERE ID = @ID";
@@ -322,7 +322,7 @@ namespace norletro.Classes
 
         public void getPersonTypeName()
         {
-            using (OleDbConnection conn = new OleDbConnection(Settings.Default.dbConnectionString))
+            using (OleDbConnection conn = new OleDbConnection(Properties.Settings.Default.dbConnectionString))
             {
                 if (conn.State != ConnectionState.Open) conn.Open();
 
