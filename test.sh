@@ -6,6 +6,7 @@ cd "$(dirname "$0")"
 . ./scripts/env.sh
 
 dotnet build tests/norletro.Tests.csproj -nologo -v q -c Release || exit 1
+dotnet build stubs/PlcStandIn/PlcStandIn.csproj -nologo -v q -c Release || exit 1
 
 log=$(mktemp)
 mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \

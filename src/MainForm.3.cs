@@ -413,8 +413,8 @@ namespace norletro
                 EventBus.Instance.Subscribe<DeviationEvent>(EventBus.EventBusChannelKeys.GENERAL_CHANNEL, onDeviationEvent);
                 // The read and write threads are started only after all subscriptions are in
                 // place, so the first readings already reach their handlers.
-                newPlcUtility.startThreads();
                 newPlcUtility.StartReadWrite();
+                newPlcUtility.startThreads();
             }
             catch
             {

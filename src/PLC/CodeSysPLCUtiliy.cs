@@ -29,7 +29,7 @@ namespace norletro.PLC
         /// </summary>
         PLCReadDatas plcReadedDatas;
 
-        private  string plcIP = "192.168.1.2";
+        private  string plcIP = Properties.Settings.Default.plcIP;
         private  int plcPort = 1203;
         private  int CobID_r = 2;
 
@@ -206,6 +206,9 @@ namespace norletro.PLC
 
             this.plcThread = new Thread(this.ReadValuesFromPLC);
             this.plcThread2 = new Thread(this.WriteValuesToPLC);
+            // Background threads, so they end with the program: nothing stops the loops at exit.
+            this.plcThread.IsBackground = true;
+            this.plcThread2.IsBackground = true;
             // Only the read thread starts here. The write thread starts from the first read pass.
             this.plcThread.Start();
         }
@@ -237,8 +240,8 @@ namespace norletro.PLC
                 // plcReadedDatas.
                 eventBus.Publish(EBus.EventBus.EventBusChannelKeys.PLC_READ_CHANNEL, data);
 
-                // Called on every pass. The writer only starts while it is not alive, so in
-                // practice it starts on the first pass.
+                // Called on every pass. The writer only starts while it is not alive and writing is
+                // on, so it starts on the first pass and not again once StartReadWrite stopped it.
                 StartWriteThread();
             }
         }
@@ -246,7 +249,7 @@ namespace norletro.PLC
 
         private void StartWriteThread()
         {
-            if (!this.plcThread2.IsAlive)
+            if (!this.plcThread2.IsAlive && this.isWriteStarted)
             {
                 this.plcThread2.Start();
             }
