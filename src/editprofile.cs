@@ -127,7 +127,7 @@ namespace norletro
             profileGridView.Columns[0].HeaderText = Classes.Utilities.MonoResourceManager.Instance.Rm.GetString("Pressure");
             // The rate header is built from two resource strings, for example "fsw / min" style
             // text.
-            profileGridView.Columns[1].HeaderText = Classes.Utilities.MonoResourceManager.Instance.Rm.GetString("fsw") + " / " +
+            profileGridView.Columns[1].HeaderText = Classes.Utilities.MonoResourceManager.Instance.Rm.GetString("Fsw") + " / " +
             Classes.Utilities.MonoResourceManager.Instance.Rm.GetString("MinuteShort");
             profileGridView.Columns[2].HeaderText = Classes.Utilities.MonoResourceManager.Instance.Rm.GetString("Time");
         }
