@@ -8,9 +8,11 @@ cd "$(dirname "$0")"
 dotnet build tests/norletro.Tests.csproj -nologo -v q -c Release || exit 1
 dotnet build stubs/PlcStandIn/PlcStandIn.csproj -nologo -v q -c Release || exit 1
 
+# The runner runs from the tests' folder, so that is the program's base directory (Settings\ beside it).
+out=tests/bin/Release/net48
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* $out/
 log=$(mktemp)
-mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
-    tests/bin/Release/net48/norletro.Tests.dll -noappdomain -parallel none "$@" 2>&1 | tee "$log"
+mono $out/xunit.console.exe $out/norletro.Tests.dll -noappdomain -parallel none "$@" 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
 total=$(grep -oE 'Total: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+')
 failed=$(grep -oE 'Failed: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+')

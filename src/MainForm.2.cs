@@ -152,6 +152,13 @@ namespace norletro
 
             lblError.DataBindings.Add("Text", _mainFormVModel, "HighDeviationTxt", false, updateMode);
 
+            // Mono's bindings follow only "<Property>Changed" events, not INotifyPropertyChanged, so
+            // each change is read into the controls bound to that property.
+            _mainFormVModel.PropertyChanged += (s, e) =>
+            {
+                foreach (Binding b in BindingContext[_mainFormVModel].Bindings)
+                    if (b.BindingMemberInfo.BindingField == e.PropertyName) b.ReadValue();
+            };
         }
         /// <summary>
         /// Marshals an action onto the UI thread that owns AB_basinc. Invoke is synchronous: the
@@ -821,10 +828,10 @@ namespace norletro
 
             // Units come from Settings, not from the language resources, so they stay the same in
             // every language.
-            pressureUnitLbl1.Text = Settings.PressureUnit;
-            pressureUnitLbl2.Text = Settings.PressureUnit;
-            pressureUnitLbl3.Text = Settings.PressureUnit;
-            pressureUnitLbl4.Text = Settings.PressureUnit;
+            pressureUnitLbl1.Text = BooUtil.Settings.PressureUnit;
+            pressureUnitLbl2.Text = BooUtil.Settings.PressureUnit;
+            pressureUnitLbl3.Text = BooUtil.Settings.PressureUnit;
+            pressureUnitLbl4.Text = BooUtil.Settings.PressureUnit;
         }
 
         /// <summary>

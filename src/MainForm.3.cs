@@ -22,8 +22,6 @@ namespace norletro
 {
     public partial class MainForm : Form
     {
-        public static int ActiveStepNumber;
-
         private void printPdfFileForTreatment(bool openFile)
         {
             PersonCls dalisAmiri = null;
@@ -82,15 +80,15 @@ namespace norletro
                 // The full profile graph image is taken before the oxygen and temperature graphs
                 // are redrawn, so its content is unaffected by that redraw.
                 Bitmap graphImg = fullProfileGraph.GraphPane.GetImage();
-                pdfMaker.setLogo(iTextSharp.text.Image.GetInstance(Properties.Resources.sdgo, ImageFormat.Png));
-                pdfMaker.setGraphImage(iTextSharp.text.Image.GetInstance(graphImg, ImageFormat.Bmp));
+                pdfMaker.setLogo(pdfImage(Properties.Resources.sdgo, ImageFormat.Png));
+                pdfMaker.setGraphImage(pdfImage(graphImg, ImageFormat.Bmp));
                 // The oxygen and temperature graphs are redrawn before their images are read, so
                 // the report holds their current state. Index 0 of the returned array is used as
                 // the temperature image and index 1 as the oxygen image.
                 ZGraph_AnlikSicaklikOksijeniGrafizeEt();
                 Bitmap[] oxyTempImages = getOxyTempGraphs();
-                pdfMaker.setTempGraphImage(iTextSharp.text.Image.GetInstance(oxyTempImages[0], ImageFormat.Bmp));
-                pdfMaker.setO2GraphImage(iTextSharp.text.Image.GetInstance(oxyTempImages[1], ImageFormat.Bmp));
+                pdfMaker.setTempGraphImage(pdfImage(oxyTempImages[0], ImageFormat.Bmp));
+                pdfMaker.setO2GraphImage(pdfImage(oxyTempImages[1], ImageFormat.Bmp));
                 pdfMaker.setTedaviProfil(loadedProfileName);
                 // The mission time label is used both as the treatment duration and as the surface
                 // arrival time, so both fields show the same text.
@@ -128,6 +126,18 @@ namespace norletro
                 MessageBox.Show("Bilinmeyen bir sebepten dolayı klasör oluşturulamıyor. Rapor Oluşturulamıyor.", "Hata", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
+        }
+
+        /// <summary>
+        /// iTextSharp takes an image as the bytes of the image saved in the given format.
+        /// </summary>
+        private static iTextSharp.text.Image pdfImage(System.Drawing.Image img, ImageFormat format)
+        {
+            using (var ms = new System.IO.MemoryStream())
+            {
+                img.Save(ms, format);
+                return iTextSharp.text.Image.GetInstance(ms.ToArray());
+            }
         }
 
         /// <summary>  
@@ -616,6 +626,13 @@ namespace norletro
 
         private void onAutomationStatusChanged(AutomationStatusChangedEvent statusData)
         {
+            // The status arrives on the controller's read thread; the tray balloon must be shown
+            // from the UI thread.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<AutomationStatusChangedEvent>(onAutomationStatusChanged), statusData);
+                return;
+            }
             // 1 ise otomatik - 2 ise manuel
             if (statusData.AutomationStatus) { panelDurum = 1; }
             else { panelDurum = 2; }

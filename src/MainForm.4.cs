@@ -539,6 +539,8 @@ namespace norletro
 
                     Thread.Sleep(1000);
                     unregisterAllHotKeys();
+                    // The tray icon goes with the window; one left shown makes Mono fail at exit.
+                    notifyIcon1.Visible = false;
                 }
             }
         }

@@ -21,7 +21,7 @@ namespace norletro
     {
         #region beginring 
         #region Fields
-        enum DivingMode { NONE, COMPRESING, WAITING, DECOMPRESING }
+        enum DivingMode { NONE, COMPRESING, WAITING, DECOMPRESING, SURFACING }
         #endregion
 
         #region Methods 
@@ -48,8 +48,6 @@ namespace norletro
             plc_derinlik2 = Convert.ToInt32(Convert.ToDouble(deger2[2].ToString()));
         }
 
-        public static int ActiveStepNumber;
-
         public void SISTEM_CANCEL()
         {
             //stop button setEnable(false)
@@ -65,7 +63,6 @@ namespace norletro
             SecilenProfilGorevZamani = DateTime.MinValue;
             SecilenProfilCalismaSuresi = DateTime.MinValue;
             selProfileRecordValues = false;
-            profileDataList = null;
             Logger.writeLog(LogFilePath, "System Cancel");
             _mainFormVModel.UpdateSystemStatusUI(lblStatus_sistem_duruyor);
             basladimi = false;
@@ -326,7 +323,7 @@ namespace norletro
 
         private void kişiAtaToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (Application.OpenForms["EditPatients"] is EnteredPatients)
+            if (Application.OpenForms["EditPatients"] is EditPatients)
             {
                 EditPatients formu = Application.OpenForms["EditPatients"] as EditPatients;
                 formu.BringToFront();

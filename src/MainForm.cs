@@ -59,7 +59,7 @@ namespace norletro
             // treatment is running.
             if (id == 1414)
             {
-                LoadedProfileDatas frm = new LoadedProfileDatas(yuklenenProfilVerileri);
+                YuklenenVeriler_Dev frm = new YuklenenVeriler_Dev(yuklenenProfilVerileri, ActiveStepNumber);
                 frm.Show();
             }
 
@@ -281,7 +281,6 @@ namespace norletro
 
         private bool selProfileStop = false;
         private bool selProfileRecordValues = false;
-        private BooProfileDataList profileDataList = null;
 
 
         private double setDegeri = 0;
@@ -314,6 +313,8 @@ namespace norletro
         private int toplamAdimSayisi = 0;
         private string loadedProfileName = "";
         private int AnaBolmeSetDerinlikHam;
+        private int AnaBolmeDerinlikPVham;
+        private int AktifAdimKalanSurePV;
         private float fact;
         private decimal AnaBolmeSetDerinlikIslenmis;
         public string LogFilePath = "";

@@ -48,6 +48,10 @@ namespace norletro.Classes
 
         public static void writeLog(string logFile, string text)
         {
+            // Until a treatment has created its log file (LogFilePath is still "") there is
+            // nowhere to write.
+            if (string.IsNullOrEmpty(logFile))
+                return;
             File.AppendAllText(logFile, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + text + Environment.NewLine);
         }
     }

@@ -211,9 +211,9 @@ namespace norletro.Classes
         public bool createPDF(String fileName) 
         {
             // IDENTITY_H with embedding writes the glyphs as Unicode, so Turkish letters render
-            // without a code page. The font path is fixed to the Windows fonts folder, and
-            // CreateFont throws if arial.ttf is not found there.
-            BaseFont baseFontAverageNormal = BaseFont.CreateFont(@"C:\windows\fonts\arial.ttf", BaseFont.IDENTITY_H, true);
+            // without a code page. The font comes from the system fonts folder, and CreateFont
+            // throws if arial.ttf is not found there.
+            BaseFont baseFontAverageNormal = BaseFont.CreateFont(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "arial.ttf"), BaseFont.IDENTITY_H, true);
             // Both fonts are bold at 10 points, so the "Normal" font looks the same as the bold
             // one.
             Font fontAverageTimesNormal = new Font(baseFontAverageNormal, 10, Font.BOLD);

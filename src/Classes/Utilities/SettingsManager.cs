@@ -20,7 +20,7 @@ namespace norletro.Classes.Utilities
         /// The default unit comes from a resource string and has to match one that FactorManager
         /// knows, or the factor becomes 0.
         /// </summary>
-        public string unit = Classes.MonoResourceManager.Instance.Rm.GetString("Fsw");
+        public string unit = MonoResourceManager.Instance.Rm.GetString("Fsw");
         public bool simmode = false;
 
         public SettingsData() { }
