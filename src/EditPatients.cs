@@ -93,7 +93,7 @@ namespace norletro
             groupBox2.Text = MonoResourceManager.Instance.Rm.GetString("Operator");
             groupBox3.Text = MonoResourceManager.Instance.Rm.GetString("Assistant");
             groupBox4.Text = MonoResourceManager.Instance.Rm.GetString("Doctor");
-            groupBox4.Text = MonoResourceManager.Instance.Rm.GetString("Diver") + " " + MonoResourceManager.Instance.Rm.GetString("Insert") + " - " + MonoResourceManager.Instance.Rm.GetString("Remove");
+            groupBox5.Text = MonoResourceManager.Instance.Rm.GetString("Diver") + " " + MonoResourceManager.Instance.Rm.GetString("Insert") + " - " + MonoResourceManager.Instance.Rm.GetString("Remove");
             label1.Text = MonoResourceManager.Instance.Rm.GetString("LabelPreviouslyAddedPersons");
         }
 
@@ -941,7 +941,7 @@ namespace norletro
                         using (OleDbCommand comm = new OleDbCommand("SELECT FirstName &' ' & SurName AS FullName FROM patient WHERE ID = " + item.ToString(), conn))
                         {
                             string persName = comm.ExecuteScalar().ToString();
-                            Logger.writeLog(parent.LogFilePath, "New Person Added >> " + persName);
+                            Logger.writeLog(parent.LogFilePath, "Person Removed >> " + persName);
                         }
 
                         if (this.conn.State == ConnectionState.Closed)

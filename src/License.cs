@@ -76,8 +76,8 @@ namespace norletro
 
         private void SetLicenseDetails()
         {
-            string certFilePath = RegistryUtiliy.ReadRegistry("CertFName");
-            // If the stored name is empty, Combine returns the folder itself. File.Exists is false
+            string certFilePath = RegistryUtiliy.ReadRegistry("CertFName") ?? "";
+            // If no name is stored yet, Combine returns the folder itself. File.Exists is false
             // for a directory, so the "not found" branch shows.
             string absoluteCertFilePath = Path.Combine(userDocumentsCertificateFolderPath, certFilePath);
             // Cleared first so a message from an earlier check does not linger after a successful
