@@ -58,6 +58,10 @@ namespace norletro
             lisanslanmis = MonoResourceManager.Instance.Rm.GetString("Activated");
             lisansliDegil = MonoResourceManager.Instance.Rm.GetString("Expired");
             lisansAnahtariGecerliDegil = MonoResourceManager.Instance.Rm.GetString("Expired");
+            sertifikaDosyasiBulunamadi = MonoResourceManager.Instance.Rm.GetString("Certificate") + " " + MonoResourceManager.Instance.Rm.GetString("NotFound");
+            sertifikaDosyasiZararGormus = MonoResourceManager.Instance.Rm.GetString("Certificate") + " " + MonoResourceManager.Instance.Rm.GetString("Corrupted");
+            bilinmeyenDurum = MonoResourceManager.Instance.Rm.GetString("Certificate") + " " + MonoResourceManager.Instance.Rm.GetString("Unknown");
+            kalanGun = MonoResourceManager.Instance.Rm.GetString("RemainingDays");
             this.Text = MonoResourceManager.Instance.Rm.GetString("License");
             groupBox1.Text = MonoResourceManager.Instance.Rm.GetString("License");
             selectCertFileBtn.Text = MonoResourceManager.Instance.Rm.GetString("Certificate") + " " + MonoResourceManager.Instance.Rm.GetString("Select");

@@ -261,7 +261,7 @@ namespace norletro.Tests
                 Assert.Equal("norletro.ocer", RegistryUtiliy.ReadRegistry("CertFName"));
                 // The certificate is found; the stand-in refuses it, so no licence is shown as activated.
                 Assert.Equal("", Find<Label>(license, "certificateStatusLbl").Text);
-                Assert.DoesNotContain(Word("Activated"), Find<Label>(license, "licenseStatusLbl").Text);
+                Assert.Equal(Word("Certificate") + " " + Word("Unknown"), Find<Label>(license, "licenseStatusLbl").Text);
                 license.Close();
             }
             finally
