@@ -25,7 +25,7 @@ namespace norletro
         public void loadProfile(PointPairList profilePoints, ArrayList o2PairLists, DataSet profileDatas, int tempID, List<PointPairList> endPoints, string profileName, GraphStartObject startPosition, ArrayList pollyList, bool isPatientsSelected, int secilenTabloID)
         {
             //API create log file
-            LogFilePath = norletro.Classes.Logger.createLogFile(loadedProfileName);
+            LogFilePath = norletro.Classes.Logger.createLogFile(profileName);
             //API End
 
             this.isPatientsSelected = isPatientsSelected;
@@ -74,6 +74,10 @@ namespace norletro
             // Each row of the first table is one profile step, so the row count is the total
             // number of steps.
             toplamAdimSayisi = profileDatas.Tables[0].Rows.Count;
+            // A profile loaded after an earlier one starts from its first step, as at program start.
+            ActiveStepNumber = 0;
+            aktifAdimOncekiZamanToplami = 0;
+            aktifAdimSonuZamanToplami = 0;
             yeniAdimHesapla();
             WindowsNotifier.Instance.BuildWindowsNotifier(notifyIcon1, ToolTipIcon.Info, notification_profileLoaded_caption, notification_profileLoaded_message).ShowBalloonTip(SHORT_NOTIFTIME); //Tedavi Profili Yüklendi - Sistem Tedavi Başlatmaya Hazır
             girişToolStripMenuItem.Enabled = false;
@@ -561,6 +565,9 @@ namespace norletro
             fullProfileGraph.GraphPane.GraphObjList.Clear();
 
             zedGraphYenile();
+            // Unloaded: Start no longer runs the cancelled profile's steps.
+            profileLoaded = false;
+            _mainFormVModel.UpdateStartBtnEnableStatusUI(false);
             girişToolStripMenuItem.Enabled = true;
             değiştirToolStripMenuItem.Enabled = false;
             kişiAtaToolStripMenuItem.Enabled = false;

@@ -80,9 +80,8 @@ namespace norletro
             eprofile.Show();
         }
         /// <summary>
-        /// The profile list is bound as the combo box data source, and the display and value
-        /// members are set afterward. Binding can raise SelectedIndexChanged, which draws the first
-        /// profile.
+        /// The display and value members are set before the profile list is bound, so the
+        /// SelectedIndexChanged that binding raises draws the first profile and takes its ID.
         /// </summary>
         private void loadComboBox()
         {
@@ -99,9 +98,9 @@ namespace norletro
                             OleDbDataAdapter dataAdapter = new OleDbDataAdapter(cmd);
                             DataSet profiles = new DataSet();
                             dataAdapter.Fill(profiles);
-                            profilesComboBox.DataSource = profiles.Tables[0];
                             profilesComboBox.DisplayMember = "ProfileName";
                             profilesComboBox.ValueMember = "ID";
+                            profilesComboBox.DataSource = profiles.Tables[0];
                         }
                     }
                 }
@@ -237,17 +236,19 @@ namespace norletro
 
                                     string d2t = row[4].ToString();
 
-                                    DateTime d2 = DateTime.Parse(d2t);
+                                    // The stored time carries the date 1899-12-30; the polygon is
+                                    // drawn on today's axis like the curve.
+                                    DateTime d2 = tarihDon(d2t);
 
                                     // An oxygen period starts at the running total before this row
                                     // is added, so t1 is read before the cumulative time is
                                     // updated further down. Example: total 00:10:00 and row time
-                                    // 00:05:00 gives t2 = d2's date at 00:15:00.
+                                    // 00:05:00 gives t2 = today at 00:15:00.
                                     DateTime t2 = d2.AddHours(t1.Hour).AddMinutes(t1.Minute).AddSeconds(t1.Second);
                                     // Shifting t2 back by d2's time of day yields the row's start
-                                    // time t1 with d2's date part. That value is the polygon's
-                                    // left edge while t2 is its right edge, so the blue fill spans
-                                    // the row's duration ending at t2.
+                                    // time t1. That value is the polygon's left edge while t2 is
+                                    // its right edge, so the blue fill spans the row's duration
+                                    // ending at t2.
                                     DateTime dummy = t2.AddHours(-d2.Hour).AddMinutes(-d2.Minute).AddSeconds(-d2.Second);
                                     o2p.Add(new XDate(tarihDon(t1.ToString())), 1);
                                     o2p.Add(new XDate(tarihDon(t2.ToString())), 1);
@@ -539,6 +540,8 @@ namespace norletro
             {
                 if (insertedID != -1)
                 {
+                    // Read again: a reopened form was cleared, and an edit may have changed the steps.
+                    drawGraphicFromSelectedProfileWithTime(insertedID);
                     bool openperson = false;
 
                     string profileName = ((DataRowView)profilesComboBox.Items[profilesComboBox.SelectedIndex])["ProfileName"].ToString();

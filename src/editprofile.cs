@@ -169,7 +169,8 @@ namespace norletro
                         {
                             double p = Convert.ToDouble(r.Cells[0].Value.ToString());
                             double d = double.Parse(r.Cells[1].Value.ToString());
-                            bool o2 = bool.Parse(r.Cells[3].Value.ToString());
+                            // A row added with newRowBtn holds null in an untouched O2 box: no oxygen.
+                            bool o2 = r.Cells[3].Value != null && bool.Parse(r.Cells[3].Value.ToString());
                             // The time text is parsed as a DateTime and only its time of day is
                             // stored. So "01:30:00" is saved as 1 h 30 min, and any date part is
                             // dropped.
