@@ -340,9 +340,9 @@ namespace norletro
         {
             var pane = fullProfileGraph.GraphPane;
             Bitmap bmp = pane.GetImage();
-            // The image is named after the latest session record ID. For example, ID 42 is saved
+            // The image is named after the latest treatment record ID (doneprofiles). For example, ID 42 is saved
             // as "42.jpg".
-            int last_id = Kayit.last_recordID("tbl_Seanslar", "ID");
+            int last_id = Kayit.last_recordID("doneprofiles", "ID");
             Kayit.grafikKaydet(bmp, last_id.ToString() + ".jpg");
         }
 

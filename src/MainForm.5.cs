@@ -68,7 +68,7 @@ namespace norletro
             basladimi = false;
             // This dialog is modal, so the mission timer keeps ticking, and logging a minute row
             // to the DB, until the operator answers.
-            DialogResult dialogResult = MessageBox.Show(word_dalisSonaErdiMsgBoxCaption, word_dalisSonaErdiMsgBoxMessage, MessageBoxButtons.YesNo);
+            DialogResult dialogResult = MessageBox.Show(word_dalisSonaErdiMsgBoxMessage, word_dalisSonaErdiMsgBoxCaption, MessageBoxButtons.YesNo);
             if (dialogResult == DialogResult.Yes)
             {
                 printPdfFileForTreatment(true);
