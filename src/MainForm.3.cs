@@ -378,7 +378,8 @@ namespace norletro
                 modifyMiYapiliyor = true;
                 // The form goes into waiting mode before Modify is built, so the active step,
                 // waiting depth and elapsed seconds handed to Modify are taken after the switch.
-                modifyForm = new Modify(yuklenenProfilVerileri, ActiveStepNumber, beklemeDerinligi, adimDanBeklemeModunaKadarGecenSn);
+                // Modify takes the depth ten times larger than the profile's pressures.
+                modifyForm = new Modify(yuklenenProfilVerileri, ActiveStepNumber, beklemeDerinligi * 10, adimDanBeklemeModunaKadarGecenSn);
                 modifyForm.Show();
             }
         }

@@ -362,7 +362,8 @@ namespace norletro
             LogFilePath = norletro.Classes.Logger.createLogFile(loadedProfileName);
             //API end
             
-            if (MissionTimerTimer.Enabled)
+            // A press that resumes a started session leaves its mission time running.
+            if (MissionTimerTimer.Enabled && !basladimi)
             {
                 MissionTimerTimer.Enabled = false;
                 resetMissionTimer();
@@ -372,10 +373,10 @@ namespace norletro
             }
 
             // If the session has already started, a press on this button ends waiting mode instead
-            // of starting again.
+            // of starting again, as Enter does.
             if (done_profileID != -1 && basladimi == true)
             {
-                beklemeModuBitisi();
+                EBus.EventBus.Instance.Publish(EBus.EventBus.EventBusChannelKeys.USER_INPUT_CHANNEL, new EBus.Events.UserInputEvents.EnterEvent());
             }
             else
             {
@@ -416,6 +417,8 @@ namespace norletro
                     }
                     _mainFormVModel.UpdateStartBtnBGColorUI(Color.Green);
                     _mainFormVModel.UpdateStopBtnBGColorUI(Color.LightGray);
+                    // Stop puts the running treatment into waiting mode.
+                    _mainFormVModel.UpdateStopBtnEnableStatusUI(true);
                 }
             }
             //başlat butonuna basıldığında; space ya da enter'da programı çalışmaya devam etmesi için eklenmiştir.
@@ -538,6 +541,9 @@ namespace norletro
                             timer2 = null;
                         }
                     }
+                    // The trend chart and the stopwatch tick on their own threads into this window.
+                    chartTimer.Stop();
+                    swt.Stop();
 
                     Thread.Sleep(1000);
 
@@ -601,7 +607,8 @@ namespace norletro
         private void beklmeModu()
         {
             beklemeModuAktifMi = true;
-            adimDanBeklemeModunaKadarGecenSn = swtSecondsToSpace;
+            // The seconds run in the active step, as Modify also takes them.
+            adimDanBeklemeModunaKadarGecenSn = swtSecondsTimerTick - aktifAdimOncekiZamanToplami;
             _mainFormVModel.UpdateSystemStatusUI(lblStatus_sistem_bekliyor);
             // The chamber pressure is multiplied by 33 to get the holding depth.
             beklemeDerinligi = (plcReadedDatas.mainChamberPressure) * 33;
@@ -641,7 +648,7 @@ namespace norletro
 
             DataRow secondStep = yuklenenProfilVerileri.Tables[0].Rows[ActiveStepNumber + 2];
             DateTime dtSecondStep = DateTime.Parse(secondStep[4].ToString());
-            TimeSpan tsSecondStep = TimeSpan.Parse(secondStep[4].ToString());
+            TimeSpan tsSecondStep = dtSecondStep.TimeOfDay;
             DateTime dtFirstStep = DateTime.Parse(yuklenenProfilVerileri.Tables[0].Rows[ActiveStepNumber][4].ToString());
             // Substring(11) drops the 11-character date prefix so that only the time part is
             // parsed. The stored text must therefore contain a date followed by a space.
@@ -649,9 +656,9 @@ namespace norletro
             TimeSpan tsFirstStep = TimeSpan.Parse(beklemeModuBasladigiAdimSureStr);
 
             DateTime dtStepLeftAfterWaitingMod = (dtSecondStep.AddHours(-dtFirstStep.Hour)).AddMinutes(-dtFirstStep.Minute).AddSeconds(-dtFirstStep.Second);
-            // The step after the hold gets its own time plus the time spent before waiting. This
-            // way the interrupted step's work still appears in the profile.
-            TimeSpan spStepLeftAfterWaitingMod = tsSecondStep + tsFirstStep;
+            // The step after the hold gets what is left of its time once the time spent before
+            // waiting is taken off.
+            TimeSpan spStepLeftAfterWaitingMod = tsSecondStep - tsFirstStep;
             yuklenenProfilVerileri.Tables[0].Rows[ActiveStepNumber + 2][4] = spStepLeftAfterWaitingMod.ToString();
 
             reDrawFullGraphLeftWaitingMode();

@@ -621,11 +621,15 @@ namespace norletro
 
 
             // Each chart point is timestamped as midnight plus the total elapsed seconds. For
-            // example, 90 s gives 00:01:30.
+            // example, 90 s gives 00:01:30. The graphs are drawn on the UI thread, while the window is
+            // there.
             DateTime now = newDT.AddSeconds(swtSecondsTotal);
+            MethodInvoker draw = () => {
             ZGraph_AnlikDegerCiz(now, plcReadedDatas.mainChamberPressure * 33);
             ZGraph_AnlikSicaklikTopla(now, plcReadedDatas.mainChamberTemperature);
             ZGraph_AnlikOksijenOraniTopla(now, plcReadedDatas.mainChamberO2Level);
+            };
+            if (!InvokeRequired) draw(); else if (IsHandleCreated) Invoke(draw);
 
         }
         
@@ -759,12 +763,13 @@ namespace norletro
                 aktifAdimSonuZamanToplami += timeToSecond(item[4].ToString());
 
                 // A missing or non-boolean oxygen flag is ignored and the shower timer is left
-                // unchanged.
+                // unchanged. The stopwatch calls this from its timer thread, and a form timer only
+                // ticks when started on the UI thread.
                 try
                 {
                     if (Convert.ToBoolean(item[5]))
                     {
-                        o2showerTimer.Enabled = true;
+                        if (InvokeRequired) BeginInvoke((MethodInvoker)(() => o2showerTimer.Enabled = true)); else o2showerTimer.Enabled = true;
                     }
                 }
                 catch
@@ -790,7 +795,8 @@ namespace norletro
                     profiliBaslat = false;
                     //----TIMER AYARI
                     swt.Stop();
-                    TEDAVI_BITTI();
+                    // The end asks its question and draws the report on the UI thread.
+                    if (InvokeRequired) Invoke((MethodInvoker)TEDAVI_BITTI); else TEDAVI_BITTI();
                 }
             }
         }
@@ -917,11 +923,15 @@ namespace norletro
             }
 
 
+            // The readings arrive on the controller's thread; the indicators are drawn on the UI
+            // thread, as the labels above are.
+            UpdateABPressureTextField(() => {
             AB_indicator.UpdateProgress(indicatorDegeriHesapla(anaChamberPressure));
             OB_indicator.UpdateProgress(indicatorDegeriHesapla(forntChamberPressure));
 
             AB_indicator.UpdateString(Math.Round(anaChamberPressure, 2).ToString());
             OB_indicator.UpdateString(Math.Round(forntChamberPressure, 2).ToString());
+            });
         }
 
         public void setIndicatorsTextAgain()

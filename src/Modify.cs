@@ -278,9 +278,7 @@ namespace norletro
                 newRow[2] = list.press; // Pressure
                 newRow[3] = list.speed; // Gradient
                 newRow[4] = list.time; // Time
-                // The o2 flags collected above are not written into these rows; every row is saved
-                // with false.
-                newRow[5] = false; // Db'deki alan adı "o2", tablodaki alan adı "hold"
+                newRow[5] = list.o2; // Db'deki alan adı "o2", tablodaki alan adı "hold"
                 loadedProfileDataSet.Tables[0].Rows.Add(newRow);
             }
 

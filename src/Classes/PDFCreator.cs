@@ -313,9 +313,8 @@ namespace norletro.Classes
                 {
                     no++;
                     tableSecond.AddCell(no.ToString());
-                    // User names go straight into the cell without the report font, so they use
-                    // iTextSharp's default font.
-                    tableSecond.AddCell(item.getUserName());
+                    // User names take the report font too, which has the Turkish letters.
+                    tableSecond.AddCell(new Paragraph(TurkceKarakter(item.getUserName()), fontAverageTimesNormal));
                 }
             }
                       

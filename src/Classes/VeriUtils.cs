@@ -16,7 +16,7 @@ namespace norletro.Classes
                   "Norletro");
 
         /// <summary>
-        /// Returns true only if the folder already existed; a newly created folder returns false.
+        /// Returns true once the folder is there; a missing folder is created first.
         /// </summary>
         public static bool createPdfFolder()
         {
@@ -27,7 +27,7 @@ namespace norletro.Classes
             else
             {
                 System.IO.Directory.CreateDirectory(path);
-                return false;
+                return Directory.Exists(path);
             }
         }
 
