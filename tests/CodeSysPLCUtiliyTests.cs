@@ -8,6 +8,7 @@ using norletro.EBus;
 using norletro.EBus.Events.PLCEvents.ReadEvents;
 using norletro.PLC;
 using Xunit;
+using static norletro.Tests.TestSupport;
 
 namespace norletro.Tests
 {
@@ -17,9 +18,7 @@ namespace norletro.Tests
         // MainForm_Load starts it; afterwards ends both loops and the stand-in.
         static void WithController(Action<CodeSysPLCUtiliy, Process> job)
         {
-            string standIn = Path.Combine(Path.GetDirectoryName(typeof(CodeSysPLCUtiliyTests).Assembly.Location),
-                "../../../../stubs/PlcStandIn/bin/Release/net48/PlcStandIn.exe");
-            Process controller = Process.Start(new ProcessStartInfo("mono", "\"" + standIn + "\"") { UseShellExecute = false, RedirectStandardInput = true });
+            Process controller = StartController();
             try
             {
                 CodeSysPLCUtiliy plc = new CodeSysPLCUtiliy();

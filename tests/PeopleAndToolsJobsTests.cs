@@ -12,6 +12,7 @@ using norletro.Classes.MVVM;
 using norletro.Classes.Utilities;
 using Xunit;
 using Record = norletro.Classes.Record;
+using static norletro.Tests.TestSupport;
 
 namespace norletro.Tests
 {
@@ -42,11 +43,6 @@ namespace norletro.Tests
         private static MainForm Main
         {
             get { return MainForm.Instance ?? new MainForm(); }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         private static void Click(MainForm form, string menuItem)

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Mono.Data.Sqlite;
 using norletro.Classes;
 using norletro.EBus;
 using norletro.PLC;
@@ -15,6 +14,7 @@ using Xunit;
 using ZedGraph;
 using Label = System.Windows.Forms.Label;
 using Record = norletro.Classes.Record;
+using static norletro.Tests.TestSupport;
 
 namespace norletro.Tests
 {
@@ -58,11 +58,6 @@ namespace norletro.Tests
         private static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         /// <summary>Profil > Giriş on the main window; returns the Profile form it shows.</summary>
@@ -112,30 +107,18 @@ namespace norletro.Tests
             return grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray();
         }
 
-        private object Sql(string sql)
-        {
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + dbFile))
-            {
-                conn.Open();
-                using (SqliteCommand cmd = new SqliteCommand(sql, conn))
-                {
-                    return cmd.ExecuteScalar();
-                }
-            }
-        }
-
         private string[] Steps(int profileID)
         {
-            return ((string)Sql("SELECT group_concat(pressure || ' ' || gradient || ' ' || time(time) || ' ' || o2, ', ') FROM (SELECT * FROM profiledata WHERE profileID = " + profileID + " ORDER BY ID)")).Split(new[] { ", " }, StringSplitOptions.None);
+            return ((string)Sql(dbFile, "SELECT group_concat(pressure || ' ' || gradient || ' ' || time(time) || ' ' || o2, ', ') FROM (SELECT * FROM profiledata WHERE profileID = " + profileID + " ORDER BY ID)")).Split(new[] { ", " }, StringSplitOptions.None);
         }
 
         /// <summary>A short profile in msw: 0 to the depth at 50 msw/min, two minutes' oxygen there, back at 50.</summary>
         private int AddProfile(string name, int depth, int nodelete = 0)
         {
-            Sql("INSERT INTO profile (ProfileName, nodelete) VALUES ('" + name + "', " + nodelete + ")");
-            int id = Convert.ToInt32(Sql("SELECT MAX(ID) FROM profile"));
+            Sql(dbFile, "INSERT INTO profile (ProfileName, nodelete) VALUES ('" + name + "', " + nodelete + ")");
+            int id = Convert.ToInt32(Sql(dbFile, "SELECT MAX(ID) FROM profile"));
             string time = "'1899-12-30 00:0" + depth / 50 + ":00'";
-            Sql("INSERT INTO profiledata (profileID, pressure, gradient, time, o2) VALUES (" + id + ", 0, 0, '1899-12-30 00:00:00', 0), ("
+            Sql(dbFile, "INSERT INTO profiledata (profileID, pressure, gradient, time, o2) VALUES (" + id + ", 0, 0, '1899-12-30 00:00:00', 0), ("
                 + id + ", " + depth + ", 50, " + time + ", 0), (" + id + ", " + depth + ", 0, '1899-12-30 00:02:00', 1), (" + id + ", 0, 50, " + time + ", 0)");
             return id;
         }
@@ -167,7 +150,7 @@ namespace norletro.Tests
             Button apply = Find<Button>(editor, "applyBtn");
             Assert.Equal(new[] { "OK" }, Answering(apply.PerformClick));
             Assert.Equal(System.Drawing.Color.Red, Find<TextBox>(editor, "profileNameTxtBx").BackColor);
-            Assert.Equal(0L, Sql("SELECT COUNT(*) FROM profile"));
+            Assert.Equal(0L, Sql(dbFile, "SELECT COUNT(*) FROM profile"));
 
             Find<TextBox>(editor, "profileNameTxtBx").Text = "Kisa";
             apply.PerformClick();
@@ -223,9 +206,9 @@ namespace norletro.Tests
             Assert.Equal(new[] { "Yes/No" }, Answering(delete.PerformClick, "Yes"));
 
             Assert.Equal(new[] { "Sabit" }, profiles.Items.Cast<object>().Select(profiles.GetItemText));
-            Assert.Equal(0L, Sql("SELECT COUNT(*) FROM profile WHERE ID = " + id));
-            Assert.Equal(0L, Sql("SELECT COUNT(*) FROM profiledata WHERE profileID = " + id));
-            Assert.Equal(4L, Sql("SELECT COUNT(*) FROM profiledata"));
+            Assert.Equal(0L, Sql(dbFile, "SELECT COUNT(*) FROM profile WHERE ID = " + id));
+            Assert.Equal(0L, Sql(dbFile, "SELECT COUNT(*) FROM profiledata WHERE profileID = " + id));
+            Assert.Equal(4L, Sql(dbFile, "SELECT COUNT(*) FROM profiledata"));
             profile.Close();
         }
 
@@ -322,9 +305,7 @@ namespace norletro.Tests
         /// </summary>
         private static void OnMainWindow(Action<MainForm> job)
         {
-            string standIn = Path.Combine(Path.GetDirectoryName(typeof(ProfileJobsTests).Assembly.Location),
-                "../../../../stubs/PlcStandIn/bin/Release/net48/PlcStandIn.exe");
-            Process controller = Process.Start(new ProcessStartInfo("mono", "\"" + standIn + "\"") { UseShellExecute = false, RedirectStandardInput = true });
+            Process controller = StartController();
             MainForm before = MainForm.Instance;
             typeof(MainForm).GetProperty("Instance").SetValue(null, null);
             MainForm form = null;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Mono.Data.Sqlite;
 using norletro.Classes;
 using norletro.Classes.Analyser;
 using norletro.Classes.MVVM;
@@ -14,6 +13,7 @@ using norletro.EBus;
 using norletro.EBus.Events.AnalyserEvents;
 using Xunit;
 using Record = norletro.Classes.Record;
+using static norletro.Tests.TestSupport;
 
 namespace norletro.Tests
 {
@@ -98,18 +98,6 @@ namespace norletro.Tests
             }
         }
 
-        private object Sql(string sql)
-        {
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + dbFile))
-            {
-                conn.Open();
-                using (SqliteCommand cmd = new SqliteCommand(sql, conn))
-                {
-                    return cmd.ExecuteScalar();
-                }
-            }
-        }
-
         [Fact]
         public void AboutShowsTheProductsNameVersionAndLogo()
         {
@@ -128,8 +116,8 @@ namespace norletro.Tests
         public void DeletedPersonLeavesThePersonListAndEditPatients()
         {
             int treatment = Record.createTempProfileID(1, "Tab6");
-            Sql("INSERT INTO patient (FirstName, SurName, SubCategory) VALUES ('Ali', 'Amir', 1), ('Deniz', 'Doktor', 2), ('Onur', 'Operator', 3), ('Irmak', 'Yardimci', 5), ('Ayse', 'Kaya', 4), ('Can', 'Dalgic', 4)");
-            Sql("INSERT INTO doneprofile_patients (personID, personType, doneprofileID) VALUES (1, 1, " + treatment + "), (2, 2, " + treatment + "), (3, 3, " + treatment + "), (4, 5, " + treatment + ")");
+            Sql(dbFile, "INSERT INTO patient (FirstName, SurName, SubCategory) VALUES ('Ali', 'Amir', 1), ('Deniz', 'Doktor', 2), ('Onur', 'Operator', 3), ('Irmak', 'Yardimci', 5), ('Ayse', 'Kaya', 4), ('Can', 'Dalgic', 4)");
+            Sql(dbFile, "INSERT INTO doneprofile_patients (personID, personType, doneprofileID) VALUES (1, 1, " + treatment + "), (2, 2, " + treatment + "), (3, 3, " + treatment + "), (4, 5, " + treatment + ")");
 
             persons list = OpenFromMenu<persons>("kişiListesiToolStripMenuItem");
             DataGridView grid = Find<DataGridView>(list, "personsGridView");
@@ -139,7 +127,7 @@ namespace norletro.Tests
             Assert.Equal(5, grid.Rows.Count);
             Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["SurName"].Value == "Kaya");
             // Hidden, not deleted: past treatments keep their people.
-            Assert.Equal(1, Convert.ToInt32(Sql("SELECT Hidden FROM patient WHERE SurName = 'Kaya'")));
+            Assert.Equal(1, Convert.ToInt32(Sql(dbFile, "SELECT Hidden FROM patient WHERE SurName = 'Kaya'")));
             EditPatients edit = new EditPatients(Main, treatment);
             edit.Show();
             ComboBox divers = Find<ComboBox>(edit, "othersComboBox");
@@ -234,7 +222,7 @@ namespace norletro.Tests
         public void TreatmentPeopleChosenAreStoredForEditPatientsAndTheReport()
         {
             int treatment = Record.createTempProfileID(1, "Tab6");
-            Sql("INSERT INTO patient (FirstName, SurName, SubCategory, Hidden) VALUES ('Ali', 'Amir', 1, 0), ('Deniz', 'Doktor', 2, 0), ('Onur', 'Operator', 3, 0), ('Irmak', 'Yardimci', 5, 0), ('Ayse', 'Kaya', 4, 0), ('Can', 'Dalgic', 4, 0), ('Eda', 'Gizli', 4, 1)");
+            Sql(dbFile, "INSERT INTO patient (FirstName, SurName, SubCategory, Hidden) VALUES ('Ali', 'Amir', 1, 0), ('Deniz', 'Doktor', 2, 0), ('Onur', 'Operator', 3, 0), ('Irmak', 'Yardimci', 5, 0), ('Ayse', 'Kaya', 4, 0), ('Can', 'Dalgic', 4, 0), ('Eda', 'Gizli', 4, 1)");
 
             // As Profile opens it when the user wants to choose the participants.
             addperson people = new addperson(treatment, Main, false, "");

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using norletro.EBus;
 using norletro.PLC;
 using Xunit;
+using static norletro.Tests.TestSupport;
 
 namespace norletro.Tests
 {
@@ -17,9 +18,7 @@ namespace norletro.Tests
         [Fact]
         public void MainWindowShowsTheControllersFiguresAndCloses()
         {
-            string standIn = Path.Combine(Path.GetDirectoryName(typeof(StartTests).Assembly.Location),
-                "../../../../stubs/PlcStandIn/bin/Release/net48/PlcStandIn.exe");
-            Process controller = Process.Start(new ProcessStartInfo("mono", "\"" + standIn + "\"") { UseShellExecute = false, RedirectStandardInput = true });
+            Process controller = StartController();
             // Program.Main's window is the program's first MainForm.
             MainForm before = MainForm.Instance;
             typeof(MainForm).GetProperty("Instance").SetValue(null, null);
@@ -76,11 +75,6 @@ namespace norletro.Tests
                 typeof(MainForm).GetProperty("Instance").SetValue(null, before);
                 controller.Kill();
             }
-        }
-
-        static T Field<T>(MainForm form, string name)
-        {
-            return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
     }
 }

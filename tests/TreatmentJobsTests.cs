@@ -7,7 +7,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Mono.Data.Sqlite;
 using norletro.Classes;
 using norletro.Classes.Utilities;
 using norletro.EBus;
@@ -15,6 +14,7 @@ using norletro.PLC;
 using iTextSharp.text.pdf;
 using Xunit;
 using Record = norletro.Classes.Record;
+using static norletro.Tests.TestSupport;
 
 namespace norletro.Tests
 {
@@ -25,7 +25,7 @@ namespace norletro.Tests
     /// </summary>
     public class TreatmentJobsTests : IDisposable
     {
-        private readonly string dir;
+        private readonly string dir, dbFile;
         private readonly string reportsPath = VeriUtils.path, logPath = Logger.path;
         private readonly string unit = BooUtil.Settings.PressureUnit, maxPressure = BooUtil.Settings.MaxPressure;
         private readonly string path = Environment.GetEnvironmentVariable("PATH");
@@ -39,6 +39,7 @@ namespace norletro.Tests
         public TreatmentJobsTests()
         {
             dir = Path.Combine(Path.GetTempPath(), "norletro-" + Guid.NewGuid().ToString("N"));
+            dbFile = Path.Combine(dir, "norletro.accdb");
             Directory.CreateDirectory(dir);
             AppDomain.CurrentDomain.SetData("DataDirectory", dir);
             VeriUtils.path = Path.Combine(dir, "Norletro");
@@ -114,9 +115,7 @@ namespace norletro.Tests
         /// </summary>
         private void Start(Func<string, string> answer)
         {
-            string standIn = Path.Combine(Path.GetDirectoryName(typeof(TreatmentJobsTests).Assembly.Location),
-                "../../../../stubs/PlcStandIn/bin/Release/net48/PlcStandIn.exe");
-            controller = Process.Start(new ProcessStartInfo("mono", "\"" + standIn + "\"") { UseShellExecute = false, RedirectStandardInput = true });
+            controller = StartController();
             // As the program starts: its first main window, no step taken yet.
             typeof(MainForm).GetProperty("Instance").SetValue(null, null);
             MainForm.ActiveStepNumber = 0;
@@ -153,7 +152,7 @@ namespace norletro.Tests
 
         private T Field<T>(string name)
         {
-            return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+            return TestSupport.Field<T>(form, name);
         }
 
         private T Ui<T>(Func<T> f)
@@ -182,19 +181,6 @@ namespace norletro.Tests
             return true;
         }
 
-        private object Sql(string sql, object time = null)
-        {
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(dir, "norletro.accdb")))
-            {
-                conn.Open();
-                using (SqliteCommand cmd = new SqliteCommand(sql, conn))
-                {
-                    if (time != null) cmd.Parameters.AddWithValue("@time", time);
-                    return cmd.ExecuteScalar();
-                }
-            }
-        }
-
         /// <summary>
         /// Stores a profile as editprofile stores it: one row per step (pressure, gradient, time,
         /// o2), the first the all-zero start row. Returns its ID.
@@ -203,11 +189,11 @@ namespace norletro.Tests
         {
             // The program's first database access creates the database from its schema.
             new Record().last_recordID("profile", "ID");
-            Sql("INSERT INTO profile (ProfileName, nodelete) VALUES ('" + name + "', 0)");
-            int id = Convert.ToInt32(Sql("SELECT MAX(ID) FROM profile"));
+            Sql(dbFile, "INSERT INTO profile (ProfileName, nodelete) VALUES ('" + name + "', 0)");
+            int id = Convert.ToInt32(Sql(dbFile, "SELECT MAX(ID) FROM profile"));
             for (int i = 0; i < steps.Length; i += 4)
             {
-                Sql("INSERT INTO profiledata (profileID, pressure, gradient, time, o2) VALUES (" + id + ", " + steps[i] + ", " + steps[i + 1] + ", @time, " + ((bool)steps[i + 3] ? 1 : 0) + ")",
+                Sql(dbFile, "INSERT INTO profiledata (profileID, pressure, gradient, time, o2) VALUES (" + id + ", " + steps[i] + ", " + steps[i + 1] + ", @time, " + ((bool)steps[i + 3] ? 1 : 0) + ")",
                     new DateTime(1899, 12, 30).AddSeconds(Convert.ToInt32(steps[i + 2])));
             }
             return id;
@@ -286,7 +272,7 @@ namespace norletro.Tests
                 for (int i = 0; i < 60; i++)
                     typeof(MainForm).GetMethod("MissionTimerTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
             }));
-            Assert.Equal(1L, Sql("SELECT COUNT(*) FROM doneprofile_datas WHERE doneprofileID = " + treatment));
+            Assert.Equal(1L, Sql(dbFile, "SELECT COUNT(*) FROM doneprofile_datas WHERE doneprofileID = " + treatment));
             Assert.True(new FileInfo(log).Length > logged);
 
             // After the ascent the treatment ends, asks for the report and keeps the graph image.
@@ -425,7 +411,7 @@ namespace norletro.Tests
         {
             Start(q => "Yes");
             int profileID = StoreShortProfile();
-            Sql("INSERT INTO patient (FirstName, SurName, SubCategory, Hidden) VALUES ('Ali', 'Amir', 1, 0), ('Deniz', 'Doktor', 2, 0), ('Onur', 'Operatör', 3, 0), ('Irmak', 'Yardımcı', 5, 0), ('Can', 'Dalgıç', 4, 0)");
+            Sql(dbFile, "INSERT INTO patient (FirstName, SurName, SubCategory, Hidden) VALUES ('Ali', 'Amir', 1, 0), ('Deniz', 'Doktor', 2, 0), ('Onur', 'Operatör', 3, 0), ('Irmak', 'Yardımcı', 5, 0), ('Can', 'Dalgıç', 4, 0)");
             // Seç, yes to the participants: their window opens, and the diver is added.
             Choose(profileID);
             addperson people = null;

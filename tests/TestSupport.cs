@@ -1,0 +1,38 @@
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using Mono.Data.Sqlite;
+
+namespace norletro.Tests
+{
+    /// <summary>What the test classes share: the program's fields, the test database and the controller stand-in.</summary>
+    internal static class TestSupport
+    {
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>One statement on the database file, with @time bound when it is given.</summary>
+        public static object Sql(string dbFile, string sql, object time = null)
+        {
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + dbFile))
+            {
+                conn.Open();
+                using (SqliteCommand cmd = new SqliteCommand(sql, conn))
+                {
+                    if (time != null) cmd.Parameters.AddWithValue("@time", time);
+                    return cmd.ExecuteScalar();
+                }
+            }
+        }
+
+        /// <summary>Starts the controller stand-in (stubs/PlcStandIn); its standard input takes its commands.</summary>
+        public static Process StartController()
+        {
+            string standIn = Path.Combine(Path.GetDirectoryName(typeof(TestSupport).Assembly.Location),
+                "../../../../stubs/PlcStandIn/bin/Release/net48/PlcStandIn.exe");
+            return Process.Start(new ProcessStartInfo("mono", "\"" + standIn + "\"") { UseShellExecute = false, RedirectStandardInput = true });
+        }
+    }
+}
