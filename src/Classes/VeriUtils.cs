@@ -27,7 +27,7 @@ namespace norletro.Classes
             else
             {
                 System.IO.Directory.CreateDirectory(path);
-                return Directory.Exists(path);
+                return true;
             }
         }
 
