@@ -622,9 +622,10 @@ namespace norletro
 
             // Each chart point is timestamped as midnight plus the total elapsed seconds. For
             // example, 90 s gives 00:01:30. The graphs are drawn on the UI thread, while the window is
-            // there.
+            // there: a tick already on its way when the window closes finds it being disposed.
             DateTime now = newDT.AddSeconds(swtSecondsTotal);
             MethodInvoker draw = () => {
+            if (Disposing || IsDisposed) return;
             ZGraph_AnlikDegerCiz(now, plcReadedDatas.mainChamberPressure * 33);
             ZGraph_AnlikSicaklikTopla(now, plcReadedDatas.mainChamberTemperature);
             ZGraph_AnlikOksijenOraniTopla(now, plcReadedDatas.mainChamberO2Level);
