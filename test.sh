@@ -12,8 +12,18 @@ dotnet build stubs/PlcStandIn/PlcStandIn.csproj -nologo -v q -c Release || exit 
 out=tests/bin/Release/net48
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* $out/
 log=$(mktemp)
-mono $out/xunit.console.exe $out/norletro.Tests.dll -noappdomain -parallel none "$@" 2>&1 | tee "$log"
-rc=${PIPESTATUS[0]}
+run() {
+    # A run that hangs (a crashed runtime, say) ends after half an hour.
+    timeout -k 10 1800 mono $out/xunit.console.exe $out/norletro.Tests.dll -noappdomain -parallel none "$@" 2>&1 | tee "$log"
+    rc=${PIPESTATUS[0]}
+}
+run "$@"
+# Mono's native code (libgdiplus, libX11) was seen to crash, rarely, as the tests' windows come
+# and go on several threads in one process. Such a run gives no test's result: it runs once more.
+if grep -q "Native Crash Reporting" "$log"; then
+    echo "Mono crashed in native code; the tests run once more."
+    run "$@"
+fi
 total=$(grep -oE 'Total: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+')
 failed=$(grep -oE 'Failed: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+')
 errors=$(grep -oE 'Errors: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+')

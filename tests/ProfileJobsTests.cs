@@ -33,6 +33,7 @@ namespace norletro.Tests
 
         public ProfileJobsTests()
         {
+            FinalizeEarlierWindows();
             dir = Path.Combine(Path.GetTempPath(), "norletro-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             AppDomain.CurrentDomain.SetData("DataDirectory", dir);

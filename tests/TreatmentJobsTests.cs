@@ -31,13 +31,14 @@ namespace norletro.Tests
         private readonly string path = Environment.GetEnvironmentVariable("PATH");
         private readonly MainForm before = MainForm.Instance;
         private Process controller;
-        private Thread ui;
+        private Thread ui, answerer;
         private MainForm form;
         private volatile bool answering = true;
         private readonly List<string> questions = new List<string>();
 
         public TreatmentJobsTests()
         {
+            FinalizeEarlierWindows();
             dir = Path.Combine(Path.GetTempPath(), "norletro-" + Guid.NewGuid().ToString("N"));
             dbFile = Path.Combine(dir, "norletro.accdb");
             Directory.CreateDirectory(dir);
@@ -82,7 +83,9 @@ namespace norletro.Tests
                     for (int i = 0; i < 10 && !ui.Join(3000); i++)
                         form.BeginInvoke(new Action(form.Close));
                 }
+                // Its last look for a box must not answer the next test's.
                 answering = false;
+                answerer.Join(5000);
             }
             controller?.Kill();
             typeof(MainForm).GetProperty("Instance").SetValue(null, before);
@@ -129,7 +132,7 @@ namespace norletro.Tests
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             Assert.True(shown.Wait(30000), "the main window did not open");
-            new Thread(() =>
+            answerer = new Thread(() =>
             {
                 while (answering)
                 {
@@ -146,7 +149,8 @@ namespace norletro.Tests
                     }
                     catch (InvalidOperationException) { }
                 }
-            }) { IsBackground = true }.Start();
+            }) { IsBackground = true };
+            answerer.Start();
             Assert.True(WaitFor(() => Field<int>("panelDurum") == 1), "automatic mode did not arrive");
         }
 

@@ -3,7 +3,7 @@
 // 100 ms sends read telegrams (COB-ID 2, port 1203) laid out as CodeSysPLCUtiliy reads them:
 // 0 automatic mode, 1 fire alarm, 10 main-chamber pressure (the last target pressure), 11-19 the
 // other chamber values as fixed figures. Lines on standard input switch the modes:
-// "auto on", "auto off", "fire on", "fire off".
+// "auto on", "auto off", "fire on", "fire off"; it ends when its standard input ends.
 // Usage: mono PlcStandIn.exe [address to send to, default 127.0.0.1]
 using System;
 using System.Threading;
@@ -72,6 +72,7 @@ namespace PlcStandIn
                     default: Console.WriteLine("auto on | auto off | fire on | fire off"); break;
                 }
             }
+            Environment.Exit(0);
         }
     }
 }
