@@ -594,8 +594,9 @@ namespace norletro
             }
 
             // The label is only written when the tick arrives off the UI thread, and that write is
-            // marshalled through Invoke.
-            if (this.label4.InvokeRequired)
+            // marshalled through Invoke, while the window is there: a tick held by the end of the
+            // treatment's question can return after the window has closed.
+            if (this.label4.InvokeRequired && this.label4.IsHandleCreated)
             {
                 this.label4.Invoke((MethodInvoker)(() => this.label4.Text =
                                         string.Format("{0}:{1}:{2}:{3}",

@@ -26,7 +26,6 @@ namespace norletro.Tests
 
         public PeopleAndToolsJobsTests()
         {
-            FinalizeEarlierWindows();
             dir = Path.Combine(Path.GetTempPath(), "norletro-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             AppDomain.CurrentDomain.SetData("DataDirectory", dir);

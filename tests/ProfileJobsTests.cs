@@ -33,7 +33,6 @@ namespace norletro.Tests
 
         public ProfileJobsTests()
         {
-            FinalizeEarlierWindows();
             dir = Path.Combine(Path.GetTempPath(), "norletro-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             AppDomain.CurrentDomain.SetData("DataDirectory", dir);

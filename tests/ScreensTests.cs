@@ -28,7 +28,6 @@ namespace norletro.Tests
 
         public ScreensTests()
         {
-            FinalizeEarlierWindows();
             dir = Path.Combine(Path.GetTempPath(), "norletro-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             AppDomain.CurrentDomain.SetData("DataDirectory", dir);

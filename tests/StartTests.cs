@@ -18,7 +18,6 @@ namespace norletro.Tests
         [Fact]
         public void MainWindowShowsTheControllersFiguresAndCloses()
         {
-            FinalizeEarlierWindows();
             Process controller = StartController();
             // Program.Main's window is the program's first MainForm.
             MainForm before = MainForm.Instance;

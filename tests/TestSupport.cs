@@ -1,4 +1,3 @@
-using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -26,17 +25,6 @@ namespace norletro.Tests
                     return cmd.ExecuteScalar();
                 }
             }
-        }
-
-        /// <summary>
-        /// Finalizes what earlier tests' windows left behind before a test makes its own: Mono's
-        /// GDI+ (libgdiplus) was seen to free a font family twice, ending the process, when the
-        /// finalizer thread deleted old fonts while a new window created its fonts.
-        /// </summary>
-        public static void FinalizeEarlierWindows()
-        {
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
         }
 
         /// <summary>Starts the controller stand-in (stubs/PlcStandIn); its standard input takes its commands.</summary>

@@ -38,7 +38,6 @@ namespace norletro.Tests
 
         public TreatmentJobsTests()
         {
-            FinalizeEarlierWindows();
             dir = Path.Combine(Path.GetTempPath(), "norletro-" + Guid.NewGuid().ToString("N"));
             dbFile = Path.Combine(dir, "norletro.accdb");
             Directory.CreateDirectory(dir);
