@@ -141,9 +141,10 @@ namespace norletro
             baslat_btn.DataBindings.Add("BackColor", _mainFormVModel, "StartBtnBGColor", false, updateMode);
             stop_btn.DataBindings.Add("BackColor", _mainFormVModel, "StopBtnBGColor", false, updateMode);
             // baslat_btn and stop_btn each carry three bindings (BackColor, Enabled, Text). Each
-            // binding must target a different property of the control.
-            baslat_btn.DataBindings.Add("Enabled", _mainFormVModel, "StartBtnEnableStatus", false, updateMode);
-            stop_btn.DataBindings.Add("Enabled", _mainFormVModel, "StopBtnEnableStatus", false, updateMode);
+            // binding must target a different property of the control. Only the view model sets
+            // Enabled: under Mono a modal box disables the form, which must not be written back.
+            baslat_btn.DataBindings.Add("Enabled", _mainFormVModel, "StartBtnEnableStatus", false, DataSourceUpdateMode.Never);
+            stop_btn.DataBindings.Add("Enabled", _mainFormVModel, "StopBtnEnableStatus", false, DataSourceUpdateMode.Never);
             baslat_btn.DataBindings.Add("Text", _mainFormVModel, "StartBtnTxt", false, updateMode);
             stop_btn.DataBindings.Add("Text", _mainFormVModel, "StopBtnTxt", false, updateMode);
             YANGIN_lbl.DataBindings.Add("Text", _mainFormVModel, "FireLblTxt", false, updateMode);

@@ -278,6 +278,23 @@ namespace norletro.Tests
         }
 
         [Fact]
+        public void AMessageBoxLeavesStartAsTheViewModelSetIt()
+        {
+            AddProfile("Kisa", 50);
+            OnMainWindow(main =>
+            {
+                Profile profile = Choose(main, "No");
+                // Developer > Log Folder Test: a notice, while the main window waits behind it.
+                Assert.Equal(new[] { "OK" }, Answering(Field<ToolStripMenuItem>(main, "logFolderTestToolStripMenuItem").PerformClick));
+                Application.DoEvents();
+                Assert.True(Find<Button>(main, "baslat_btn").Enabled);
+                Assert.False(Find<Button>(main, "stop_btn").Enabled);
+                Field<ToolStripMenuItem>(main, "iptalToolStripMenuItem").PerformClick();
+                profile.Close();
+            });
+        }
+
+        [Fact]
         public void ShiftSShowsTheLoadedProfilesRows()
         {
             AddProfile("Kisa", 50);
