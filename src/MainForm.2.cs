@@ -837,13 +837,15 @@ namespace norletro
 
         /// <summary>
         /// done_profileID of -1 means no profile session is active. A session that has started goes
-        /// to waiting mode, as Space does (the stopwatch holds too); anything else stops.
+        /// to waiting mode, as Space does (the stopwatch holds too), unless it is already waiting;
+        /// anything else stops.
         /// </summary>
         private void stop_btn_Click(object sender, EventArgs e)
         {
             if (done_profileID != -1 && basladimi)
             {
-                EBus.EventBus.Instance.Publish(EBus.EventBus.EventBusChannelKeys.USER_INPUT_CHANNEL, new EBus.Events.UserInputEvents.SpaceEvent());
+                if (!beklemeModuAktifMi)
+                    EBus.EventBus.Instance.Publish(EBus.EventBus.EventBusChannelKeys.USER_INPUT_CHANNEL, new EBus.Events.UserInputEvents.SpaceEvent());
             }
             else
             {

@@ -65,16 +65,15 @@ namespace norletro
             if (VeriUtils.createPdfFolder())
             {
                 PdfCreator pdfMaker = new PdfCreator(VeriUtils.path);
-                // The four role holders are dereferenced only when patients are selected. If any
-                // of those roles had no person assigned, its variable is still null here and
-                // getUserName throws.
+                // The four role holders are read only when patients are selected. A role with no
+                // person assigned is still null here and prints as an empty value.
                 if (isPatientsSelected)
                 {
-                    pdfMaker.setOperator(operatorr.getUserName());
-                    pdfMaker.setIcYardimci(icYardimciss.getUserName());
+                    pdfMaker.setOperator(operatorr?.getUserName());
+                    pdfMaker.setIcYardimci(icYardimciss?.getUserName());
                     pdfMaker.setPersonList(dalisKisileri);
-                    pdfMaker.setDalisAmiri(dalisAmiri.getUserName());
-                    pdfMaker.setDalisDr(dalisDr.getUserName());
+                    pdfMaker.setDalisAmiri(dalisAmiri?.getUserName());
+                    pdfMaker.setDalisDr(dalisDr?.getUserName());
                 }
 
                 // The full profile graph image is taken before the oxygen and temperature graphs
@@ -82,6 +81,7 @@ namespace norletro
                 Bitmap graphImg = fullProfileGraph.GraphPane.GetImage();
                 pdfMaker.setLogo(pdfImage(Properties.Resources.sdgo, ImageFormat.Png));
                 pdfMaker.setGraphImage(pdfImage(graphImg, ImageFormat.Bmp));
+                graphImg.Dispose();
                 // The oxygen and temperature graphs are redrawn before their images are read, so
                 // the report holds their current state. Index 0 of the returned array is used as
                 // the temperature image and index 1 as the oxygen image.
@@ -89,6 +89,8 @@ namespace norletro
                 Bitmap[] oxyTempImages = getOxyTempGraphs();
                 pdfMaker.setTempGraphImage(pdfImage(oxyTempImages[0], ImageFormat.Bmp));
                 pdfMaker.setO2GraphImage(pdfImage(oxyTempImages[1], ImageFormat.Bmp));
+                oxyTempImages[0].Dispose();
+                oxyTempImages[1].Dispose();
                 pdfMaker.setTedaviProfil(loadedProfileName);
                 // The mission time label is used both as the treatment duration and as the surface
                 // arrival time, so both fields show the same text.
@@ -470,7 +472,7 @@ namespace norletro
             newSeries.Labels.Visible = false;
 
             // Series order matters because other code addresses the series by index:
-            // setChartTrendAgain updates index 2, the main chamber pressure series.
+            // setChartTrendAgain updates the pressure series, indexes 2, 5 and 7.
             chartTrend.Series.Add(newSeries);
 
             newSeries = new ChartSeriesSettings(chartTrend);
@@ -689,8 +691,8 @@ namespace norletro
         public void setChartTrendAgain()
         {
             Logger.writeLog(LogFilePath, word_graphicUnitsChanged);
-            // This uses the same unit mapping as the load step, but only the main chamber pressure
-            // series at index 2 is updated. The other pressure series keep their old scale.
+            // This uses the same unit mapping as the load step, for the pressure series as the load
+            // step sets them: main chamber (2), ante chamber (5) and loaded profile (7, no unit).
             float pUnit = 0; //Max Pressure on Chart
             if (BooUtil.Settings.PressureUnit == "bar") pUnit = 1;
             if (BooUtil.Settings.PressureUnit == "msw") pUnit = 10;
@@ -698,6 +700,9 @@ namespace norletro
             chartTrend.Series[2].ValueAxis.Unit = BooUtil.Settings.PressureUnit;
             chartTrend.Series[2].ValueAxis.Scale.Maximum = (int)(float.Parse(BooUtil.Settings.MaxPressure) * pUnit);
             chartTrend.Series[2].ValueAxis.Scale.MajorUnit = (int)(pUnit * 1.0f);
+            chartTrend.Series[5].ValueAxis.Unit = BooUtil.Settings.PressureUnit;
+            chartTrend.Series[5].ValueAxis.Scale.Maximum = chartTrend.Series[7].ValueAxis.Scale.Maximum = chartTrend.Series[2].ValueAxis.Scale.Maximum;
+            chartTrend.Series[5].ValueAxis.Scale.MajorUnit = chartTrend.Series[7].ValueAxis.Scale.MajorUnit = chartTrend.Series[2].ValueAxis.Scale.MajorUnit;
         }
 
         /// <summary>  

@@ -136,6 +136,7 @@ namespace norletro
             var resim = Properties.Resources.sdgo;
             Image img = resim;
             e.Graphics.DrawImage(img, 200, 25, img.Width - 100, img.Height - 50);
+            img.Dispose();
 
             //Cizgi cek
             e.Graphics.DrawLine(Pens.Black, ConstVars.FirstLineStartPoint, ConstVars.FirstLineEndPoint);
@@ -373,10 +374,11 @@ namespace norletro
             }
 
             // If the session has already started, a press on this button ends waiting mode instead
-            // of starting again, as Enter does.
+            // of starting again, as Enter does; outside waiting mode there is nothing to end.
             if (done_profileID != -1 && basladimi == true)
             {
-                EBus.EventBus.Instance.Publish(EBus.EventBus.EventBusChannelKeys.USER_INPUT_CHANNEL, new EBus.Events.UserInputEvents.EnterEvent());
+                if (beklemeModuAktifMi)
+                    EBus.EventBus.Instance.Publish(EBus.EventBus.EventBusChannelKeys.USER_INPUT_CHANNEL, new EBus.Events.UserInputEvents.EnterEvent());
             }
             else
             {
@@ -412,6 +414,14 @@ namespace norletro
                             }
                             else if (result == System.Windows.Forms.DialogResult.No)
                             {
+                                // No: the treatment does not start; what the start set above is undone.
+                                basladimi = false;
+                                profiliBaslat = false;
+                                swt?.Stop();
+                                MissionTimerTimer.Enabled = false;
+                                resetMissionTimer();
+                                _mainFormVModel.UpdateSystemStatusUI(lblStatus_sistem_duruyor);
+                                return;
                             }
                         }
                     }
@@ -464,7 +474,7 @@ namespace norletro
         {
             // On a later rebuild the live trace is kept, so only the O2 segments and profile
             // points are rebuilt.
-            if (ilkYukleme)
+            if (ilkyukleme)
                 actualPointList.Clear();
             o2PairLists.Clear();
             pairList = null;
@@ -503,7 +513,7 @@ namespace norletro
 
                 // On the first load, the first row's depth is replaced by actuel_e, so the curve
                 // starts from the current value.
-                if (sharp == 0 && ilkYukleme)
+                if (sharp == 0 && ilkyukleme)
                 {
                     yuklenenProfilVerileri.Tables[0].Rows[0][0] = actuel_e;
                     double value = Convert.ToDouble(actuel_e);

@@ -66,8 +66,9 @@ namespace norletro
             Logger.writeLog(LogFilePath, "System Cancel");
             _mainFormVModel.UpdateSystemStatusUI(lblStatus_sistem_duruyor);
             basladimi = false;
-            // This dialog is modal, so the mission timer keeps ticking, and logging a minute row
-            // to the DB, until the operator answers.
+            // The mission timer stops before the question, so no minute row is logged while it
+            // waits for an answer; the report still reads its time.
+            MissionTimerTimer.Enabled = false;
             DialogResult dialogResult = MessageBox.Show(word_dalisSonaErdiMsgBoxMessage, word_dalisSonaErdiMsgBoxCaption, MessageBoxButtons.YesNo);
             if (dialogResult == DialogResult.Yes)
             {
@@ -123,9 +124,8 @@ namespace norletro
             if (yapilanIslem == DivingMode.WAITING)
             {
                 double comparingPress = plcReadedDatas.mainChamberPressure;
-                // The first test uses the live PLC pressure but the second uses anaBolmeDerinlik,
-                // so both values must be current for the band check to hold.
-                if (deepPressure - 10 < comparingPress && anaBolmeDerinlik < deepPressure + 10)
+                // Both bounds test the live PLC pressure.
+                if (deepPressure - 10 < comparingPress && comparingPress < deepPressure + 10)
                 {
                     DeepTimeTimer.Enabled = true;
                 }
@@ -379,12 +379,11 @@ namespace norletro
 
         private void changeAirToO2NotificationShower()
         {
-            // The first call only arms the flag. The warning is logged and shown from the second
-            // call onward.
-            if(o2notifyShowed)
+            // The warning is logged and shown at the first call only; the flag then stays armed.
+            if(!o2notifyShowed)
             {
                 Logger.writeLog(LogFilePath, word_switchToOxygen);
-                WindowsNotifier.Instance.BuildWindowsNotifier(notifyIcon1, ToolTipIcon.Warning, word_warning, word_switchToOxygen);
+                WindowsNotifier.Instance.BuildWindowsNotifier(notifyIcon1, ToolTipIcon.Warning, word_warning, word_switchToOxygen).ShowBalloonTip(SHORT_NOTIFTIME);
             }
             o2notifyShowed = true;
         }

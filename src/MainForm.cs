@@ -53,7 +53,8 @@ namespace norletro
             // word carries the modifier flags.
             Keys key = (Keys)(((int)m.LParam >> 16) & 0xFFFF);
             KeyModifier modifiers = (KeyModifier)((int)m.LParam & 0xFFFF);
-            int id = m.WParam.ToInt32();
+            // Only a hotkey message (WM_HOTKEY) carries a hotkey id in WParam.
+            int id = m.Msg == 0x0312 ? m.WParam.ToInt32() : 0;
 
             // Shift+S opens a window listing the rows of the loaded profile, even when no
             // treatment is running.
@@ -705,7 +706,7 @@ namespace norletro
             }
             else if (oncekiDerinlik < sonrakiDerinlik)
             {
-                return DivingMode.SURFACING;
+                return DivingMode.COMPRESING;
             }
             else
             {

@@ -235,7 +235,8 @@ namespace norletro.Tests
 
                 Assert.False(profile.Visible);
                 Assert.Equal("4", BooUtil.Settings.MaxPressure);
-                Assert.Equal(40.0, Field<CristiPotlog.ChartControl.Chart>(main, "chartTrend").Series[2].ValueAxis.Scale.Maximum);
+                // The main and the ante chamber's pressure and the loaded profile, on one scale.
+                Assert.Equal(new[] { 40.0, 40.0, 40.0 }, new[] { 2, 5, 7 }.Select(i => Field<CristiPotlog.ChartControl.Chart>(main, "chartTrend").Series[i].ValueAxis.Scale.Maximum));
                 GraphPane pane = Field<ZedGraphControl>(main, "fullProfileGraph").GraphPane;
                 Assert.Equal("Derin", pane.Title.Text);
                 DateTime midnight = DateTime.Today;

@@ -277,6 +277,12 @@ namespace norletro.Tests
             }));
             Assert.Equal(1L, Sql(dbFile, "SELECT COUNT(*) FROM doneprofile_datas WHERE doneprofileID = " + treatment));
             Assert.True(new FileInfo(log).Length > logged);
+            // Developer > O2'ye Geç: the warning is logged at the first click, and only then.
+            string toOxygen = " " + MonoResourceManager.Instance.Rm.GetString("SwitchToOxygen");
+            Click("o2YeGeçToolStripMenuItem");
+            Assert.Contains(Ui(() => File.ReadAllLines(log)), l => l.EndsWith(toOxygen));
+            Click("o2YeGeçToolStripMenuItem");
+            Assert.Single(Ui(() => File.ReadAllLines(log)), l => l.EndsWith(toOxygen));
 
             // After the ascent the treatment ends, asks for the report and keeps the graph image.
             Assert.True(WaitFor(() => Asked(EndQuestion("No")), 15), "the treatment did not end with the report question");
@@ -310,12 +316,20 @@ namespace norletro.Tests
             string waiting = MonoResourceManager.Instance.Rm.GetString("Waiting");
             Press("baslat_btn");
             Thread.Sleep(1000);
+            // Başlat again while nothing holds: there is no hold to end, the steps stay.
+            string[] steps = Ui(() => Steps.Rows.Cast<System.Data.DataRow>().Select(r => r[4].ToString()).ToArray());
+            Press("baslat_btn");
+            Assert.Equal(steps, Ui(() => Steps.Rows.Cast<System.Data.DataRow>().Select(r => r[4].ToString()).ToArray()));
 
             // Stop, in the descent: the target holds where the chamber is, and the graph ends in
             // the hold.
             Assert.True(Ui(() => Field<Button>("stop_btn").Enabled), "Stop is not offered");
             Press("stop_btn");
             Assert.True(WaitFor(() => Text("alertLbl") == waiting), "no waiting mode");
+            // Stop again while holding: the hold stays as it is.
+            int rows = Ui(() => Steps.Rows.Count);
+            Press("stop_btn");
+            Assert.Equal(rows, Ui(() => Steps.Rows.Count));
             double depth = Field<double>("beklemeDerinligi");
             Assert.InRange(depth, 2, 15);
             ZedGraph.PointPairList graph = Field<ZedGraph.PointPairList>("loadedProfile");
@@ -442,6 +456,26 @@ namespace norletro.Tests
                 PdfDictionary images = pdf.GetPageN(p).GetAsDict(PdfName.Resources).GetAsDict(PdfName.Xobject);
                 return images.Keys.Cast<PdfName>().Count(k => ((PdfDictionary)PdfReader.GetPdfObject(images.Get(k))).GetAsNumber(PdfName.Width).IntValue == 628);
             }));
+        }
+
+        [Fact]
+        public void ReportIsWrittenWhenARoleHasNobody()
+        {
+            Start(q => "Yes");
+            int profileID = StoreShortProfile();
+            Sql(dbFile, "INSERT INTO patient (FirstName, SurName, SubCategory, Hidden) VALUES ('Can', 'Dalgıç', 4, 0)");
+            // Participants: a diver, and no supervisor, doctor, operator or inside helper to choose.
+            Choose(profileID);
+            addperson people = null;
+            Assert.True(WaitFor(() => (people = Ui(() => Application.OpenForms["addperson"] as addperson)) != null), "no participants window");
+            form.Invoke(new Action(() =>
+            {
+                ((Button)people.Controls.Find("addDiverBtn", true).Single()).PerformClick();
+                ((Button)people.Controls.Find("saveBtn", true).Single()).PerformClick();
+            }));
+            Press("baslat_btn");
+            Assert.True(WaitFor(() => File.Exists(Path.Combine(dir, "hosts.log")), 30), "the report was not opened");
+            Assert.True(Contains(new PdfReader(Directory.GetFiles(VeriUtils.path, "*.pdf").Single()).GetPageContent(1), InReport("Can Dalgıç")));
         }
 
         /// <summary>A line to the controller stand-in, as the chamber's own switches would set it.</summary>

@@ -25,28 +25,32 @@ namespace norletro.indicator
             g.SmoothingMode = SmoothingMode.AntiAlias;
             g.RotateTransform(135);
 
-            Pen pen = new Pen(Color.Navy);
+            // Stock pens and brushes: nothing is left to dispose per paint.
+            Pen pen = Pens.Navy;
             Rectangle r = new Rectangle(0 - this.Width / 2 + 10, 0 - this.Height / 2 + 10, this.Width - 20, this.Height - 20);
 
             // progress * 3.6 maps 0–100 onto 0–360 degrees. For example, 50 gives 180. With the
             // cap at 75, the arc never exceeds 270 degrees.
             g.DrawPie(pen, r, 0 , (int)(progress * 3.6));
-            g.FillPie(new SolidBrush(Color.Blue), r, 0, (int)(progress * 3.6));
+            g.FillPie(Brushes.Blue, r, 0, (int)(progress * 3.6));
 
-            pen = new Pen(Color.Navy);
+            pen = Pens.Navy;
             // A smaller disc, 10 px further in, covers the pie's centre and leaves a ring.
             r = new Rectangle(0 - this.Width / 2 + 20, 0 - this.Height / 2 + 20, this.Width - 40, this.Height - 40);
             g.DrawPie(pen, r, 0, 390);
-            g.FillPie(new SolidBrush(Color.AliceBlue), r, 0, 360);
+            g.FillPie(Brushes.AliceBlue, r, 0, 360);
 
 
             // Undoes the rotation so the text is drawn upright, centred in the inner disc.
             g.RotateTransform(-135);
-            StringFormat sr = new StringFormat();
-            sr.LineAlignment = StringAlignment.Center;
-            sr.Alignment = StringAlignment.Center;
+            using (StringFormat sr = new StringFormat())
+            using (Font font = new Font("Calibri", 10))
+            {
+                sr.LineAlignment = StringAlignment.Center;
+                sr.Alignment = StringAlignment.Center;
 
-            g.DrawString(indMetin, new Font("Calibri", 10), new SolidBrush(Color.Black), r, sr);
+                g.DrawString(indMetin, font, Brushes.Black, r, sr);
+            }
 
         }
 
