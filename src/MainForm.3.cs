@@ -376,7 +376,9 @@ namespace norletro
             }
             else
             {
-                beklmeModu();
+                // A treatment already held (Stop, Space) keeps its hold rows.
+                if (!beklemeModuAktifMi)
+                    beklmeModu();
                 modifyMiYapiliyor = true;
                 // The form goes into waiting mode before Modify is built, so the active step,
                 // waiting depth and elapsed seconds handed to Modify are taken after the switch.

@@ -326,9 +326,11 @@ namespace norletro.Tests
             Assert.True(Ui(() => Field<Button>("stop_btn").Enabled), "Stop is not offered");
             Press("stop_btn");
             Assert.True(WaitFor(() => Text("alertLbl") == waiting), "no waiting mode");
-            // Stop again while holding: the hold stays as it is.
+            // Stop again, or Değiştir and İptal, while holding: the hold stays as it is.
             int rows = Ui(() => Steps.Rows.Count);
             Press("stop_btn");
+            Assert.Equal(rows, Ui(() => Steps.Rows.Count));
+            ModifyMenu(OpenModify(), "cancelBtn");
             Assert.Equal(rows, Ui(() => Steps.Rows.Count));
             double depth = Field<double>("beklemeDerinligi");
             Assert.InRange(depth, 2, 15);
