@@ -235,8 +235,7 @@ namespace norletro.Tests
 
                 Assert.False(profile.Visible);
                 Assert.Equal("4", BooUtil.Settings.MaxPressure);
-                // The main and the ante chamber's pressure and the loaded profile, on one scale.
-                Assert.Equal(new[] { 40.0, 40.0, 40.0 }, new[] { 2, 5, 7 }.Select(i => Field<CristiPotlog.ChartControl.Chart>(main, "chartTrend").Series[i].ValueAxis.Scale.Maximum));
+                Assert.Equal(40.0, Field<CristiPotlog.ChartControl.Chart>(main, "chartTrend").Series[2].ValueAxis.Scale.Maximum);
                 GraphPane pane = Field<ZedGraphControl>(main, "fullProfileGraph").GraphPane;
                 Assert.Equal("Derin", pane.Title.Text);
                 DateTime midnight = DateTime.Today;
@@ -247,6 +246,8 @@ namespace norletro.Tests
                 PolyObj oxygen = pane.GraphObjList.OfType<PolyObj>().Single();
                 Assert.Equal(new[] { midnight.AddMinutes(2), midnight.AddMinutes(4) }, oxygen.Points.Select(p => new XDate(p.X).DateTime).Distinct());
                 Assert.Equal("00:06:00", Find<Label>(main, "kalanSureLbl").Text);
+                // The ante chamber's pressure and the loaded profile are rescaled with the main chamber's.
+                Assert.Equal(new[] { 40.0, 40.0 }, new[] { 5, 7 }.Select(i => Field<CristiPotlog.ChartControl.Chart>(main, "chartTrend").Series[i].ValueAxis.Scale.Maximum));
                 Assert.Contains("Derin_", Path.GetFileName(main.LogFilePath));
                 Field<ToolStripMenuItem>(main, "iptalToolStripMenuItem").PerformClick();
                 profile.Close();
