@@ -37,7 +37,8 @@ namespace norletro.Tests
             }
             finally
             {
-                controller.Kill();
+                if (!controller.HasExited)
+                    controller.Kill();
             }
         }
 
@@ -64,6 +65,11 @@ namespace norletro.Tests
                     datas.frontChamberPressure, datas.frontChamberTemperature, datas.frontChamberCO2Level, datas.frontChamberHumidity, datas.frontChamberO2Level },
                     v => Math.Round(v, 1)));
                 Assert.False(datas.fireStatus);
+                // The getters read each chamber's figures from the slots the poll publishes them from.
+                Assert.Equal(new[] { datas.mainChamberTemperature, datas.mainChamberCO2Level, datas.mainChamberHumidity,
+                    datas.frontChamberPressure, datas.frontChamberTemperature, datas.frontChamberCO2Level, datas.frontChamberHumidity },
+                    new double[] { plc.GetMainChamberTemprature(), plc.GetMainChamberCO2(), plc.GetMainChamberHumdity(),
+                    plc.GetFrontChamberDeepValue(), plc.GetFrontChamberTemprature(), plc.GetFrontChamberCO2(), plc.GetFrontChamberHumdity() });
                 Assert.True(Next(statuses));
 
                 controller.StandardInput.WriteLine("auto off");
@@ -85,6 +91,37 @@ namespace norletro.Tests
                 for (int i = 0; i < 20 && pressure != 1.5; i++)
                     pressure = Next(pressures);
                 Assert.Equal(1.5, pressure);
+            });
+        }
+
+        [Fact]
+        public void TargetPressureGoesOutAgainWhenReadingAndWritingStartAgain()
+        {
+            var pressures = new BlockingCollection<double>();
+            EventBus.Instance.Subscribe<PLCReadDatasEvent>(EventBus.EventBusChannelKeys.PLC_READ_CHANNEL, e => pressures.Add(e.datas.mainChamberPressure));
+
+            WithController((plc, controller) =>
+            {
+                Next(pressures);
+                // The controller falls silent, so the read loop waits while the write loop ends.
+                controller.StandardInput.Close();
+                controller.WaitForExit();
+                plc.StartReadWrite();
+                Thread.Sleep(500);
+                plc.StartReadWrite();
+                Process again = StartController();
+                try
+                {
+                    plc.HedefBasinc = 1.5f;
+                    double pressure = 0;
+                    for (int i = 0; i < 50 && pressure != 1.5; i++)
+                        pressure = Next(pressures);
+                    Assert.Equal(1.5, pressure);
+                }
+                finally
+                {
+                    again.Kill();
+                }
             });
         }
     }

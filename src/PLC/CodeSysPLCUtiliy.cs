@@ -70,17 +70,17 @@ namespace norletro.PLC
         public float GetMainChamberTemprature()
         {
             // The fallback here is 30, unlike the -1 used by the other readings.
-            return readValues.Count > 0 ? (float)readValues[13] : 30;
+            return readValues.Count > 0 ? (float)readValues[11] : 30;
         }
 
         public float GetMainChamberCO2()
         {
-            return readValues.Count > 0 ? (float)readValues[14] : -1;
+            return readValues.Count > 0 ? (float)readValues[12] : -1;
         }
 
         public float GetMainChamberHumdity()
         {
-            return readValues.Count > 0 ? (float)readValues[15] : -1;
+            return readValues.Count > 0 ? (float)readValues[13] : -1;
         }
 
         public float GetMainChamberO2()
@@ -90,22 +90,22 @@ namespace norletro.PLC
 
         public float GetFrontChamberDeepValue()
         {
-            return readValues.Count > 0 ? (float)readValues[16] : -1;
+            return readValues.Count > 0 ? (float)readValues[14] : -1;
         }
 
         public float GetFrontChamberTemprature()
         {
-            return readValues.Count > 0 ? (float)readValues[17] : -1;
+            return readValues.Count > 0 ? (float)readValues[15] : -1;
         }
 
         public float GetFrontChamberCO2()
         {
-            return readValues.Count > 0 ? (float)readValues[18] : -1;
+            return readValues.Count > 0 ? (float)readValues[16] : -1;
         }
 
         public float GetFrontChamberHumdity()
         {
-            return readValues.Count > 0 ? (float)readValues[19] : -1;
+            return readValues.Count > 0 ? (float)readValues[17] : -1;
         }
 
         public float GetFrontChamberO2()
@@ -241,7 +241,8 @@ namespace norletro.PLC
                 eventBus.Publish(EBus.EventBus.EventBusChannelKeys.PLC_READ_CHANNEL, data);
 
                 // Called on every pass. The writer only starts while it is not alive and writing is
-                // on, so it starts on the first pass and not again once StartReadWrite stopped it.
+                // on, so it starts on the first pass, and again when StartReadWrite starts writing
+                // after stopping it.
                 StartWriteThread();
             }
         }
@@ -251,6 +252,9 @@ namespace norletro.PLC
         {
             if (!this.plcThread2.IsAlive && this.isWriteStarted)
             {
+                // A writer that has ended can't be started again: a new one takes its place.
+                if (this.plcThread2.ThreadState.HasFlag(ThreadState.Stopped))
+                    this.plcThread2 = new Thread(this.WriteValuesToPLC) { IsBackground = true };
                 this.plcThread2.Start();
             }
         }

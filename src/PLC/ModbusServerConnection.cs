@@ -109,6 +109,7 @@ namespace norletro.PLC
             // A second start is ignored while the thread reference is kept.
             if (plcHaberlesmeThread != null) return;
             plcHaberlesmeThread = new Thread(PlcCom);
+            plcHaberlesmeThread.IsBackground = true;
             plcHaberlesmeThread.Start();
 
         }
@@ -117,6 +118,7 @@ namespace norletro.PLC
             // Throws if the server was never started, because the thread reference is null then.
             plcHaberlesmeThread.Abort();
             plcHaberlesmeThread = null;
+            mbusServer.StopListening();
 
         }
 
@@ -201,11 +203,11 @@ namespace norletro.PLC
                 .SetFireStatus(fireStatus == 1 ? true : false)
                 .SetMainChamberValues(Convert.ToDouble(mcTempVal) / 100,
                 (double)Convert.ToDouble(col18) / 10,
-                (double)Convert.ToDouble(fcPressure) / 10,
+                (double)Convert.ToDouble(mcPressure) / 10,
                 (float)currentMainChamberOxygenPercent / 100,
                 0)
                 .SetFrontChamberValues(Convert.ToDouble(fcTempVal) / 100,
-                (double)Convert.ToDouble(mcPressure) / 10,
+                (double)Convert.ToDouble(fcPressure) / 10,
                 (double)Convert.ToDouble(mcO2AnalyserVal) / 10,
                 (float)currentAnteChamberOxygenPercent / 100,
                  0)
