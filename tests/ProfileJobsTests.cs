@@ -235,6 +235,9 @@ namespace norletro.Tests
 
                 Assert.False(profile.Visible);
                 Assert.Equal("4", BooUtil.Settings.MaxPressure);
+                // The next start reads it back, also while another program holds the file open for reading.
+                using (new FileStream(BooUtil.SettingsFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    Assert.Empty(Answering(() => Assert.Equal("4", UtilSettings.Load(BooUtil.SettingsFile).MaxPressure)));
                 Assert.Equal(40.0, Field<CristiPotlog.ChartControl.Chart>(main, "chartTrend").Series[2].ValueAxis.Scale.Maximum);
                 GraphPane pane = Field<ZedGraphControl>(main, "fullProfileGraph").GraphPane;
                 Assert.Equal("Derin", pane.Title.Text);

@@ -160,6 +160,9 @@ namespace norletro.Tests
             VeriUtils.path = dir;
             string recent = Record.getUniqueSymanticFileName("Tab6") + ".pdf";
             File.WriteAllText(Path.Combine(dir, recent), "");
+            // Veri's start date is a month back; a report of that day is in the range too.
+            string firstDay = DateTime.Now.AddMonths(-1).ToString("yyyy_MM_dd") + "+_Tab6_1.pdf";
+            File.WriteAllText(Path.Combine(dir, firstDay), "");
             File.WriteAllText(Path.Combine(dir, DateTime.Now.AddMonths(-2).ToString("yyyy_MM_dd") + "+_Tab5_1.pdf"), "");
             // The host stand-in (stubs/hosts/chrome.exe) records what it was asked to open.
             string hosts = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ScreensTests).Assembly.Location), "../../../../stubs/hosts"));
@@ -171,9 +174,9 @@ namespace norletro.Tests
             {
                 Veri veri = OpenFromMenu<Veri>("veriToolStripMenuItem");
                 ListBox reports = Find<ListBox>(veri, "reportsListBox");
-                Assert.Equal(new[] { recent }, Texts(reports, reports.Items));
+                Assert.Equal(new[] { firstDay, recent }, Texts(reports, reports.Items).OrderBy(n => n));
 
-                reports.SelectedIndex = 0;
+                reports.SelectedIndex = reports.Items.IndexOf(recent);
                 Find<Button>(veri, "openBtn").PerformClick();
                 WaitFor(() => File.Exists(opened));
                 Assert.EndsWith(" chrome.exe " + Path.Combine(dir, recent), File.ReadAllText(opened).Trim());

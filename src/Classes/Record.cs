@@ -98,17 +98,13 @@ namespace norletro.Classes
                     System.IO.Directory.CreateDirectory(grphPath);
                     Console.WriteLine("Graph Folder Created!");
                 }
-                // Errors are only written to the console. The finally block prints "Graphic
-                // saved!" even when the save failed.
+                // Errors are only written to the console.
                 grafikBitmap.Save(System.IO.Path.Combine(grphPath, grafikAdi), ImageFormat.Jpeg);
+                Console.WriteLine("Graphic saved!");
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-            }
-            finally
-            {
-                Console.WriteLine("Graphic saved!");
             }
         }
 
@@ -166,10 +162,9 @@ namespace norletro.Classes
                 using (OleDbCommand cmd = new OleDbCommand(insertQuery, conn))
                 {
                     cmd.Parameters.Add("doneprofileID", OleDbType.Integer, int.MaxValue).Value = doneProfileID;
-                    // The time is stored as text in the current culture's format. The size comes
-                    // from a separate Now call, which can differ in length only if the format
-                    // changes between the two calls.
-                    cmd.Parameters.Add("zTime", OleDbType.VarChar, DateTime.Now.ToString().Length).Value = DateTime.Now.ToString();
+                    // The time is stored as text in the current culture's format.
+                    string zTime = DateTime.Now.ToString();
+                    cmd.Parameters.Add("zTime", OleDbType.VarChar, zTime.Length).Value = zTime;
                     cmd.Parameters.Add("PressureMC", OleDbType.Double, int.MaxValue).Value = pressureMC;
                     cmd.Parameters.Add("TempratureMC", OleDbType.Double, int.MaxValue).Value = tempMC;
                     cmd.Parameters.Add("OxygenMC", OleDbType.Double, int.MaxValue).Value = o2;

@@ -87,14 +87,15 @@ namespace norletro.Classes
         public static object DeserializeObject(string filename, Type typeof_object)
         {
             System.Xml.Serialization.XmlSerializer xmlSerializerobj = new System.Xml.Serialization.XmlSerializer(typeof_object);
-            System.IO.FileStream fileStreamobj = new System.IO.FileStream(filename, System.IO.FileMode.Open);
-            // DTD processing is prohibited and no resolver is set, so entity declarations in the
-            // file are rejected. The streams are not closed if Deserialize throws.
-            System.Xml.XmlReader xmlReaderobj = new System.Xml.XmlTextReader(fileStreamobj) { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null };
-            object obj = xmlSerializerobj.Deserialize(xmlReaderobj);
-            xmlReaderobj.Close();
-            fileStreamobj.Close();
-            return obj;
+            using (System.IO.FileStream fileStreamobj = new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+            {
+                // DTD processing is prohibited and no resolver is set, so entity declarations in the
+                // file are rejected.
+                System.Xml.XmlReader xmlReaderobj = new System.Xml.XmlTextReader(fileStreamobj) { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null };
+                object obj = xmlSerializerobj.Deserialize(xmlReaderobj);
+                xmlReaderobj.Close();
+                return obj;
+            }
         }
     }
 }

@@ -82,10 +82,9 @@ namespace norletro.Classes
                     {
                         DateTime conDateTime = convertFileNameToDateTime(Path.GetFileName(item));
 
-                        // A file is kept when its date is strictly after startDate and strictly
-                        // before endDate, or exactly equal to endDate. A file dated exactly
-                        // startDate is left out.
-                        if ((DateTime.Compare(conDateTime, startDate) > 0 && DateTime.Compare(conDateTime, endDate) < 0) || DateTime.Compare(conDateTime, endDate) == 0)
+                        // A file is kept when its date is on or after startDate's day and before
+                        // endDate, or exactly equal to endDate.
+                        if ((DateTime.Compare(conDateTime, startDate.Date) >= 0 && DateTime.Compare(conDateTime, endDate) < 0) || DateTime.Compare(conDateTime, endDate) == 0)
                         {
                             pFileList.Add(new pathAndFileNames(item));
                         }
@@ -107,9 +106,9 @@ namespace norletro.Classes
         }
 
         /// <summary>
-        /// The name is expected as day_month_year+rest. The three parts are passed to DateTime as
-        /// year, month, day in that order. A name without '+' throws IndexOutOfRange, and
-        /// non-numeric parts throw FormatException.
+        /// The name is expected as year_month_day+rest, as Record.getUniqueSymanticFileName writes
+        /// it. The three parts are passed to DateTime as year, month, day in that order. A name
+        /// without '+' throws IndexOutOfRange, and non-numeric parts throw FormatException.
         /// </summary>
         private static DateTime convertFileNameToDateTime(String filename)
         {

@@ -47,6 +47,9 @@ namespace norletro.Classes.Analyser
 
         public void StartComPorts()
         {
+            // One token source for all the ports' readers, so cancelling it stops them all.
+            cts = new CancellationTokenSource();
+            CancellationToken token = cts.Token;
             foreach (SerialPort serialPort in serialPorts)
             {
                 if (serialPort == null)
@@ -55,12 +58,9 @@ namespace norletro.Classes.Analyser
                     continue;
                 }
                 serialPort.Open();
-                // A new token source replaces the old one for each port, so the field keeps only
-                // the last, and cancelling it stops only that port's reader.
-                cts = new CancellationTokenSource();
 
                 // Veri alma işlemini bir task olarak başlat
-                _ = Task.Run(() => ReadFromPort(serialPort, cts.Token));
+                _ = Task.Run(() => ReadFromPort(serialPort, token));
             }
         }
 
@@ -111,12 +111,14 @@ namespace norletro.Classes.Analyser
 
 
         /// <summary>
-        /// Rebuilds both port lists on each call; ports opened before are dropped from the list but
-        /// not closed.
+        /// Rebuilds both port lists on each call; ports opened before are closed and their readers
+        /// stopped first.
         /// </summary>
         public bool DetectPort(out List<string> detectedPorts)
         {
 
+            cts?.Cancel();
+            foreach (SerialPort port in serialPorts) port.Close();
             analyserPorts.Clear();
             serialPorts.Clear();
             ManagementScope managementScope = new ManagementScope();
@@ -216,6 +218,10 @@ namespace norletro.Classes.Analyser
                 //Component failure
                 return "-1";
             }
+            finally
+            {
+                moSearcher.Dispose();
+            }
         }
         /// <summary>
         /// Same scan as the out-parameter overload, but it returns null on no match or on failure.
@@ -223,6 +229,8 @@ namespace norletro.Classes.Analyser
         public List<string> DetectPort()
         {
 
+            cts?.Cancel();
+            foreach (SerialPort port in serialPorts) port.Close();
             analyserPorts.Clear();
             serialPorts.Clear();
             ManagementScope managementScope = new ManagementScope();

@@ -69,6 +69,7 @@ namespace norletro.Classes.Utilities
                 // set back to true here.
                 if (!work)
                 {
+                    this.tempOffset = stopWatch4.Elapsed.TotalSeconds;
                     this.offsetValue += this.tempOffset;
                     work = true;                    
                 }
@@ -107,7 +108,7 @@ namespace norletro.Classes.Utilities
             if (!work)
             {
                 stopWatch4ValChanged?.Invoke(stopWatch4.Elapsed.TotalSeconds);
-                // Recorded every tick so that Enter can add the latest pause length to the offset.
+                // The pause length so far; Enter reads the final one itself.
                 this.tempOffset = stopWatch4.Elapsed.TotalSeconds;
             }
             
@@ -153,6 +154,7 @@ namespace norletro.Classes.Utilities
         {
             if (!work)
             {
+                this.tempOffset = stopWatch4.Elapsed.TotalSeconds;
                 this.offsetValue += this.tempOffset;
                 this.work = true;                
             }
