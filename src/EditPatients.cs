@@ -459,8 +459,6 @@ namespace norletro
                 myPanel.AutoScroll = true;
 
                 myPanel.Location = new Point(12, y_multi);
-                // The "P" + index name is how button1_Click finds the last row with Controls.Find.
-                // Names must stay in step with positions in addedPanels.
                 myPanel.Name = "P" + count;
                 myPanel.BackColor = perColor[colorNo];
                 // The Tag holds the person id as a string. removeUserFromDb matches rows against
@@ -623,11 +621,12 @@ namespace norletro
 
         /// <summary>
         /// Queues the person picked in the others list for insertion and shows them as an orange
-        /// row. Precondition: a person must be selected, because the cast of SelectedValue to int
-        /// throws when nothing is selected.
+        /// row. With nothing selected (an empty list, or typed text that names no one) it does
+        /// nothing.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
+            if (othersComboBox.SelectedValue == null) return;
             int sel = (int)othersComboBox.SelectedValue;
             DataRowView drview = this.othersComboBox.SelectedItem as DataRowView;
             string personName = "";
@@ -638,14 +637,12 @@ namespace norletro
 
             int y_multi = y_margin;
 
-            // Places the new row y_margin below the last row, found by name. Example: with three
-            // rows named P0 to P2 at y = 25, 50 and 75, the new row P3 goes to y = 100.
+            // Places the new row y_margin below the last row in addedPanels. Example: with three
+            // rows at y = 25, 50 and 75, the new row goes to y = 100.
             if (addedPanels.Count > 0)
             {
                 int bef = addedPanels.Count - 1;
-                string befN = "P" + bef.ToString();
-                Control[] tmp = panel1.Controls.Find(befN, false);
-                int y_befY = tmp[0].Location.Y;
+                int y_befY = addedPanels[bef].Location.Y;
                 y_multi = y_befY + y_margin;
             }                        
 
@@ -678,8 +675,8 @@ namespace norletro
         }
 
         /// <summary>
-        /// Removes an unsaved row from view and from the insert queue. ArrayList.Remove drops only
-        /// the first matching ID, and the row stays in addedPanels.
+        /// Removes an unsaved row from view, from addedPanels and from the insert queue.
+        /// ArrayList.Remove drops only the first matching ID.
         /// </summary>
         private void removeNewlyAddedPerson(object sender, EventArgs e)
         {
@@ -691,6 +688,7 @@ namespace norletro
             ListPanel myPanel = (ListPanel)tmpC;
 
             panel1.Controls.Remove(myPanel);
+            addedPanels.Remove(myPanel);
             
             toAddUserIDs.Remove(inner);
         }
@@ -778,6 +776,7 @@ namespace norletro
                             Console.WriteLine("--------------");
                             Console.WriteLine(ex.Message);
                             Console.WriteLine("--------------");
+                            MessageBox.Show(ex.Message);
                         }
                     }
                     if (this.conn.State == ConnectionState.Closed)
@@ -899,6 +898,7 @@ namespace norletro
                                 Console.WriteLine("--------------");
                                 Console.WriteLine(ex.Message);
                                 Console.WriteLine("--------------");
+                                MessageBox.Show(ex.Message);
                             }
                         }
                         if (this.conn.State == ConnectionState.Closed)
@@ -934,10 +934,13 @@ namespace norletro
                                 Console.WriteLine("--------------");
                                 Console.WriteLine(ex.Message);
                                 Console.WriteLine("--------------");
+                                MessageBox.Show(ex.Message);
+                                // Not deleted: nothing to log.
+                                continue;
                             }
                         }
 
-                        // Reads the person's name to write to the log after the delete.
+                        // Reads the person's name to write to the log after a delete that went through.
                         using (OleDbCommand comm = new OleDbCommand("SELECT FirstName &' ' & SurName AS FullName FROM patient WHERE ID = " + item.ToString(), conn))
                         {
                             string persName = comm.ExecuteScalar().ToString();

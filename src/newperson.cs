@@ -73,9 +73,9 @@ namespace norletro
                  ünvan = textBox2.Text;
                  // SelectedValue is cast directly to SubCatData; with no ValueMember set,
                  // SelectedValue is the bound item itself. If the list is empty, nothing is
-                 // selected and reading Value throws.
+                 // selected and title stays -1.
                  SubCatData title_ = (SubCatData)gorevComboBox.SelectedValue;
-                 title = title_.Value;
+                 if (title_ != null) title = title_.Value;
 
                  // The form field picked from the list goes into SubCategory, while the free-text
                  // field shown beside label2 goes into the title column, even though the local
@@ -113,6 +113,8 @@ namespace norletro
                             {
                                 MessageBox.Show(word_saved);
                             }
+                            // Only a saved entry is cleared; after an error the user's input stays.
+                            cleatBoxes();
 
                         }
                         catch (OleDbException msg)
@@ -122,7 +124,6 @@ namespace norletro
                         finally
                         {
                             conn.Close();
-                            cleatBoxes();
                         }
                     }
                 }

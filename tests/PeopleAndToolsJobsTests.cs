@@ -175,6 +175,14 @@ namespace norletro.Tests
 
             Assert.Equal(new[] { "12345678901 Ayse Kaya Yüzbaşı SAT 4 0" }, Rows("SELECT TCNO, FirstName, SurName, title, kita, SubCategory, Hidden FROM patient"));
             Assert.All(new[] { "tcnoTxtbx", "nameTxtbx", "surnameTxtbx" }, name => Assert.Equal("", Find<TextBox>(form, name).Text));
+
+            // A save the database refuses (an identity number that is already there) shows the
+            // error and keeps what was typed.
+            Rows("CREATE UNIQUE INDEX tcno ON patient (TCNO)");
+            Find<TextBox>(form, "tcnoTxtbx").Text = "12345678901";
+            Find<TextBox>(form, "nameTxtbx").Text = "Ali";
+            Assert.Contains("constraint", Answering(() => Find<Button>(form, "button1").PerformClick()).Single());
+            Assert.Equal(new[] { "12345678901", "Ali" }, new[] { "tcnoTxtbx", "nameTxtbx" }.Select(name => Find<TextBox>(form, name).Text));
             form.Close();
             persons list = OpenFromMenu<persons>("kişiListesiToolStripMenuItem");
             DataGridViewRow row = Find<DataGridView>(list, "personsGridView").Rows.Cast<DataGridViewRow>().Single();
@@ -185,7 +193,7 @@ namespace norletro.Tests
         [Fact]
         public void PeopleAssignedToTheTreatmentChangeAndEachChangeIsLogged()
         {
-            Rows("INSERT INTO patient (FirstName, SurName, SubCategory) VALUES ('Ali', 'Amir', 1), ('Deniz', 'Doktor', 2), ('Dilek', 'Hekim', 2), ('Onur', 'Operator', 3), ('Irmak', 'Yardimci', 5), ('Can', 'Dalgic', 4), ('Eren', 'Derin', 4)");
+            Rows("INSERT INTO patient (FirstName, SurName, SubCategory) VALUES ('Ali', 'Amir', 1), ('Deniz', 'Doktor', 2), ('Dilek', 'Hekim', 2), ('Onur', 'Operator', 3), ('Irmak', 'Yardimci', 5), ('Can', 'Dalgic', 4), ('Eren', 'Derin', 4), ('Ece', 'Engin', 4)");
             using (MainForm program = new MainForm())
             {
                 // The treatment and its people, as Profile's Seç and the participants form store them.
@@ -203,16 +211,61 @@ namespace norletro.Tests
                     Assert.Equal(Word("Doctor"), Find<GroupBox>(edit, "groupBox4").Text);
                     Assert.Equal(Word("Diver") + " " + Word("Insert") + " - " + Word("Remove"), Find<GroupBox>(edit, "groupBox5").Text);
                     Pick(Find<ComboBox>(edit, "doctorComboBox"), "Dilek Hekim");
-                    Pick(Find<ComboBox>(edit, "othersComboBox"), "Eren Derin");
-                    Find<Button>(edit, "button1").PerformClick();
-                    Control saved = Find<Panel>(edit, "panel1").Controls.Cast<Control>().Single(c => c.Tag as string == "6");
+                    Panel list = Find<Panel>(edit, "panel1");
+                    Action<string> add = diver =>
+                    {
+                        Pick(Find<ComboBox>(edit, "othersComboBox"), diver);
+                        Find<Button>(edit, "button1").PerformClick();
+                    };
+                    Action takeOutEren = () => list.Controls.Cast<Control>().Single(c => c.Tag as string == "7").Controls.OfType<Button>().Single().PerformClick();
+                    // An added row taken out before saving: the last one, then one above another.
+                    add("Eren Derin");
+                    takeOutEren();
+                    add("Eren Derin");
+                    add("Ece Engin");
+                    takeOutEren();
+                    add("Eren Derin");
+                    Control saved = list.Controls.Cast<Control>().Single(c => c.Tag as string == "6");
                     saved.Controls.OfType<Button>().Single().PerformClick();
                     Answering(() => Find<Button>(edit, "button2").PerformClick());
 
                     Assert.True(edit.IsDisposed);
-                    Assert.Equal(new[] { "1 1", "3 2", "4 3", "5 5", "7 0" }, Rows("SELECT personID, personType FROM doneprofile_patients WHERE doneprofileID = " + treatment + " ORDER BY ID"));
+                    Assert.Equal(new[] { "1 1", "3 2", "4 3", "5 5", "8 0", "7 0" }, Rows("SELECT personID, personType FROM doneprofile_patients WHERE doneprofileID = " + treatment + " ORDER BY ID"));
                     string[] log = File.ReadAllLines(program.LogFilePath).Select(l => l.Substring("yyyy-MM-dd HH:mm:ss ".Length).TrimEnd()).ToArray();
-                    Assert.Equal(new[] { "Deniz Doktor >> Dilek Hekim", "New Person Added >> Eren Derin", "Person Removed >> Can Dalgic" }, log);
+                    Assert.Equal(new[] { "Deniz Doktor >> Dilek Hekim", "New Person Added >> Ece Engin", "New Person Added >> Eren Derin", "Person Removed >> Can Dalgic" }, log);
+                }
+                finally
+                {
+                    File.Delete(program.LogFilePath);
+                }
+            }
+        }
+
+        [Fact]
+        public void PeopleChangesTheDatabaseRefusesAreShownAndNotLogged()
+        {
+            Rows("INSERT INTO patient (FirstName, SurName, SubCategory) VALUES ('Ali', 'Amir', 1), ('Alp', 'Arslan', 1), ('Deniz', 'Doktor', 2), ('Onur', 'Operator', 3), ('Irmak', 'Yardimci', 5), ('Can', 'Dalgic', 4), ('Eren', 'Derin', 4)");
+            using (MainForm program = new MainForm())
+            {
+                int treatment = Record.createTempProfileID(2, "Tab6");
+                Rows("INSERT INTO doneprofile_patients (personID, personType, doneprofileID) VALUES (1, 1, @t), (3, 2, @t), (4, 3, @t), (5, 5, @t), (6, 0, @t)".Replace("@t", treatment.ToString()));
+                TreatmentLoaded(program, treatment);
+                try
+                {
+                    Click(program, "kişiAtaToolStripMenuItem");
+                    EditPatients edit = (EditPatients)Application.OpenForms["EditPatients"];
+                    Pick(Find<ComboBox>(edit, "amirComboBox"), "Alp Arslan");
+                    Pick(Find<ComboBox>(edit, "othersComboBox"), "Eren Derin");
+                    Find<Button>(edit, "button1").PerformClick();
+                    Find<Panel>(edit, "panel1").Controls.Cast<Control>().Single(c => c.Tag as string == "6").Controls.OfType<Button>().Single().PerformClick();
+                    // The database refuses each change to the treatment's people.
+                    foreach (string change in new[] { "UPDATE", "INSERT", "DELETE" })
+                        Rows("CREATE TRIGGER refuse" + change + " BEFORE " + change + " ON doneprofile_patients BEGIN SELECT RAISE(ABORT, 'refused'); END");
+                    List<string> shown = Answering(() => Find<Button>(edit, "button2").PerformClick());
+
+                    Assert.Equal(3, shown.Count(text => text.Contains("refused")));
+                    Assert.Equal(new[] { "1 1", "3 2", "4 3", "5 5", "6 0" }, Rows("SELECT personID, personType FROM doneprofile_patients WHERE doneprofileID = " + treatment + " ORDER BY ID"));
+                    Assert.Empty(File.ReadAllLines(program.LogFilePath));
                 }
                 finally
                 {
