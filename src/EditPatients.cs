@@ -800,9 +800,16 @@ namespace norletro
                     }
                     using (OleDbCommand command = new OleDbCommand(query, conn))
                     {
-                        command.ExecuteNonQuery();                        
+                        try
+                        {
+                            command.ExecuteNonQuery();                        
 
-                        Logger.writeLog(parent.LogFilePath, "" + doctorLbl.Text + " >> " + doctorComboBox.Text);
+                            Logger.writeLog(parent.LogFilePath, "" + doctorLbl.Text + " >> " + doctorComboBox.Text);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message);
+                        }
                     }
                     if (this.conn.State == ConnectionState.Closed)
                     {
@@ -825,9 +832,16 @@ namespace norletro
                     }
                     using (OleDbCommand command = new OleDbCommand(query, conn))
                     {
-                        command.ExecuteNonQuery();                        
+                        try
+                        {
+                            command.ExecuteNonQuery();                        
 
-                        Logger.writeLog(parent.LogFilePath, "" + oprLbl.Text + " >> " + operatorComboBox.Text);
+                            Logger.writeLog(parent.LogFilePath, "" + oprLbl.Text + " >> " + operatorComboBox.Text);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message);
+                        }
                     }
                     if (this.conn.State == ConnectionState.Closed)
                     {
@@ -850,9 +864,16 @@ namespace norletro
                     }
                     using (OleDbCommand command = new OleDbCommand(query, conn))
                     {
-                        command.ExecuteNonQuery();                        
+                        try
+                        {
+                            command.ExecuteNonQuery();                        
                         
-                        Logger.writeLog(parent.LogFilePath, "" + insHlpr.Text + " >> " + insideHelperComboBox.Text);
+                            Logger.writeLog(parent.LogFilePath, "" + insHlpr.Text + " >> " + insideHelperComboBox.Text);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message);
+                        }
                     }
                     if (this.conn.State == ConnectionState.Closed)
                     {

@@ -244,27 +244,28 @@ namespace norletro.Tests
         [Fact]
         public void PeopleChangesTheDatabaseRefusesAreShownAndNotLogged()
         {
-            Rows("INSERT INTO patient (FirstName, SurName, SubCategory) VALUES ('Ali', 'Amir', 1), ('Alp', 'Arslan', 1), ('Deniz', 'Doktor', 2), ('Onur', 'Operator', 3), ('Irmak', 'Yardimci', 5), ('Can', 'Dalgic', 4), ('Eren', 'Derin', 4)");
+            Rows("INSERT INTO patient (FirstName, SurName, SubCategory) VALUES ('Ali', 'Amir', 1), ('Alp', 'Arslan', 1), ('Deniz', 'Doktor', 2), ('Dilek', 'Hekim', 2), ('Onur', 'Operator', 3), ('Irmak', 'Yardimci', 5), ('Can', 'Dalgic', 4), ('Eren', 'Derin', 4)");
             using (MainForm program = new MainForm())
             {
                 int treatment = Record.createTempProfileID(2, "Tab6");
-                Rows("INSERT INTO doneprofile_patients (personID, personType, doneprofileID) VALUES (1, 1, @t), (3, 2, @t), (4, 3, @t), (5, 5, @t), (6, 0, @t)".Replace("@t", treatment.ToString()));
+                Rows("INSERT INTO doneprofile_patients (personID, personType, doneprofileID) VALUES (1, 1, @t), (3, 2, @t), (5, 3, @t), (6, 5, @t), (7, 0, @t)".Replace("@t", treatment.ToString()));
                 TreatmentLoaded(program, treatment);
                 try
                 {
                     Click(program, "kişiAtaToolStripMenuItem");
                     EditPatients edit = (EditPatients)Application.OpenForms["EditPatients"];
                     Pick(Find<ComboBox>(edit, "amirComboBox"), "Alp Arslan");
+                    Pick(Find<ComboBox>(edit, "doctorComboBox"), "Dilek Hekim");
                     Pick(Find<ComboBox>(edit, "othersComboBox"), "Eren Derin");
                     Find<Button>(edit, "button1").PerformClick();
-                    Find<Panel>(edit, "panel1").Controls.Cast<Control>().Single(c => c.Tag as string == "6").Controls.OfType<Button>().Single().PerformClick();
+                    Find<Panel>(edit, "panel1").Controls.Cast<Control>().Single(c => c.Tag as string == "7").Controls.OfType<Button>().Single().PerformClick();
                     // The database refuses each change to the treatment's people.
                     foreach (string change in new[] { "UPDATE", "INSERT", "DELETE" })
                         Rows("CREATE TRIGGER refuse" + change + " BEFORE " + change + " ON doneprofile_patients BEGIN SELECT RAISE(ABORT, 'refused'); END");
                     List<string> shown = Answering(() => Find<Button>(edit, "button2").PerformClick());
 
-                    Assert.Equal(3, shown.Count(text => text.Contains("refused")));
-                    Assert.Equal(new[] { "1 1", "3 2", "4 3", "5 5", "6 0" }, Rows("SELECT personID, personType FROM doneprofile_patients WHERE doneprofileID = " + treatment + " ORDER BY ID"));
+                    Assert.Equal(4, shown.Count(text => text.Contains("refused")));
+                    Assert.Equal(new[] { "1 1", "3 2", "5 3", "6 5", "7 0" }, Rows("SELECT personID, personType FROM doneprofile_patients WHERE doneprofileID = " + treatment + " ORDER BY ID"));
                     Assert.Empty(File.ReadAllLines(program.LogFilePath));
                 }
                 finally
