@@ -95,19 +95,19 @@ namespace norletro
                         // The first remaining row gets a time rebuilt from the distance left over
                         // its speed, in minutes. For example, target 60, current depth 300 (shown
                         // as 30) and speed 10 give |60 - 30| / 10 = 3 minutes, written as
-                        // "00:03:00". A speed of 0 in that row makes the division give infinity or
-                        // NaN.
-                        dataRow.Cells[2].Value = minutesToFormat(Math.Abs(System.Convert.ToDouble(row[2]) - depth / 10) / System.Convert.ToDouble(row[3])); // Time
+                        // "00:03:00". A hold (speed 0) in that row keeps its own stored time.
+                        dataRow.Cells[2].Value = System.Convert.ToDouble(row[3]) != 0 ? minutesToFormat(Math.Abs(System.Convert.ToDouble(row[2]) - depth / 10) / System.Convert.ToDouble(row[3])) : longDateToTime(row[4].ToString()); // Time
                         ilkTimeHucrenaYaz = false;
                     }
                     else
                     {
-                        // When the active step holds (speed 0), every remaining row shows the time
-                        // already spent on that step, not its own stored time.
-                        if (activeSpeed == 0)
+                        // When the active step holds (speed 0), the first remaining row shows the
+                        // time already spent on that step; the rows after it keep their stored time.
+                        if (activeSpeed == 0 && ilkTimeHucrenaYaz)
                         {
                             string minSecTotalString = secondsToFormat((double)passedTimeOnActiveStep);
                             dataRow.Cells[2].Value = minSecTotalString;
+                            ilkTimeHucrenaYaz = false;
                         }
                         else
                         {
@@ -200,8 +200,8 @@ namespace norletro
             if (dataGridView1.SelectedRows.Count >= 1)
             {
                 int index = dataGridView1.SelectedRows[0].Index;
-                // The blank row is placed above the selected row and has no values. apply and the
-                // loaders call ToString on its cells, so it has to be filled in before saving.
+                // The blank row is placed above the selected row and has no values. apply refuses
+                // it until it is filled in or deleted.
                 dataGridView1.Rows.Insert(index, new DataGridViewRow());
             }
         }
@@ -228,6 +228,13 @@ namespace norletro
         /// </summary>
         private void applyBtn_Click(object sender, EventArgs e)
         {
+            // Every cell in columns 0 to 2 must hold a value: a row left blank is refused before
+            // anything is changed.
+            if (dataGridView1.Rows.Cast<DataGridViewRow>().Any(r => r.Cells[0].Value == null || r.Cells[1].Value == null || r.Cells[2].Value == null))
+            {
+                MessageBox.Show("Boş hücreli satır var. Satırı doldurun ya da silin!");
+                return;
+            }
             MainForm.Instance.changeModifyStatus();
             List<RowDatas> lists = new List<RowDatas>();
             int satir = 0;
@@ -263,7 +270,6 @@ namespace norletro
                     o2 = Convert.ToBoolean(row.Cells[3].Value);
                 }
 
-                // Every cell in columns 0 to 2 must hold a value. A row left blank throws here.
                 RowDatas datas = new RowDatas(row.Cells[0].Value.ToString(), row.Cells[1].Value.ToString(), row.Cells[2].Value.ToString(), o2);
                 lists.Add(datas);
             }
@@ -354,7 +360,8 @@ namespace norletro
 
             dataGridView1.Rows[0].Cells[2].Value = SecondToDateTime(timerTickCounter).TimeOfDay.ToString();
 
-            if (dataGridView1.Rows.Count > 1)
+            // A hold (speed 0) or a row not yet filled in keeps its time.
+            if (dataGridView1.Rows.Count > 1 && dataGridView1.Rows[1].Cells[0].Value != null && Convert.ToDouble(dataGridView1.Rows[1].Cells[1].Value) != 0)
             {
                 // The time is recalculated from the current grid values, not from the stored step.
                 dataGridView1.Rows[1].Cells[2].Value = calculateTime(timerTickCounter).TimeOfDay.ToString();
@@ -362,14 +369,14 @@ namespace norletro
         }
 
         /// <summary>
-        /// Returns (pressure of row 1 - pressure of row 0) / speed of row 1, in minutes, turned
+        /// Returns |pressure of row 1 - pressure of row 0| / speed of row 1, in minutes, turned
         /// into seconds on today's date. For example, (60 - 30) / 10 = 3 minutes, which is 180 s,
-        /// shown as 00:03:00. The second argument is not used. A negative difference goes before
-        /// midnight, and the time of day then wraps.
+        /// shown as 00:03:00. The second argument is not used. An ascent takes its time like a
+        /// descent.
         /// </summary>
         private DateTime calculateTime(int second)
         {
-            double duration = (double.Parse(dataGridView1.Rows[1].Cells[0].Value.ToString()) -
+            double duration = Math.Abs(double.Parse(dataGridView1.Rows[1].Cells[0].Value.ToString()) -
                 double.Parse(dataGridView1.Rows[0].Cells[0].Value.ToString()))
                 / double.Parse(dataGridView1.Rows[1].Cells[1].Value.ToString());
             int temp = (int)(duration * 60);
@@ -497,9 +504,8 @@ namespace norletro
                             {
                                 if (time != string.Empty && time != "")
                                 {
-                                    // Convert.ToInt32 throws on a decimal speed such as "1.5", and
-                                    // also on empty text.
-                                    if ((Convert.ToInt32(speed)) != 0)
+                                    // A decimal speed such as "1.5" counts too.
+                                    if ((Convert.ToDouble(speed)) != 0)
                                     {
                                         double press = (formatToSecondsDouble(time)) * (Convert.ToDouble(speed));
                                         dataGridView1.Rows[rowix].Cells[0].Value = press;
@@ -513,10 +519,10 @@ namespace norletro
                                 {
                                     if (Convert.ToDouble(speed) != 0)
                                     {
-                                        if (Convert.ToDouble(pressure) != 0)
+                                        // Uses the row above as the start pressure; row 0, the
+                                        // current state, has none.
+                                        if (Convert.ToDouble(pressure) != 0 && rowix > 0)
                                         {
-                                            // Uses the row above as the start pressure, so this
-                                            // path needs rowix of at least 1.
                                             double enDibDeg = (Convert.ToDouble(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString()));
                                             double passedDepthOnCurrentRow = Math.Abs(Convert.ToDouble(pressure) - Convert.ToDouble(enDibDeg));
 
@@ -554,7 +560,7 @@ namespace norletro
                             {
                                 if (speed != string.Empty && speed != "")
                                 {
-                                    if ((Convert.ToInt32(speed)) != 0)
+                                    if ((Convert.ToDouble(speed)) != 0)
                                     {
                                         double press = (Convert.ToDouble(speed)) * (formatToSecondsDouble(time));
                                         dataGridView1.Rows[rowix].Cells[0].Value = press;
@@ -575,13 +581,13 @@ namespace norletro
                                             // These start values differ, so if neither parse
                                             // succeeds the two stay unequal. TryParse sets the
                                             // value to 0 on failure, though, which overrides them.
-                                            int enDibDeg = 1000;
-                                            int yeniDerinlik = 1001;
-                                            int.TryParse(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString(), out enDibDeg);
-                                            int.TryParse(dataGridView1.Rows[rowix].Cells[0].Value.ToString(), out yeniDerinlik);
+                                            double enDibDeg = 1000;
+                                            double yeniDerinlik = 1001;
+                                            double.TryParse(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString(), out enDibDeg);
+                                            double.TryParse(dataGridView1.Rows[rowix].Cells[0].Value.ToString(), out yeniDerinlik);
                                             if (enDibDeg != yeniDerinlik)
                                             {
-                                                newSpeed = Math.Round(Convert.ToDouble(pressure) / formatToSecondsDouble(time), 2);
+                                                newSpeed = Math.Round(Math.Abs(Convert.ToDouble(pressure) - enDibDeg) / formatToSecondsDouble(time), 2);
                                             }
                                             else
                                             {
@@ -602,13 +608,13 @@ namespace norletro
                                                 if (rowix - 1 > 0)
                                                 {
                                                     double newSpeed = 0;
-                                                    int enDibDeg = 1000;
-                                                    int yeniDerinlik = 1001;
-                                                    int.TryParse(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString(), out enDibDeg);
-                                                    int.TryParse(dataGridView1.Rows[rowix].Cells[0].Value.ToString(), out yeniDerinlik);
+                                                    double enDibDeg = 1000;
+                                                    double yeniDerinlik = 1001;
+                                                    double.TryParse(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString(), out enDibDeg);
+                                                    double.TryParse(dataGridView1.Rows[rowix].Cells[0].Value.ToString(), out yeniDerinlik);
                                                     if (enDibDeg != yeniDerinlik)
                                                     {
-                                                        newSpeed = Math.Round(Convert.ToDouble(pressure) / formatToSecondsDouble(time), 2);
+                                                        newSpeed = Math.Round(Math.Abs(Convert.ToDouble(pressure) - enDibDeg) / formatToSecondsDouble(time), 2);
                                                     }
                                                     else
                                                     {
@@ -642,7 +648,7 @@ namespace norletro
                                 {
                                     if (rowix - 1 > 0)
                                     {
-                                        int enDibDeg = Int32.Parse(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString());
+                                        double enDibDeg = Double.Parse(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString());
                                         if (speed != "0")
                                         {
                                             double passedDepthOnCurrentRow = Math.Abs(Convert.ToDouble(pressure) - Convert.ToDouble(enDibDeg));
@@ -652,7 +658,7 @@ namespace norletro
                                         }
                                         else
                                         {
-                                            if (enDibDeg != Int32.Parse(pressure))
+                                            if (enDibDeg != Double.Parse(pressure))
                                             {
                                                 double passedDepthOnCurrentRow = Math.Abs(Convert.ToDouble(pressure) - Convert.ToDouble(enDibDeg));
                                                 double newSpeed = Math.Round(passedDepthOnCurrentRow / formatToSecondsDouble(time), 2);
@@ -1077,11 +1083,11 @@ namespace norletro
 
                     double firstDepth = Convert.ToDouble(loadedProfileDataSet.Tables[0].Rows[activeStepNumber][2]);
                     double firstSpeed = Convert.ToDouble(loadedProfileDataSet.Tables[0].Rows[activeStepNumber][3]);
-                    double firstSpeed2 = Convert.ToDouble(loadedProfileDataSet.Tables[0].Rows[activeStepNumber - 1][3]);
+                    double firstDepth2 = Convert.ToDouble(loadedProfileDataSet.Tables[0].Rows[activeStepNumber - 1][2]);
 
-                    // This subtracts the previous row's gradient (column 3) from this row's
-                    // pressure (column 2), then divides by the active speed, giving minutes.
-                    string elapsedTime = minutesToFormat(System.Convert.ToDouble(Math.Abs(firstDepth - firstSpeed2) / speedActive));
+                    // This subtracts the previous row's pressure from this row's pressure (column
+                    // 2), then divides by the active speed, giving minutes.
+                    string elapsedTime = minutesToFormat(System.Convert.ToDouble(Math.Abs(firstDepth - firstDepth2) / speedActive));
 
                     firstRow = loadedProfileDataSet.Tables[0].NewRow();
                     firstRow[0] = 0;
@@ -1146,7 +1152,7 @@ namespace norletro
             int activeStepDateToMilliSeconds = 0;
             foreach (DataRow row in loadedProfileDataSet.Tables[0].Rows)
             {
-                if (i < activeStepNumber)
+                if (i < activeStepNumber + 2)
                 {
 
                     Console.WriteLine("----");
@@ -1154,9 +1160,8 @@ namespace norletro
                     Console.WriteLine("----");
                     DateTime dateTimeFormat = (DateTime.Parse(row[4].ToString()));
                     TimeSpan sp = dateTimeFormat.TimeOfDay;
-                    // The result is in tenths of a second. Only the first activeStepNumber rows
-                    // are summed, which leaves out firstRow and secondRow even though the index
-                    // passed on is activeStepNumber + 2.
+                    // The result is in tenths of a second. The rows before the index passed on
+                    // (activeStepNumber + 2) are summed, firstRow and secondRow with them.
                     activeStepDateToMilliSeconds += (int)sp.TotalMilliseconds / 100;
                 }
                 i++;

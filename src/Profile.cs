@@ -346,9 +346,9 @@ namespace norletro
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -609,10 +609,9 @@ namespace norletro
             var factor = getFactor();
             foreach (DataRow row in dataSet.Tables[0].Rows)
             {
-                // The comparison uses the raw value while the stored value is divided. With a
-                // factor of 33, a row of 66 stores 2, and a later row of 50 still replaces it with
-                // 50/33.
-                if (maxDepth < Convert.ToDouble(row[2]))
+                // The divided value is compared and stored. With a factor of 33, a row of 66
+                // stores 2, and a later row of 50 (50/33) leaves it.
+                if (maxDepth < Convert.ToDouble(row[2]) / factor)
                 {
                     maxDepth = Convert.ToDouble(row[2]) / factor;
                 }

@@ -355,8 +355,8 @@ namespace norletro
         }
         /// <summary>
         /// Derives the missing values of a row from the one just typed. The row must not be the
-        /// first one where a branch reads the row before it (rowix - 1). Integer conversions
-        /// (Convert.ToInt32, int.Parse) throw on text such as "12.5".
+        /// first one where a branch reads the row before it (rowix - 1). Values are read as
+        /// decimals, so text such as "12.5" counts.
         /// </summary>
         public void setOtherCells(int colix, int rowix)
         {
@@ -422,7 +422,7 @@ namespace norletro
                                     // Pressure is derived as formatToSecondsDouble(time) * rate.
                                     // For example, "00:10:00" gives 10, and a rate of 3 gives a
                                     // pressure of 30.
-                                    if (Convert.ToInt32(lFsw) != 0)
+                                    if (Convert.ToDouble(lFsw) != 0)
                                     {
                                         double hesaplanan = formatToSecondsDouble(lT) * Convert.ToDouble(lFsw);
                                         profileGridView.Rows[rowix].Cells[0].Value = hesaplanan;
@@ -439,10 +439,11 @@ namespace norletro
                                         // With a non-zero pressure, the time is the pressure
                                         // change from the previous row divided by the rate, in
                                         // minutes. For example, from 30 to 60 at a rate of 10
-                                        // gives 3 minutes, shown as "00:03:00".
-                                        if (Convert.ToInt32(lP) != 0)
+                                        // gives 3 minutes, shown as "00:03:00". The first row has
+                                        // no previous row, and its time is left as it is.
+                                        if (Convert.ToDouble(lP) != 0 && rowix > 0)
                                         {
-                                            int i = int.Parse(profileGridView.Rows[rowix - 1].Cells[0].Value.ToString());
+                                            double i = double.Parse(profileGridView.Rows[rowix - 1].Cells[0].Value.ToString());
                                             Double hesaplanan = Math.Abs(Convert.ToDouble(lP) - Convert.ToDouble(i)) / Convert.ToDouble(lFsw);
                                             profileGridView.Rows[rowix].Cells[2].Value = (minutesToFormat(hesaplanan).ToString());
                                         }
@@ -473,7 +474,7 @@ namespace norletro
                                 {
                                     // A rate of zero is left alone. Otherwise pressure = rate *
                                     // formatToSecondsDouble(time).
-                                    if (Convert.ToInt32(lFsw) != 0)
+                                    if (Convert.ToDouble(lFsw) != 0)
                                     {
                                         double hesaplanan = Convert.ToDouble(lFsw) * formatToSecondsDouble(lT);
                                         profileGridView.Rows[rowix].Cells[0].Value = hesaplanan;
@@ -497,18 +498,19 @@ namespace norletro
                                         {//Sayı ise yap
                                             double hesaplanan = 0.0f;
                                             //Temiz Derinlikler
-                                            int oncekiderinlik = 1000;
-                                            int seciliderinlik = 1001;
+                                            double oncekiderinlik = 1000;
+                                            double seciliderinlik = 1001;
                                             // TryParse sets the value to 0 when parsing fails,
                                             // replacing 1000 and 1001. So two unparsable pressures
                                             // count as equal, and the rate becomes 0 with the
                                             // warning.
-                                            Int32.TryParse(profileGridView.Rows[rowix - 1].Cells[0].Value.ToString(), out oncekiderinlik);
-                                            Int32.TryParse(profileGridView.Rows[rowix].Cells[0].Value.ToString(), out seciliderinlik);
-                                            // rate = round(P / formatToSecondsDouble(T), 2). For
-                                            // example, P = 60 and "00:30:00" give 60 / 30 = 2.
+                                            Double.TryParse(profileGridView.Rows[rowix - 1].Cells[0].Value.ToString(), out oncekiderinlik);
+                                            Double.TryParse(profileGridView.Rows[rowix].Cells[0].Value.ToString(), out seciliderinlik);
+                                            // rate = round(|P - previous P| / formatToSecondsDouble(T),
+                                            // 2). For example, P = 60 after 0 and "00:30:00" give
+                                            // 60 / 30 = 2.
                                             if (oncekiderinlik != seciliderinlik)
-                                                hesaplanan = Math.Round((Convert.ToDouble(lP) / formatToSecondsDouble(lT)), 2);
+                                                hesaplanan = Math.Round((Math.Abs(Convert.ToDouble(lP) - oncekiderinlik) / formatToSecondsDouble(lT)), 2);
                                             else
                                                 MessageBox.Show("Önceki derinlikle yeni derinlik aynı. Sürat 0 olacak!");
                                             // Written even when the pressures are equal, so the
@@ -523,12 +525,12 @@ namespace norletro
                                             {
                                                 double hesaplanan = 0.0f;
                                                 //Temiz Derinlikler
-                                                int oncekiderinlik = 1000;
-                                                int seciliderinlik = 1001;
-                                                Int32.TryParse(profileGridView.Rows[rowix - 1].Cells[0].Value.ToString(), out oncekiderinlik);
-                                                Int32.TryParse(profileGridView.Rows[rowix].Cells[0].Value.ToString(), out seciliderinlik);
+                                                double oncekiderinlik = 1000;
+                                                double seciliderinlik = 1001;
+                                                Double.TryParse(profileGridView.Rows[rowix - 1].Cells[0].Value.ToString(), out oncekiderinlik);
+                                                Double.TryParse(profileGridView.Rows[rowix].Cells[0].Value.ToString(), out seciliderinlik);
                                                 if (oncekiderinlik != seciliderinlik)
-                                                    hesaplanan = Math.Round((Convert.ToDouble(lP) / formatToSecondsDouble(lT)), 2);
+                                                    hesaplanan = Math.Round((Math.Abs(Convert.ToDouble(lP) - oncekiderinlik) / formatToSecondsDouble(lT)), 2);
                                                 else
                                                     MessageBox.Show("Önceki derinlikle yeni derinlik aynı. Sürat 0 olacak!");
                                                 profileGridView.Rows[rowix].Cells[1].Value = hesaplanan;
@@ -573,7 +575,7 @@ namespace norletro
                                     if (tamTarihGirilmisMi(lT))
                                     {
                                         //Temiz Derinlikler
-                                        int oncekiderinlik = int.Parse(profileGridView.Rows[rowix - 1].Cells[0].Value.ToString());
+                                        double oncekiderinlik = double.Parse(profileGridView.Rows[rowix - 1].Cells[0].Value.ToString());
                                         if (lFsw != "0")
                                         {
                                             // rate = round(|P - previous P| /
@@ -586,7 +588,7 @@ namespace norletro
                                         else
                                         {
                                             //Eğer önceki derinlik 0 ise hesaplanan 0 olur
-                                            if (oncekiderinlik == int.Parse(lP))
+                                            if (oncekiderinlik == double.Parse(lP))
                                             {
                                             }
                                             else
@@ -607,10 +609,10 @@ namespace norletro
                                     if (tamTarihGirilmisMi(lT))
                                     {
                                         //Temiz Derinlikler
-                                        int oncekiderinlik = int.Parse(profileGridView.Rows[rowix - 1].Cells[0].Value.ToString());
+                                        double oncekiderinlik = double.Parse(profileGridView.Rows[rowix - 1].Cells[0].Value.ToString());
                                         // Equal pressures set the rate to 0 without a warning,
                                         // unlike the leave branch.
-                                        if (oncekiderinlik == int.Parse(lP))
+                                        if (oncekiderinlik == double.Parse(lP))
                                         {
                                             profileGridView.Rows[rowix].Cells[1].Value = (float)0.0f;
                                             profileGridView.Refresh();
@@ -626,7 +628,7 @@ namespace norletro
                                             else
                                             {
                                                 //Eğer önceki derinlik 0 ise hesaplanan 0 olur
-                                                if (oncekiderinlik == int.Parse(lP))
+                                                if (oncekiderinlik == double.Parse(lP))
                                                 {
                                                 }
                                                 else

@@ -193,6 +193,35 @@ namespace norletro.Tests
         }
 
         [Fact]
+        public void EditedStepsTakeTheirRateFromThePreviousPressureAndDecimalRates()
+        {
+            int id = AddProfile("Kisa", 100);
+            Profile profile = OpenProfile(MainForm.Instance ?? new MainForm());
+            Find<Button>(profile, "button2").PerformClick();
+            editprofile editor = (editprofile)Application.OpenForms["editprofile"];
+            DataGridView grid = Find<DataGridView>(editor, "profileGridView");
+            // What the grid's edits throw (Windows shows it in a box).
+            List<Exception> errors = new List<Exception>();
+            grid.DataError += (s, e) => errors.Add(e.Exception);
+
+            // The start made 10 deep and its rate typed: it has no row before it, so its time stays.
+            Type(grid, 0, 0, "10");
+            Type(grid, 0, 1, "5");
+            // From the hold at 100 up to 80 in 5 minutes: 4 a minute.
+            Type(grid, 3, 0, "80");
+            Type(grid, 3, 2, "00:05:00");
+            // A new row's time, then a rate of 2.5: its pressure follows.
+            Find<Button>(editor, "newRowBtn").PerformClick();
+            Type(grid, 4, 2, "00:02:00");
+            Type(grid, 4, 1, "2.5");
+            Find<Button>(editor, "applyBtn").PerformClick();
+
+            Assert.Empty(errors);
+            Assert.Equal(new[] { "10.0 5.0 00:00:00 0", "100.0 50.0 00:02:00 0", "100.0 0.0 00:02:00 1", "80.0 4.0 00:05:00 0", "5.0 2.5 00:02:00 0" }, Steps(id));
+            profile.Close();
+        }
+
+        [Fact]
         public void DeletedProfileLeavesTheListWithItsStepsAndAProtectedOneIsRefused()
         {
             AddProfile("Sabit", 100, nodelete: 1);
@@ -247,6 +276,23 @@ namespace norletro.Tests
                 Assert.Equal(new[] { midnight.AddMinutes(2), midnight.AddMinutes(4) }, oxygen.Points.Select(p => new XDate(p.X).DateTime).Distinct());
                 Assert.Equal("00:06:00", Find<Label>(main, "kalanSureLbl").Text);
                 Assert.Contains("Derin_", Path.GetFileName(main.LogFilePath));
+                Field<ToolStripMenuItem>(main, "iptalToolStripMenuItem").PerformClick();
+                profile.Close();
+            });
+        }
+
+        [Fact]
+        public void ChosenProfileInBarIsRescaledToItsDeepestStep()
+        {
+            // Down to 132 (4 bar), up to 66 (2 bar) and the surface, on a chart of 3 bar.
+            BooUtil.Settings.PressureUnit = "bar";
+            AddProfile("Bar", 100);
+            Sql(dbFile, "UPDATE profiledata SET pressure = CASE ID WHEN 2 THEN 132 ELSE 66 END WHERE ID IN (2, 3)");
+            OnMainWindow(main =>
+            {
+                Profile profile = OpenProfile(main);
+                Assert.Equal(new[] { "Yes/No", "Yes/No" }, Answering(Find<Button>(profile, "button1").PerformClick, "Yes", "No"));
+                Assert.Equal("4", BooUtil.Settings.MaxPressure);
                 Field<ToolStripMenuItem>(main, "iptalToolStripMenuItem").PerformClick();
                 profile.Close();
             });

@@ -373,8 +373,12 @@ namespace norletro.Tests
             Assert.True(WaitFor(() => Steps.Rows[MainForm.ActiveStepNumber][5].Equals(true), 8), "the new steps did not go on");
             Assert.True(WaitFor(() => Ui(() => Field<Label>("o2Message").Visible), 3), "no oxygen notice");
 
-            // Değiştir in the oxygen hold, and Seçileni Yükle: the other profile's steps follow.
+            // Değiştir in the oxygen hold: a second on, the hold keeps its time and the ascent its own.
+            // Seçileni Yükle: the other profile's steps follow.
             modify = OpenModify();
+            grid = Ui(() => (DataGridView)modify.Controls.Find("dataGridView1", true).Single());
+            Thread.Sleep(1500);
+            Assert.Equal(new[] { "00:00:0", "00:00:04" }, Ui(() => new[] { grid.Rows[1].Cells[2].Value.ToString().Substring(0, 7), grid.Rows[2].Cells[2].Value.ToString() }));
             form.Invoke(new Action(() => ((ToolStripComboBox)modify.Controls.Find("menuStrip1", true).Cast<MenuStrip>().Single().Items["toolStripComboBox1"]).ComboBox.SelectedValue = replacement));
             ModifyMenu(modify, "seçileniYükleToolStripMenuItem");
             Assert.True(WaitFor(() => !Field<bool>("beklemeModuAktifMi")), "the main window still holds");
@@ -394,6 +398,62 @@ namespace norletro.Tests
         {
             form.BeginInvoke(new Action(() => ((ToolStripMenuItem)modify.Controls.Find("menuStrip1", true).Cast<MenuStrip>().Single().Items[item]).PerformClick()));
             Assert.True(WaitFor(() => Ui(() => modify.IsDisposed)), "Modify stayed open");
+        }
+
+        /// <summary>Types text into a cell as the user does, then tabs to the next cell.</summary>
+        private static void Type(DataGridView grid, int row, int column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.CurrentCell = grid.Rows[row].Cells[(column + 1) % 4];
+        }
+
+        [Fact]
+        public void ModifyInTheAscentTimesItsStepsDerivesDecimalsAndRefusesABlankRow()
+        {
+            Start(q => "No");
+            int replacement = StoreProfile("Sig", 0, 0, 0, false, 20, 300, 2, false, 0, 300, 2, false);
+            Choose(StoreShortProfile());
+            Press("baslat_btn");
+            Assert.True(WaitFor(() => MainForm.ActiveStepNumber == 3, 20), "no ascent");
+            // Değiştir in the ascent from the hold at 20: the time left to the surface, counted
+            // each second, is short, not before midnight.
+            Modify modify = OpenModify();
+            double depth = Field<double>("beklemeDerinligi");
+            DataGridView grid = Ui(() => (DataGridView)modify.Controls.Find("dataGridView1", true).Single());
+            MenuStrip menu = Ui(() => modify.Controls.Find("menuStrip1", true).Cast<MenuStrip>().Single());
+            List<Exception> errors = new List<Exception>();
+            form.Invoke(new Action(() => grid.DataError += (s, e) => errors.Add(e.Exception)));
+            Thread.Sleep(1500);
+            Assert.StartsWith("00:00:0", Ui(() => grid.Rows[1].Cells[2].Value.ToString()));
+            form.Invoke(new Action(() =>
+            {
+                // A speed on the current state's row, which has no row before it.
+                Type(grid, 0, 1, "10");
+                // An inserted row's time, then a decimal speed: its pressure follows.
+                grid.Rows[1].Selected = true;
+                menu.Items["newRowBtn"].PerformClick();
+                Type(grid, 1, 2, "00:02:00");
+                Type(grid, 1, 1, "2.5");
+                Assert.Empty(errors);
+                Assert.Equal(5.0, grid.Rows[1].Cells[0].Value);
+                grid.Rows[1].Selected = true;
+                menu.Items["newRowBtn"].PerformClick();
+            }));
+            // A row left blank a while, then Kaydet: refused, and the steps stay as they were.
+            int steps = Steps.Rows.Count;
+            Thread.Sleep(1500);
+            form.BeginInvoke(new Action(() => menu.Items["applyBtn"].PerformClick()));
+            Assert.True(WaitFor(() => { lock (questions) return questions.Any(q => q.Contains("Boş hücreli")); }), "no refusal");
+            Assert.False(Ui(() => modify.IsDisposed));
+            Assert.Equal(steps, Steps.Rows.Count);
+
+            // Seçileni Yükle: the ascent so far takes its time from 20 to the depth, at 300 a minute.
+            form.Invoke(new Action(() => ((ToolStripComboBox)menu.Items["toolStripComboBox1"]).ComboBox.SelectedValue = replacement));
+            ModifyMenu(modify, "seçileniYükleToolStripMenuItem");
+            Assert.Equal(Math.Floor(Math.Round(Math.Abs(depth - 20) * 200) / 1000), Convert.ToDateTime(Steps.Rows[3][4]).TimeOfDay.TotalSeconds);
+            Assert.True(WaitFor(() => Asked(EndQuestion("No")), 15), "the treatment did not end");
         }
 
         /// <summary>Text as the report writes it in its font (Identity-H glyphs, escaped).</summary>
