@@ -150,6 +150,12 @@ namespace norletro
         /// </summary>
         private void applyBtn_Click(object sender, EventArgs e)
         {
+            // A row left blank (newRowBtn) is refused before any step is deleted or written.
+            if (profileGridView.Rows.Cast<DataGridViewRow>().Any(r => r.Cells[0].Value == null || r.Cells[1].Value == null || r.Cells[2].Value == null))
+            {
+                MessageBox.Show("Boş hücreli satır var. Satırı doldurun ya da silin!");
+                return;
+            }
             if (profileID != -1)
             {
                 //EDITING

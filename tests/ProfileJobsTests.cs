@@ -214,6 +214,12 @@ namespace norletro.Tests
             Find<Button>(editor, "newRowBtn").PerformClick();
             Type(grid, 4, 2, "00:02:00");
             Type(grid, 4, 1, "2.5");
+            // A row left blank: Apply refuses it, and the stored steps stay; deleted, Apply saves.
+            Find<Button>(editor, "newRowBtn").PerformClick();
+            Assert.Equal(new[] { "OK" }, Answering(Find<Button>(editor, "applyBtn").PerformClick));
+            Assert.Equal(4, Steps(id).Length);
+            grid.Rows[5].Selected = true;
+            Find<Button>(editor, "delRowBtn").PerformClick();
             Find<Button>(editor, "applyBtn").PerformClick();
 
             Assert.Empty(errors);
