@@ -193,6 +193,41 @@ namespace norletro.Tests
         }
 
         [Fact]
+        public void EditedStepsTakeTheirRateFromThePreviousPressureAndDecimalRates()
+        {
+            int id = AddProfile("Kisa", 100);
+            Profile profile = OpenProfile(MainForm.Instance ?? new MainForm());
+            Find<Button>(profile, "button2").PerformClick();
+            editprofile editor = (editprofile)Application.OpenForms["editprofile"];
+            DataGridView grid = Find<DataGridView>(editor, "profileGridView");
+            // What the grid's edits throw (Windows shows it in a box).
+            List<Exception> errors = new List<Exception>();
+            grid.DataError += (s, e) => errors.Add(e.Exception);
+
+            // The start made 10 deep and its rate typed: it has no row before it, so its time stays.
+            Type(grid, 0, 0, "10");
+            Type(grid, 0, 1, "5");
+            // From the hold at 100 up to 80 in 5 minutes: 4 a minute.
+            Type(grid, 3, 0, "80");
+            Type(grid, 3, 2, "00:05:00");
+            // A new row's time, then a rate of 2.5: its pressure follows.
+            Find<Button>(editor, "newRowBtn").PerformClick();
+            Type(grid, 4, 2, "00:02:00");
+            Type(grid, 4, 1, "2.5");
+            // A row left blank: Apply refuses it, and the stored steps stay; deleted, Apply saves.
+            Find<Button>(editor, "newRowBtn").PerformClick();
+            Assert.Equal(new[] { "OK" }, Answering(Find<Button>(editor, "applyBtn").PerformClick));
+            Assert.Equal(4, Steps(id).Length);
+            grid.Rows[5].Selected = true;
+            Find<Button>(editor, "delRowBtn").PerformClick();
+            Find<Button>(editor, "applyBtn").PerformClick();
+
+            Assert.Empty(errors);
+            Assert.Equal(new[] { "10.0 5.0 00:00:00 0", "100.0 50.0 00:02:00 0", "100.0 0.0 00:02:00 1", "80.0 4.0 00:05:00 0", "5.0 2.5 00:02:00 0" }, Steps(id));
+            profile.Close();
+        }
+
+        [Fact]
         public void DeletedProfileLeavesTheListWithItsStepsAndAProtectedOneIsRefused()
         {
             AddProfile("Sabit", 100, nodelete: 1);
@@ -235,6 +270,9 @@ namespace norletro.Tests
 
                 Assert.False(profile.Visible);
                 Assert.Equal("4", BooUtil.Settings.MaxPressure);
+                // The next start reads it back, also while another program holds the file open for reading.
+                using (new FileStream(BooUtil.SettingsFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    Assert.Empty(Answering(() => Assert.Equal("4", UtilSettings.Load(BooUtil.SettingsFile).MaxPressure)));
                 Assert.Equal(40.0, Field<CristiPotlog.ChartControl.Chart>(main, "chartTrend").Series[2].ValueAxis.Scale.Maximum);
                 GraphPane pane = Field<ZedGraphControl>(main, "fullProfileGraph").GraphPane;
                 Assert.Equal("Derin", pane.Title.Text);
@@ -249,6 +287,23 @@ namespace norletro.Tests
                 // The ante chamber's pressure and the loaded profile are rescaled with the main chamber's.
                 Assert.Equal(new[] { 40.0, 40.0 }, new[] { 5, 7 }.Select(i => Field<CristiPotlog.ChartControl.Chart>(main, "chartTrend").Series[i].ValueAxis.Scale.Maximum));
                 Assert.Contains("Derin_", Path.GetFileName(main.LogFilePath));
+                Field<ToolStripMenuItem>(main, "iptalToolStripMenuItem").PerformClick();
+                profile.Close();
+            });
+        }
+
+        [Fact]
+        public void ChosenProfileInBarIsRescaledToItsDeepestStep()
+        {
+            // Down to 132 (4 bar), up to 66 (2 bar) and the surface, on a chart of 3 bar.
+            BooUtil.Settings.PressureUnit = "bar";
+            AddProfile("Bar", 100);
+            Sql(dbFile, "UPDATE profiledata SET pressure = CASE ID WHEN 2 THEN 132 ELSE 66 END WHERE ID IN (2, 3)");
+            OnMainWindow(main =>
+            {
+                Profile profile = OpenProfile(main);
+                Assert.Equal(new[] { "Yes/No", "Yes/No" }, Answering(Find<Button>(profile, "button1").PerformClick, "Yes", "No"));
+                Assert.Equal("4", BooUtil.Settings.MaxPressure);
                 Field<ToolStripMenuItem>(main, "iptalToolStripMenuItem").PerformClick();
                 profile.Close();
             });
