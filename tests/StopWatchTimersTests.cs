@@ -34,6 +34,12 @@ namespace norletro.Tests
             Assert.True(stage < 0.5);
             Assert.True(Math.Abs(treatment - total) < 0.3);
             Assert.False(swt.IsRunning);
+
+            // The next treatment counts from zero.
+            swt.Start();
+            Thread.Sleep(300);
+            swt.Stop();
+            Assert.True(total < 0.6 && treatment < 0.6);
         }
     }
 }

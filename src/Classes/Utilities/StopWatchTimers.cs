@@ -119,9 +119,11 @@ namespace norletro.Classes.Utilities
         /// </summary>
         public void Start()
         {
-            this.stopWatch1.Start();
-            this.stopWatch2.Start();
-            this.stopWatch3.Start();
+            // Each treatment counts from zero, not on from where the last one stopped.
+            this.offsetValue = 0.0;
+            this.stopWatch1.Restart();
+            this.stopWatch2.Restart();
+            this.stopWatch3.Restart();
             this.timer.Start();
         }
 
