@@ -505,6 +505,7 @@ namespace norletro.Tests
             // Yes to the report at the end: it is written into the reports folder and opened.
             string log = Path.Combine(dir, "hosts.log");
             Assert.True(WaitFor(() => File.Exists(log), 30), "the report was not opened");
+            Ui(() => form.IsDisposed);
             string report = Directory.GetFiles(VeriUtils.path, "*.pdf").Single();
             Assert.StartsWith(DateTime.Now.ToString("yyyy_MM_dd") + "+_Kisa_", Path.GetFileName(report));
             Assert.EndsWith(" chrome.exe " + report, File.ReadAllText(log).Trim());
@@ -537,6 +538,8 @@ namespace norletro.Tests
             }));
             Press("baslat_btn");
             Assert.True(WaitFor(() => File.Exists(Path.Combine(dir, "hosts.log")), 30), "the report was not opened");
+            // The report's print step holds the window a few seconds more: the test ends after it.
+            Ui(() => form.IsDisposed);
             Assert.True(Contains(new PdfReader(Directory.GetFiles(VeriUtils.path, "*.pdf").Single()).GetPageContent(1), InReport("Can Dalgıç")));
         }
 
@@ -589,6 +592,8 @@ namespace norletro.Tests
             // In manual mode the window closes, and what ticks on other threads ends with it.
             Controller("auto off");
             Assert.True(WaitFor(() => Field<int>("panelDurum") == 2));
+            // The manual-mode balloon closes by itself first.
+            Thread.Sleep(3000);
             CloseOtherWindows();
             form.BeginInvoke(new Action(form.Close));
             Assert.True(ui.Join(10000), "the window did not close");
