@@ -419,15 +419,15 @@ namespace norletro
             }
         }
         /// <summary>
-        /// Precondition: all four role slots must have been filled by getSelectedPersons. A session
-        /// without one of the roles makes the first four lines throw a NullReferenceException.
+        /// A role that getSelectedPersons found nobody for (no participants assigned, or a role
+        /// left empty) shows an empty name.
         /// </summary>
         private void listSelectedPersons()
         {
-            amirLbl.Text = supervisor.nam + " " + supervisor.surn;
-            doctorLbl.Text = doctor.nam + " " + doctor.surn;
-            oprLbl.Text = opr.nam + " " + opr.surn;
-            insHlpr.Text = inshelper.nam + " " + inshelper.surn;
+            amirLbl.Text = supervisor?.nam + " " + supervisor?.surn;
+            doctorLbl.Text = doctor?.nam + " " + doctor?.surn;
+            oprLbl.Text = opr?.nam + " " + opr?.surn;
+            insHlpr.Text = inshelper?.nam + " " + inshelper?.surn;
 
             Color[] perColor = { Color.LightBlue, Color.LightGray };
 

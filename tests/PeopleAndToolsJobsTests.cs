@@ -198,12 +198,16 @@ namespace norletro.Tests
             {
                 // The treatment and its people, as Profile's Seç and the participants form store them.
                 int treatment = Record.createTempProfileID(2, "Tab6");
+                TreatmentLoaded(program, treatment);
+                // No one assigned yet (No to the participants question): it opens, its roles empty.
+                Click(program, "kişiAtaToolStripMenuItem");
+                Assert.Equal(" ", Find<Label>(Application.OpenForms["EditPatients"], "amirLbl").Text);
+                Application.OpenForms["EditPatients"].Close();
                 addperson people = new addperson(treatment, program, false, "");
                 people.Show();
                 Pick(Find<ComboBox>(people, "diversComboBox"), "Can Dalgic");
                 Find<Button>(people, "addDiverBtn").PerformClick();
                 Find<Button>(people, "saveBtn").PerformClick();
-                TreatmentLoaded(program, treatment);
                 try
                 {
                     Click(program, "kişiAtaToolStripMenuItem");

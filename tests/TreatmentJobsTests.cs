@@ -485,13 +485,16 @@ namespace norletro.Tests
             return Enumerable.Range(0, content.Length - part.Length + 1).Any(i => content.Skip(i).Take(part.Length).SequenceEqual(part));
         }
 
-        [Fact]
-        public void ReportHoldsTheTreatmentsPeopleGraphsAndTimesAndOpens()
+        /// <summary>
+        /// The short profile run with these persons (SQL values of patient rows) stored: Seç, yes
+        /// to the participants, whose window opens, and the diver is added; Başlat, and yes to the
+        /// report at the end: it is written into the reports folder and opened.
+        /// </summary>
+        private void RunToTheReport(string persons)
         {
             Start(q => "Yes");
             int profileID = StoreShortProfile();
-            Sql(dbFile, "INSERT INTO patient (FirstName, SurName, SubCategory, Hidden) VALUES ('Ali', 'Amir', 1, 0), ('Deniz', 'Doktor', 2, 0), ('Onur', 'Operatör', 3, 0), ('Irmak', 'Yardımcı', 5, 0), ('Can', 'Dalgıç', 4, 0)");
-            // Seç, yes to the participants: their window opens, and the diver is added.
+            Sql(dbFile, "INSERT INTO patient (FirstName, SurName, SubCategory, Hidden) VALUES " + persons);
             Choose(profileID);
             addperson people = null;
             Assert.True(WaitFor(() => (people = Ui(() => Application.OpenForms["addperson"] as addperson)) != null), "no participants window");
@@ -501,11 +504,16 @@ namespace norletro.Tests
                 ((Button)people.Controls.Find("saveBtn", true).Single()).PerformClick();
             }));
             Press("baslat_btn");
-
-            // Yes to the report at the end: it is written into the reports folder and opened.
-            string log = Path.Combine(dir, "hosts.log");
-            Assert.True(WaitFor(() => File.Exists(log), 30), "the report was not opened");
+            Assert.True(WaitFor(() => File.Exists(Path.Combine(dir, "hosts.log")), 30), "the report was not opened");
+            // The report's print step holds the window a few seconds more: the test goes on after it.
             Ui(() => form.IsDisposed);
+        }
+
+        [Fact]
+        public void ReportHoldsTheTreatmentsPeopleGraphsAndTimesAndOpens()
+        {
+            RunToTheReport("('Ali', 'Amir', 1, 0), ('Deniz', 'Doktor', 2, 0), ('Onur', 'Operatör', 3, 0), ('Irmak', 'Yardımcı', 5, 0), ('Can', 'Dalgıç', 4, 0)");
+            string log = Path.Combine(dir, "hosts.log");
             string report = Directory.GetFiles(VeriUtils.path, "*.pdf").Single();
             Assert.StartsWith(DateTime.Now.ToString("yyyy_MM_dd") + "+_Kisa_", Path.GetFileName(report));
             Assert.EndsWith(" chrome.exe " + report, File.ReadAllText(log).Trim());
@@ -524,22 +532,8 @@ namespace norletro.Tests
         [Fact]
         public void ReportIsWrittenWhenARoleHasNobody()
         {
-            Start(q => "Yes");
-            int profileID = StoreShortProfile();
-            Sql(dbFile, "INSERT INTO patient (FirstName, SurName, SubCategory, Hidden) VALUES ('Can', 'Dalgıç', 4, 0)");
             // Participants: a diver, and no supervisor, doctor, operator or inside helper to choose.
-            Choose(profileID);
-            addperson people = null;
-            Assert.True(WaitFor(() => (people = Ui(() => Application.OpenForms["addperson"] as addperson)) != null), "no participants window");
-            form.Invoke(new Action(() =>
-            {
-                ((Button)people.Controls.Find("addDiverBtn", true).Single()).PerformClick();
-                ((Button)people.Controls.Find("saveBtn", true).Single()).PerformClick();
-            }));
-            Press("baslat_btn");
-            Assert.True(WaitFor(() => File.Exists(Path.Combine(dir, "hosts.log")), 30), "the report was not opened");
-            // The report's print step holds the window a few seconds more: the test ends after it.
-            Ui(() => form.IsDisposed);
+            RunToTheReport("('Can', 'Dalgıç', 4, 0)");
             Assert.True(Contains(new PdfReader(Directory.GetFiles(VeriUtils.path, "*.pdf").Single()).GetPageContent(1), InReport("Can Dalgıç")));
         }
 
