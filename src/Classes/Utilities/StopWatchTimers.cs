@@ -108,8 +108,6 @@ namespace norletro.Classes.Utilities
             if (!work)
             {
                 stopWatch4ValChanged?.Invoke(stopWatch4.Elapsed.TotalSeconds);
-                // The pause length so far; Enter reads the final one itself.
-                this.tempOffset = stopWatch4.Elapsed.TotalSeconds;
             }
             
         }
