@@ -93,15 +93,6 @@ namespace norletro.Tests
             return boxes;
         }
 
-        /// <summary>Types text into a cell as the user does, then tabs to the next cell.</summary>
-        private static void Type(DataGridView grid, int row, int column, string text)
-        {
-            grid.CurrentCell = grid.Rows[row].Cells[column];
-            grid.BeginEdit(true);
-            grid.EditingControl.Text = text;
-            grid.CurrentCell = grid.Rows[row].Cells[(column + 1) % 4];
-        }
-
         private static string[] Rows(DataGridView grid)
         {
             return grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray();

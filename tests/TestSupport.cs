@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using Mono.Data.Sqlite;
 
 namespace norletro.Tests
@@ -25,6 +26,15 @@ namespace norletro.Tests
                     return cmd.ExecuteScalar();
                 }
             }
+        }
+
+        /// <summary>Types text into a cell as the user does, then tabs to the next cell.</summary>
+        public static void Type(DataGridView grid, int row, int column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.CurrentCell = grid.Rows[row].Cells[(column + 1) % 4];
         }
 
         /// <summary>Starts the controller stand-in (stubs/PlcStandIn); its standard input takes its commands.</summary>

@@ -416,15 +416,6 @@ namespace norletro.Tests
             Assert.True(WaitFor(() => Ui(() => modify.IsDisposed)), "Modify stayed open");
         }
 
-        /// <summary>Types text into a cell as the user does, then tabs to the next cell.</summary>
-        private static void Type(DataGridView grid, int row, int column, string text)
-        {
-            grid.CurrentCell = grid.Rows[row].Cells[column];
-            grid.BeginEdit(true);
-            grid.EditingControl.Text = text;
-            grid.CurrentCell = grid.Rows[row].Cells[(column + 1) % 4];
-        }
-
         [Fact]
         public void ModifyInTheAscentTimesItsStepsDerivesDecimalsAndRefusesABlankRow()
         {
