@@ -37,22 +37,22 @@ namespace norletro
             {
                 display_sayac = 0;
 
-                ChartSeriesValue msdk_mc_basinc = null; ChartSeriesValue msdk_mc_sicaklik = null; ChartSeriesValue msdk_mc_oksijen = null;
-                ChartSeriesValue msdk_fc_basinc = null; ChartSeriesValue msdk_fc_sicaklik = null; ChartSeriesValue msdk_fc_oksijen = null;
+                ChartSeriesValue msdk_mc_oksijen = null; ChartSeriesValue msdk_mc_sicaklik = null; ChartSeriesValue msdk_mc_basinc = null;
+                ChartSeriesValue msdk_fc_oksijen = null; ChartSeriesValue msdk_fc_sicaklik = null; ChartSeriesValue msdk_fc_basinc = null;
                 ChartSeriesValue msdk_yangin = null; ChartSeriesValue msdk_vakit = null;
 
                 // All points in one pass share the same timestamp, so the series stay aligned on
                 // the X axis.
-                msdk_mc_basinc = new ChartSeriesValue(now.AddMinutes(-5), (decimal)plcReadedDatas.mainChamberO2Level);
+                msdk_mc_oksijen = new ChartSeriesValue(now.AddMinutes(-5), (decimal)plcReadedDatas.mainChamberO2Level);
                 msdk_mc_sicaklik = new ChartSeriesValue(now.AddMinutes(-5), (decimal)plcReadedDatas.mainChamberTemperature);
                 // The raw pressure is divided by the unit factor before charting. A factor of zero
                 // gives infinity, or NaN if the pressure is also zero, and the decimal cast then
                 // throws OverflowException. The factor must therefore be nonzero.
-                msdk_mc_oksijen = new ChartSeriesValue(now.AddMinutes(-5), (decimal)(plcReadedDatas.mainChamberPressure / factor));
+                msdk_mc_basinc = new ChartSeriesValue(now.AddMinutes(-5), (decimal)(plcReadedDatas.mainChamberPressure / factor));
 
-                msdk_fc_basinc = new ChartSeriesValue(now.AddMinutes(-5), (decimal)plcReadedDatas.frontChamberO2Level);
+                msdk_fc_oksijen = new ChartSeriesValue(now.AddMinutes(-5), (decimal)plcReadedDatas.frontChamberO2Level);
                 msdk_fc_sicaklik = new ChartSeriesValue(now.AddMinutes(-5), (decimal)plcReadedDatas.frontChamberTemperature);
-                msdk_fc_oksijen = new ChartSeriesValue(now.AddMinutes(-5), (decimal)(plcReadedDatas.frontChamberPressure / factor));
+                msdk_fc_basinc = new ChartSeriesValue(now.AddMinutes(-5), (decimal)(plcReadedDatas.frontChamberPressure / factor));
 
                 msdk_yangin = new ChartSeriesValue(now.AddMinutes(-5), 1);
 
@@ -77,12 +77,12 @@ namespace norletro
                 chartTrend.XAxis.Scale.Minimum = now.AddSeconds(-visiblePointCount);
                 chartTrend.XAxis.Scale.Maximum = now;
                 chartTrend.Series[0].Values.Add(msdk_mc_sicaklik);
-                chartTrend.Series[1].Values.Add(msdk_mc_basinc);
-                chartTrend.Series[2].Values.Add(msdk_mc_oksijen);
+                chartTrend.Series[1].Values.Add(msdk_mc_oksijen);
+                chartTrend.Series[2].Values.Add(msdk_mc_basinc);
 
                 chartTrend.Series[3].Values.Add(msdk_fc_sicaklik);
-                chartTrend.Series[4].Values.Add(msdk_fc_basinc);
-                chartTrend.Series[5].Values.Add(msdk_fc_oksijen);
+                chartTrend.Series[4].Values.Add(msdk_fc_oksijen);
+                chartTrend.Series[5].Values.Add(msdk_fc_basinc);
 
                 chartTrend.Series[6].Values.Add(msdk_yangin);
                 chartTrend.Series[6].Values.Add(msdk_vakit); ;
@@ -93,7 +93,7 @@ namespace norletro
 
                 ChartSeriesValue temp = new ChartSeriesValue();
                 temp.Date = this.SecilenProfilGorevZamani;
-                temp.Value = msdk_mc_oksijen.Value;
+                temp.Value = msdk_mc_basinc.Value;
             }
 
             display_sayac++;
@@ -383,10 +383,9 @@ namespace norletro
         }
 
         /// <summary>
-        /// Same marshalling rule, keyed on the thread of FireExairPressureLbl. All controls on this
-        /// form share one UI thread, so any live control here can serve as the marshalling target.
+        /// Same marshalling rule, keyed on FireExairPressureLbl.
         /// </summary>
-        public static void UpdateMissionTimeTextField(System.Action action)
+        public static void UpdateFireExtinguisherPressureTextField(System.Action action)
         {
             // If the TextBox is valid and we are not on the UI thread
             if (Instance.FireExairPressureLbl != null && !Instance.FireExairPressureLbl.IsDisposed && Instance.FireExairPressureLbl.InvokeRequired)
@@ -440,7 +439,7 @@ namespace norletro
         /// <summary>
         /// Same marshalling rule, keyed on lblMissionTime.
         /// </summary>
-        public static void UpdateFireExtinguisherPressureTextField(System.Action action)
+        public static void UpdateMissionTimeTextField(System.Action action)
         {
             // If the TextBox is valid and we are not on the UI thread
             if (Instance.lblMissionTime != null && !Instance.lblMissionTime.IsDisposed && Instance.lblMissionTime.InvokeRequired)

@@ -447,7 +447,7 @@ namespace norletro
             createBGForm();
             BringToFront();
 
-            timer2.Start();
+            controlTimer.Start();
             chartTimer.Start();
 
             //Graph için ChartControl dan bir chart oluşutur ve maksimum unitsleri atar.

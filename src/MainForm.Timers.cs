@@ -152,14 +152,14 @@ namespace norletro
         {
             // Remaining time drops one second per tick and can go negative, so values at or below
             // zero are shown as "00:00:00".
-            ts = ts.Add(new TimeSpan(0, 0, -1));
-            if (ts <= TimeSpan.Zero)
+            kalanSure = kalanSure.Add(new TimeSpan(0, 0, -1));
+            if (kalanSure <= TimeSpan.Zero)
             {
                 _mainFormVModel.UpdateRemainingTimeUI("00:00:00");
             }
             else
             {
-                _mainFormVModel.UpdateRemainingTimeUI(ts.ToString());
+                _mainFormVModel.UpdateRemainingTimeUI(kalanSure.ToString());
             }
             // The hours, minutes and seconds are counted by hand and rolled over at 60, so the
             // timer interval must be one second.
@@ -406,11 +406,11 @@ namespace norletro
                 ayarlarToolStripMenuItem.Enabled = true;
                 _mainFormVModel.UpdateStartBtnEnableStatusUI(true);
                 _mainFormVModel.UpdateStopBtnEnableStatusUI(true);
-                // timer2 is started only with a live PLC connection. Without one, licensing
-                // enables the menus but timer2 stays off.
+                // controlTimer is started only with a live PLC connection. Without one, licensing
+                // enables the menus but controlTimer stays off.
                 if (plcConnectionStatus == true) //plc ile bağlıyken
                 {
-                    timer2.Start();
+                    controlTimer.Start();
                 }
             }
             else
@@ -422,12 +422,12 @@ namespace norletro
                 ayarlarToolStripMenuItem.Enabled = false;
                 _mainFormVModel.UpdateStartBtnEnableStatusUI(false);
                 _mainFormVModel.UpdateStopBtnEnableStatusUI(false);
-                if (timer2.IsRunning)
+                if (controlTimer.IsRunning)
                 {
-                    timer2.Stop();
+                    controlTimer.Stop();
                 }
 
-                // swt is stopped without the running check that timer2 gets.
+                // swt is stopped without the running check that controlTimer gets.
                 swt.Stop();
 
             }

@@ -93,15 +93,15 @@ namespace norletro
             pane.YAxis.Scale.FontSpec.Size = 15;
 
             //Kalan Süreyi Göster
-            ts = new TimeSpan(0, 0, 0);
+            kalanSure = new TimeSpan(0, 0, 0);
             // The X of the last profile point is the end of the profile as an XDate, so its time
             // of day is the total duration. For example, an end point at 01:20:00 shows 01:20:00
             // as the time left.
             XDate xDate = (XDate)profilePoints[profilePoints.Count - 1].X;
-            ts = xDate.DateTime.TimeOfDay;
+            kalanSure = xDate.DateTime.TimeOfDay;
 
             //Kalan süreyi göster
-            kalanSureLbl.Text = ts.ToString();
+            kalanSureLbl.Text = kalanSure.ToString();
             fullProfileGraph.Refresh();
             profileLoaded = true;
             // Space and Enter are accepted again only after a profile is fully set up.
@@ -166,7 +166,7 @@ namespace norletro
             e.Graphics.DrawString("AD / SOYAD", ConstVars.PRINT_FONT, Brushes.Black, ConstVars.NAMESURNAME_P);
 
             //KIşı cekmek için
-            int index = 25;
+            int rowSpacing = 25;
 
             // A new connection is made for every page, and the finally block always disposes it,
             // even when the query throws.
@@ -207,7 +207,7 @@ namespace norletro
 
                             e.Graphics.DrawString(namesurname, ConstVars.PRINT_FONT, Brushes.Black, list_startnames_text);
                             e.Graphics.DrawString(list_index.ToString(), ConstVars.PRINT_FONT, Brushes.Black, list_startnumbers_text);
-                            list_numbers_y += index;
+                            list_numbers_y += rowSpacing;
                         }
                     }
                 }
@@ -543,12 +543,12 @@ namespace norletro
                 }
                 else
                 {
-                    if (timer2 != null)
+                    if (controlTimer != null)
                     {
-                        if (timer2.IsRunning)
+                        if (controlTimer.IsRunning)
                         {
-                            timer2.Stop();
-                            timer2 = null;
+                            controlTimer.Stop();
+                            controlTimer = null;
                         }
                     }
                     // The trend chart and the stopwatch tick on their own threads into this window.
@@ -673,7 +673,7 @@ namespace norletro
 
             reDrawFullGraphLeftWaitingMode();
 
-            int secilenTabloID = 1;
+            int satir = 1;
             aktifAdimOncekiZamanToplami = 0;
             aktifAdimSonuZamanToplami = 0;
             // For each step up to the active one, the previous sum adds rows 0 through
@@ -681,15 +681,15 @@ namespace norletro
             // start and end times of the active step.
             foreach (DataRow dr in yuklenenProfilVerileri.Tables[0].Rows)
             {
-                if (secilenTabloID <= ActiveStepNumber)
+                if (satir <= ActiveStepNumber)
                 {
-                    DataRow oncekiAdim = yuklenenProfilVerileri.Tables[0].Rows[secilenTabloID - 1];
-                    DataRow simdikiAdim = yuklenenProfilVerileri.Tables[0].Rows[secilenTabloID];
+                    DataRow oncekiAdim = yuklenenProfilVerileri.Tables[0].Rows[satir - 1];
+                    DataRow simdikiAdim = yuklenenProfilVerileri.Tables[0].Rows[satir];
                     aktifAdimOncekiZamanToplami += timeToSecond(oncekiAdim[4].ToString());
                     aktifAdimSonuZamanToplami += timeToSecond(simdikiAdim[4].ToString());
                 }
 
-                secilenTabloID++;
+                satir++;
             }
             beklemeModuAktifMi = false;
         }
@@ -700,17 +700,17 @@ namespace norletro
             fullProfileGraph.GraphPane.GraphObjList.Clear();
             fullProfileGraph.GraphPane.CurveList.Clear();
             DataRow setAdim = null;
-            bool isFirstTime = false;
+            bool firstRowAdded = false;
             int hh = 0, mm = 0, ss = 0;
 
             pairList = new PointPairList();
 
             // The drawing stops after ActiveStepNumber+2 rows, so the graph ends with the two
             // inserted waiting rows.
-            int beklemeGoruldu = 0;
+            int drawnRows = 0;
             foreach (DataRow dr in yuklenenProfilVerileri.Tables[0].Rows)
             {
-                if (beklemeGoruldu != ActiveStepNumber + 2)
+                if (drawnRows != ActiveStepNumber + 2)
                 {
                     bool beklemeModuMu_ = false;
                     Boolean.TryParse(dr[5].ToString(), out beklemeModuMu_);
@@ -718,7 +718,7 @@ namespace norletro
                     double Hiz = Double.Parse(dr[3].ToString());
 
                     DateTime tt = DateTime.Now;
-                    DateTime unixBase = new DateTime(tt.Year, tt.Month, tt.Day, 0, 0, 0);
+                    DateTime todayMidnight = new DateTime(tt.Year, tt.Month, tt.Day, 0, 0, 0);
                     PointPairList pl;
                     DateTime dt;
                     string dt_string;
@@ -727,7 +727,7 @@ namespace norletro
                         if (setAdim != null)
                         {
                             pl = new PointPairList();
-                            DateTime elaspTime_1_ = unixBase.AddHours(hh).AddMinutes(mm);
+                            DateTime elaspTime_1_ = todayMidnight.AddHours(hh).AddMinutes(mm);
                             dt = elaspTime_1_.AddSeconds(ss);
                             dt_string = dr[4].ToString();
 
@@ -744,7 +744,7 @@ namespace norletro
                     // depth 0.
                     if (derinlik == 0 && Hiz == 0)
                     {
-                        loadedProfile.Add(unixBase.ToOADate(), 0);
+                        loadedProfile.Add(todayMidnight.ToOADate(), 0);
                     }
                     else
                     {
@@ -754,12 +754,12 @@ namespace norletro
                         // Hours, minutes and seconds are summed separately, and AddHours,
                         // AddMinutes and AddSeconds absorb any overflow. For example, mm = 70
                         // simply adds 70 minutes.
-                        if (isFirstTime)
+                        if (firstRowAdded)
                         {
                             hh += timePlus.Hour;
                             mm += timePlus.Minute;
                             ss += timePlus.Second;
-                            DateTime elaspTime = unixBase.AddHours(hh).AddMinutes(mm);
+                            DateTime elaspTime = todayMidnight.AddHours(hh).AddMinutes(mm);
                             DateTime timeEnd = elaspTime.AddSeconds(ss);
                             loadedProfile.Add(timeEnd.ToOADate(), derinlik);
                         }
@@ -769,7 +769,7 @@ namespace norletro
                             mm = timePlus.Minute;
                             ss = timePlus.Second;
                             loadedProfile.Add(timePlus.ToOADate(), derinlik);
-                            isFirstTime = true;
+                            firstRowAdded = true;
                         }
 
                     }
@@ -780,7 +780,7 @@ namespace norletro
                 {
                     break;
                 }
-                beklemeGoruldu++;
+                drawnRows++;
             }
 
             LineItem myCurve = fullProfileGraph.GraphPane.AddCurve("Profil", loadedProfile, System.Drawing.Color.Green);
@@ -792,7 +792,7 @@ namespace norletro
             // next step.
             loadedProfile.Clear();
             DataRow setAdim = null;
-            bool isFirstTime = false;
+            bool firstRowAdded = false;
             int hh = 0, mm = 0, ss = 0;
 
             pairList = new PointPairList();
@@ -806,7 +806,7 @@ namespace norletro
                 double Hiz = Double.Parse(dr[3].ToString());
 
                 DateTime tt = DateTime.Now;
-                DateTime unixBase = new DateTime(tt.Year, tt.Month, tt.Day, 0, 0, 0);
+                DateTime todayMidnight = new DateTime(tt.Year, tt.Month, tt.Day, 0, 0, 0);
                 PointPairList pl;
                 DateTime dt;
                 string dt_string;
@@ -815,7 +815,7 @@ namespace norletro
                     if (setAdim != null)
                     {
                         pl = new PointPairList();
-                        DateTime elaspTime_1_ = unixBase.AddHours(hh).AddMinutes(mm);
+                        DateTime elaspTime_1_ = todayMidnight.AddHours(hh).AddMinutes(mm);
                         dt = elaspTime_1_.AddSeconds(ss);
                         dt_string = dr[4].ToString();
 
@@ -830,19 +830,19 @@ namespace norletro
                 }
                 if (derinlik == 0 && Hiz == 0)
                 {
-                    loadedProfile.Add(unixBase.ToOADate(), 0);
+                    loadedProfile.Add(todayMidnight.ToOADate(), 0);
                 }
                 else
                 {
                     string strDt = dr[4].ToString();
                     DateTime timePlus = tarihDon(strDt);
 
-                    if (isFirstTime)
+                    if (firstRowAdded)
                     {
                         hh += timePlus.Hour;
                         mm += timePlus.Minute;
                         ss += timePlus.Second;
-                        DateTime elaspTime = unixBase.AddHours(hh).AddMinutes(mm);
+                        DateTime elaspTime = todayMidnight.AddHours(hh).AddMinutes(mm);
                         DateTime timeEnd = elaspTime.AddSeconds(ss);
                         loadedProfile.Add(timeEnd.ToOADate(), derinlik);
                     }
@@ -852,7 +852,7 @@ namespace norletro
                         mm = timePlus.Minute;
                         ss = timePlus.Second;
                         loadedProfile.Add(timePlus.ToOADate(), derinlik);
-                        isFirstTime = true;
+                        firstRowAdded = true;
                     }
 
                 }
@@ -876,20 +876,20 @@ namespace norletro
             // ActiveStepNumber, so the sums use the new step.
             reDrawFullGraphLeftWaitingMode();
 
-            int secilenTabloID = 1;
+            int satir = 1;
             aktifAdimOncekiZamanToplami = 0;
             aktifAdimSonuZamanToplami = 0;
             foreach (DataRow dr in yuklenenProfilVerileri.Tables[0].Rows)
             {
-                if (secilenTabloID <= ActiveStepNumber)
+                if (satir <= ActiveStepNumber)
                 {
-                    DataRow oncekiAdim = yuklenenProfilVerileri.Tables[0].Rows[secilenTabloID - 1];
-                    DataRow simdikiAdim = yuklenenProfilVerileri.Tables[0].Rows[secilenTabloID];
+                    DataRow oncekiAdim = yuklenenProfilVerileri.Tables[0].Rows[satir - 1];
+                    DataRow simdikiAdim = yuklenenProfilVerileri.Tables[0].Rows[satir];
                     aktifAdimOncekiZamanToplami += timeToSecond(oncekiAdim[4].ToString());
                     aktifAdimSonuZamanToplami += timeToSecond(simdikiAdim[4].ToString());
                 }
 
-                secilenTabloID++;
+                satir++;
             }
             beklemeModuAktifMi = false;
         }

@@ -179,7 +179,7 @@ namespace norletro
         // STOPWATCH
         private norletro.Classes.Utilities.StopWatchTimers swt;
 
-        private Multimedia.Timer timer2 = null;
+        private Multimedia.Timer controlTimer = null;
         private Multimedia.Timer chartTimer = null;
 
         private DataSet yuklenenProfilVerileri;
@@ -300,7 +300,7 @@ namespace norletro
 
         private bool satihTerkEdildiMi = false;
 
-        private TimeSpan ts;
+        private TimeSpan kalanSure;
         private int secondCounter = 0;
 
         private int eDurum = 0;
@@ -550,11 +550,11 @@ namespace norletro
 
             // Both multimedia timers are only created and wired here; nothing in this constructor
             // starts them.
-            timer2 = new Multimedia.Timer();
-            timer2.Mode = Multimedia.TimerMode.Periodic;
-            timer2.Resolution = 10; // 10 millisecond precision
-            timer2.Period = 10; // 10 millisecond event generation
-            timer2.Tick += new EventHandler(controlTick);
+            controlTimer = new Multimedia.Timer();
+            controlTimer.Mode = Multimedia.TimerMode.Periodic;
+            controlTimer.Resolution = 10; // 10 millisecond precision
+            controlTimer.Period = 10; // 10 millisecond event generation
+            controlTimer.Tick += new EventHandler(controlTick);
 
             chartTimer = new Multimedia.Timer();
             chartTimer.Mode = Multimedia.TimerMode.Periodic;
@@ -941,14 +941,14 @@ namespace norletro
         {
             // Converts the 4 bar and 8 bar scale marks into the current unit. For example, in msw
             // 4 / 0.100693064 is about 39.7 and is shown as "40".
-            double factor = 4/getFactor();
-            double factor2 = 8/getFactor();
+            double mark4Bar = 4/getFactor();
+            double mark8Bar = 8/getFactor();
 
-            label15.Text = factor.ToString("0");
-            label23.Text = factor2.ToString("0");
+            label15.Text = mark4Bar.ToString("0");
+            label23.Text = mark8Bar.ToString("0");
 
-            label26.Text = factor.ToString("0");
-            label24.Text = factor2.ToString("0");
+            label26.Text = mark4Bar.ToString("0");
+            label24.Text = mark8Bar.ToString("0");
 
         }
 
@@ -1000,7 +1000,7 @@ namespace norletro
         /// </summary>
         ~MainForm()
         {
-            timer2.Stop();
+            controlTimer.Stop();
             chartTimer.Stop();
             swt.Stop();
         }

@@ -61,7 +61,7 @@ namespace norletro.Tests
                 // and the window's event subscriptions.
                 Field<Multimedia.Timer>("chartTimer").Stop();
                 Field<StopWatchTimers>("swt").Stop();
-                Field<Multimedia.Timer>("timer2")?.Stop();
+                Field<Multimedia.Timer>("controlTimer")?.Stop();
                 CodeSysPLCUtiliy plc = Field<CodeSysPLCUtiliy>("newPlcUtility");
                 if (plc.CheckReadThreadIsRunning())
                     plc.StartReadWrite();
@@ -584,7 +584,7 @@ namespace norletro.Tests
             Assert.True(ui.Join(10000), "the window did not close");
             Assert.False(Field<StopWatchTimers>("swt").IsRunning);
             Assert.False(Field<Multimedia.Timer>("chartTimer").IsRunning);
-            Assert.Null(Field<Multimedia.Timer>("timer2"));
+            Assert.Null(Field<Multimedia.Timer>("controlTimer"));
         }
     }
 }
