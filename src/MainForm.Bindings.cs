@@ -85,15 +85,11 @@ namespace norletro
                 chartTrend.Series[5].Values.Add(msdk_fc_basinc);
 
                 chartTrend.Series[6].Values.Add(msdk_yangin);
-                chartTrend.Series[6].Values.Add(msdk_vakit); ;
+                chartTrend.Series[6].Values.Add(msdk_vakit);
 
                 // Redraws only after every series has been updated, so one repaint shows a
                 // consistent set of values.
                 UpdateChartTrendOnUIThread();
-
-                ChartSeriesValue temp = new ChartSeriesValue();
-                temp.Date = this.SecilenProfilGorevZamani;
-                temp.Value = msdk_mc_basinc.Value;
             }
 
             display_sayac++;
@@ -859,7 +855,6 @@ namespace norletro
         /// </summary>
         private int getAllPatientsFromDbForThisTreatment()
         {
-            int count = 0;
             // Reuses the conn field. The using block disposes it at the end, so the field
             // afterwards refers to a closed connection.
             using (conn = new OleDbConnection(connectionString))
@@ -874,8 +869,7 @@ namespace norletro
                     cmd.Parameters.AddWithValue("@doneprofileID", done_profileID);
                     // The unboxing cast requires the provider to return a boxed Int32. Any other
                     // numeric type throws InvalidCastException.
-                    count = (int)cmd.ExecuteScalar();
-                    return count;
+                    return (int)cmd.ExecuteScalar();
                 }
             }
         }

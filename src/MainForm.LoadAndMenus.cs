@@ -38,19 +38,19 @@ namespace norletro
             {
                 kisi.getPersonInformation();
                 kisi.getPersonTypeName();
-                if (kisi.personType == 1)
+                if (kisi.personType == ConstVars.SUPERVISOR_TYPE)
                 {
                     dalisAmiri = kisi.getPersonDetail();
                 }
-                else if (kisi.personType == 2)
+                else if (kisi.personType == ConstVars.DOCTOR_TYPE)
                 {
                     dalisDr = kisi.getPersonDetail();
                 }
-                else if (kisi.personType == 3)
+                else if (kisi.personType == ConstVars.OPERATOR_TYPE)
                 {
                     operatorr = kisi.getPersonDetail();
                 }
-                else if (kisi.personType == 5)
+                else if (kisi.personType == ConstVars.INSIDEHELPER_TYPE)
                 {
                     icYardimciss = kisi.getPersonDetail();
                 }
@@ -507,8 +507,8 @@ namespace norletro
             newSeries.ValueAxis.Unit = BooUtil.Settings.PressureUnit;
             // Example: MaxPressure "6" in msw gives a maximum of 60 with a major unit of 10. The
             // result is cut to a whole number by the int cast.
-            newSeries.ValueAxis.Scale.Maximum = (int)(float.Parse(BooUtil.Settings.MaxPressure) * pUnit * 1.0f);
-            newSeries.ValueAxis.Scale.MajorUnit = (int)(pUnit * 1.0f);
+            newSeries.ValueAxis.Scale.Maximum = (int)(float.Parse(BooUtil.Settings.MaxPressure) * pUnit);
+            newSeries.ValueAxis.Scale.MajorUnit = (int)pUnit;
             newSeries.ValueAxis.Scale.Visible = true;
             newSeries.ValueAxis.Labels.Visible = true;
             newSeries.Labels.Visible = false;
@@ -566,8 +566,8 @@ namespace norletro
             newSeries.ValueAxis.Line.Weight = 1;
             newSeries.ValueAxis.Title.Color = Color.Gray;
             newSeries.ValueAxis.Unit = BooUtil.Settings.PressureUnit;
-            newSeries.ValueAxis.Scale.Maximum = (int)(float.Parse(BooUtil.Settings.MaxPressure) * pUnit * 1.0f);
-            newSeries.ValueAxis.Scale.MajorUnit = (int)(pUnit);
+            newSeries.ValueAxis.Scale.Maximum = (int)(float.Parse(BooUtil.Settings.MaxPressure) * pUnit);
+            newSeries.ValueAxis.Scale.MajorUnit = (int)pUnit;
             newSeries.ValueAxis.Scale.Visible = false;
             newSeries.ValueAxis.Line.Visible = false;
             newSeries.ValueAxis.Labels.Visible = false;
@@ -601,8 +601,8 @@ namespace norletro
             newSeries.ValueAxis.Line.Weight = 2;
             newSeries.ValueAxis.Title.Color = Color.Green;
             newSeries.ValueAxis.Unit = "";
-            newSeries.ValueAxis.Scale.Maximum = (int)(float.Parse(BooUtil.Settings.MaxPressure) * pUnit * 1.0f);
-            newSeries.ValueAxis.Scale.MajorUnit = (int)(pUnit * 1.0f);
+            newSeries.ValueAxis.Scale.Maximum = (int)(float.Parse(BooUtil.Settings.MaxPressure) * pUnit);
+            newSeries.ValueAxis.Scale.MajorUnit = (int)pUnit;
             newSeries.ValueAxis.Scale.Visible = false;
             newSeries.ValueAxis.Line.Visible = false;
             newSeries.ValueAxis.Labels.Visible = false;
@@ -701,7 +701,7 @@ namespace norletro
             if (BooUtil.Settings.PressureUnit == "fsw") pUnit = 33;
             chartTrend.Series[2].ValueAxis.Unit = BooUtil.Settings.PressureUnit;
             chartTrend.Series[2].ValueAxis.Scale.Maximum = (int)(float.Parse(BooUtil.Settings.MaxPressure) * pUnit);
-            chartTrend.Series[2].ValueAxis.Scale.MajorUnit = (int)(pUnit * 1.0f);
+            chartTrend.Series[2].ValueAxis.Scale.MajorUnit = (int)pUnit;
             chartTrend.Series[5].ValueAxis.Unit = BooUtil.Settings.PressureUnit;
             chartTrend.Series[5].ValueAxis.Scale.Maximum = chartTrend.Series[7].ValueAxis.Scale.Maximum = chartTrend.Series[2].ValueAxis.Scale.Maximum;
             chartTrend.Series[5].ValueAxis.Scale.MajorUnit = chartTrend.Series[7].ValueAxis.Scale.MajorUnit = chartTrend.Series[2].ValueAxis.Scale.MajorUnit;

@@ -144,8 +144,7 @@ namespace norletro
         private string getDeepTime()
         {
             // Example: 3725 seconds formats as "01:02:05".
-            TimeSpan t = TimeSpan.FromSeconds(deepTimeCounter);
-            return t.ToString();
+            return TimeSpan.FromSeconds(deepTimeCounter).ToString();
         }
 
         private void MissionTimerTimer_Tick(object sender, EventArgs e)

@@ -62,7 +62,7 @@ namespace norletro
 
             foreach (PointPairList pl in endPoints)
             {
-                LineItem myCurve2 = fullProfileGraph.GraphPane.AddCurve(null, pl, System.Drawing.Color.LightGray);
+                fullProfileGraph.GraphPane.AddCurve(null, pl, System.Drawing.Color.LightGray);
             }
 
             fullProfileGraph.Invalidate();
@@ -93,7 +93,6 @@ namespace norletro
             pane.YAxis.Scale.FontSpec.Size = 15;
 
             //Kalan Süreyi Göster
-            kalanSure = new TimeSpan(0, 0, 0);
             // The X of the last profile point is the end of the profile as an XDate, so its time
             // of day is the total duration. For example, an end point at 01:20:00 shows 01:20:00
             // as the time left.
@@ -133,8 +132,7 @@ namespace norletro
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
             //Logo Ekle
-            var resim = Properties.Resources.sdgo;
-            Image img = resim;
+            Image img = Properties.Resources.sdgo;
             e.Graphics.DrawImage(img, 200, 25, img.Width - 100, img.Height - 50);
             img.Dispose();
 
@@ -146,7 +144,7 @@ namespace norletro
             e.Graphics.DrawRectangle(Pens.Black, ConstVars.RECT1);
 
             //Tarih Bilgileri
-            e.Graphics.DrawString("Tarih", ConstVars.PRINT_FONT, Brushes.Black, ConstVars.DATE_P); ;
+            e.Graphics.DrawString("Tarih", ConstVars.PRINT_FONT, Brushes.Black, ConstVars.DATE_P);
 
             //Tedavi Bilgileri
             e.Graphics.DrawString("Tedavi Profili", ConstVars.PRINT_FONT, Brushes.Black, ConstVars.PROFILE_P);
@@ -284,11 +282,8 @@ namespace norletro
             // graph.
             Bitmap[] _arr = new Bitmap[2];
 
-            Bitmap bitmap = SicaklikGraph.GraphPane.GetImage();
-            _arr[0] = bitmap;
-
-            Bitmap bitmap2 = OxyGraph.GraphPane.GetImage();
-            _arr[1] = bitmap2;
+            _arr[0] = SicaklikGraph.GraphPane.GetImage();
+            _arr[1] = OxyGraph.GraphPane.GetImage();
             return _arr;
         }
 
@@ -392,7 +387,6 @@ namespace norletro
 
                     basladimi = true;
                     bittiNotifGoster = false;
-                    int[] deg = { 1 };
                     _mainFormVModel.UpdateSystemStatusUI(lblStatus_sistem_calisiyor);
                     profiliBaslat = true;
                     swt?.Start();
@@ -477,7 +471,6 @@ namespace norletro
             if (ilkyukleme)
                 actualPointList.Clear();
             o2PairLists.Clear();
-            pairList = null;
             pairList = new PointPairList();
             yuklenenProfilVerileri = profil_verileri;
             done_profileID = profilID;
@@ -581,7 +574,7 @@ namespace norletro
             fullProfileGraph.GraphPane.GraphObjList.Clear();
 
             zedGraphYenile();
-            // Unloaded: Start no longer runs the cancelled profile's steps.
+            // Unloaded: Start does not run the cancelled profile's steps.
             profileLoaded = false;
             _mainFormVModel.UpdateStartBtnEnableStatusUI(false);
             girişToolStripMenuItem.Enabled = true;
@@ -610,8 +603,7 @@ namespace norletro
             DateTime now = new DateTime(dt.Year, dt.Month, dt.Day, 0, 0, 0);
             DateTime timePlus = now.AddHours(saat);
             timePlus = timePlus.AddMinutes(dakika);
-            DateTime result = timePlus.AddSeconds(saniye);
-            return result;
+            return timePlus.AddSeconds(saniye);
         }
         //BEKLEME MODU(swtSecondsSoFar)
         private void beklmeModu()
@@ -651,7 +643,6 @@ namespace norletro
         {
             _mainFormVModel.UpdateSystemStatusUI(lblStatus_sistem_calisiyor);
             TimeSpan tsSwtEntrySeconds = TimeSpan.FromSeconds(swtSecondsToEnter);
-            DateTime dtSwtEntrySeconds = newDT.AddSeconds(swtSecondsToEnter);
             // The hold row's time becomes the real waiting length, taken as the seconds up to the
             // Enter press.
             yuklenenProfilVerileri.Tables[0].Rows[ActiveStepNumber + 1][4] = string.Format("{0:hh\\:mm\\:ss}", tsSwtEntrySeconds);
@@ -734,7 +725,6 @@ namespace norletro
                             DateTime timePlus_ = DateTime.Parse(dt_string);
                             DateTime timeElasp1_ = timePlus_.AddHours(dt.Hour).AddMinutes(dt.Minute);
                             DateTime timePlusTotal_ = timeElasp1_.AddSeconds(dt.Second);
-                            DateTime timePlusTotalResult_ = timePlus_.AddHours(-timePlus_.Hour).AddMinutes(-timePlus_.Minute).AddSeconds(-timePlus_.Second);
 
                             pl.Add(tarihDon(dt.ToString()).ToOADate(), 1);
                             pl.Add(tarihDon(timePlusTotal_.ToString()).ToOADate(), 1);
@@ -783,7 +773,7 @@ namespace norletro
                 drawnRows++;
             }
 
-            LineItem myCurve = fullProfileGraph.GraphPane.AddCurve("Profil", loadedProfile, System.Drawing.Color.Green);
+            fullProfileGraph.GraphPane.AddCurve("Profil", loadedProfile, System.Drawing.Color.Green);
             zedGraphYenile();
         }
         private void reDrawFullGraphLeftWaitingMode()
@@ -797,7 +787,6 @@ namespace norletro
 
             pairList = new PointPairList();
 
-            int beklemeGoruldu = 0;
             foreach (DataRow dr in yuklenenProfilVerileri.Tables[0].Rows)
             {
                 bool beklemeModuMu_ = false;
@@ -822,7 +811,6 @@ namespace norletro
                         DateTime timePlus_ = DateTime.Parse(dt_string);
                         DateTime timeElasp1_ = timePlus_.AddHours(dt.Hour).AddMinutes(dt.Minute);
                         DateTime timePlusTotal_ = timeElasp1_.AddSeconds(dt.Second);
-                        DateTime timePlusTotalResult_ = timePlus_.AddHours(-timePlus_.Hour).AddMinutes(-timePlus_.Minute).AddSeconds(-timePlus_.Second);
 
                         pl.Add(tarihDon(dt.ToString()).ToOADate(), 1);
                         pl.Add(tarihDon(timePlusTotal_.ToString()).ToOADate(), 1);
@@ -862,7 +850,7 @@ namespace norletro
             // The step advances because the waiting rows now sit before the continuing step.
             ActiveStepNumber++;
             yeniAdimHesapla(); // bir sonraki aktif adımı bul ve değişkenlere setle
-            LineItem myCurve = fullProfileGraph.GraphPane.AddCurve("Profil", loadedProfile, System.Drawing.Color.Green);
+            fullProfileGraph.GraphPane.AddCurve("Profil", loadedProfile, System.Drawing.Color.Green);
             zedGraphYenile();
         }
 

@@ -105,8 +105,8 @@ namespace norletro
         {
             RegisterHotKey(this.Handle, 1212, 0u, (int)Keys.Space);
             RegisterHotKey(this.Handle, 1313, 0u, (int)Keys.Return);
-            RegisterHotKey(this.Handle, 1414, 4u, (int)Keys.S);
-            RegisterHotKey(this.Handle, 1515, 4u, (int)Keys.P);
+            RegisterHotKey(this.Handle, 1414, (uint)KeyModifier.Shift, (int)Keys.S);
+            RegisterHotKey(this.Handle, 1515, (uint)KeyModifier.Shift, (int)Keys.P);
         }
 
         /// <summary>
@@ -579,8 +579,6 @@ namespace norletro
         /// </summary>
         private void swtTimerTick()
         {
-            double factor = getFactor();
-
             if (!beklemeModuAktifMi)
             {
                 // Stops advancing once ActiveStepNumber reaches the number of profile rows.
@@ -809,12 +807,10 @@ namespace norletro
         /// </summary>
         private void controlTick(object sender, EventArgs e)
         {
-            double factor = getFactor();
-
             if (panelDurum == 1 && profiliBaslat)
             {
                 // An oxygen level above 23 shows the high-oxygen label. Exactly 23 does not.
-                if ((double)plcReadedDatas.mainChamberO2Level > 23)
+                if (plcReadedDatas.mainChamberO2Level > 23)
                 {
                     _mainFormVModel.UpdateHighO2LabelVisibilityUI(true);
                 }
@@ -898,8 +894,8 @@ namespace norletro
             double factor = getFactor();
 
          
-            double anaChamberPressure = (double)plcReadedDatas.getRoundedMainChamberPressureLevel(2) / factor;
-            double forntChamberPressure = (double)plcReadedDatas.getRoundedFrontChamberPressureLevel(2) / factor;
+            double anaChamberPressure = plcReadedDatas.getRoundedMainChamberPressureLevel(2) / factor;
+            double forntChamberPressure = plcReadedDatas.getRoundedFrontChamberPressureLevel(2) / factor;
 
 
 
@@ -991,8 +987,7 @@ namespace norletro
         private int indicatorDegeriHesapla(double derinlik)
         {
             double factor = getFactor();
-            double deger = derinlik / (0.08 / factor);
-            return (int)deger;
+            return (int)(derinlik / (0.08 / factor));
         }
         /// <summary>
         /// The finalizer runs on the finalizer thread. It stops both multimedia timers and the
