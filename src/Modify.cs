@@ -25,7 +25,7 @@ namespace norletro
         int otherTimerTickCounter = 0;
         int passedTimeOnActiveStep = 0;
         double activeSpeed = 0;
-        double oncekiDerinlikHesaplamaIcin = 0;
+        double oncekiHizHesaplamaIcin = 0;
 
         bool leave = false;
         bool pressEmpty = true;
@@ -67,7 +67,7 @@ namespace norletro
             // activeStepNumber must be at least 1 when the form opens. Column 3 holds the gradient
             // (speed), and the active step's value decides how the first remaining row's time is
             // filled in.
-            oncekiDerinlikHesaplamaIcin = Convert.ToDouble(loadedProfileDataSet.Tables[0].Rows[activeStepNumber - 1][3]);
+            oncekiHizHesaplamaIcin = Convert.ToDouble(loadedProfileDataSet.Tables[0].Rows[activeStepNumber - 1][3]);
             activeSpeed = Convert.ToDouble(loadedProfileDataSet.Tables[0].Rows[activeStepNumber][3]);
 
             dataGridView1.Rows.Add(new DataGridViewRow());
@@ -105,7 +105,7 @@ namespace norletro
                         // time already spent on that step; the rows after it keep their stored time.
                         if (activeSpeed == 0 && ilkTimeHucrenaYaz)
                         {
-                            string minSecTotalString = secondsToFormat((double)passedTimeOnActiveStep);
+                            string minSecTotalString = secondsToFormat(passedTimeOnActiveStep);
                             dataRow.Cells[2].Value = minSecTotalString;
                             ilkTimeHucrenaYaz = false;
                         }
@@ -168,10 +168,10 @@ namespace norletro
                         using (OleDbCommand command = new OleDbCommand(sql, conn))
                         {
                             OleDbDataAdapter adapter = new OleDbDataAdapter(command);
-                            DataSet dataTable = new DataSet();
-                            adapter.Fill(dataTable);
+                            DataSet profiles = new DataSet();
+                            adapter.Fill(profiles);
 
-                            toolStripComboBox1.ComboBox.DataSource = dataTable.Tables[0];
+                            toolStripComboBox1.ComboBox.DataSource = profiles.Tables[0];
                             toolStripComboBox1.ComboBox.DisplayMember = "ProfileName";
                             toolStripComboBox1.ComboBox.ValueMember = "ID";
 
@@ -293,7 +293,7 @@ namespace norletro
             activeStepNumber = activeStepNumber + 2; // Önceki adımları almak için!
 
             int i = 0;
-            int activeStepDateToMilliSeconds = 0;
+            int activeStepStartInTenths = 0;
             foreach (DataRow row in loadedProfileDataSet.Tables[0].Rows)
             {
                 if (i < activeStepNumber)
@@ -306,14 +306,14 @@ namespace norletro
 
                     // The result is in tenths of a second. For example, 00:01:30 is 90000 ms, and
                     // 90000 / 100 = 900.
-                    activeStepDateToMilliSeconds += ((int)sp.TotalMilliseconds) / 100;
+                    activeStepStartInTenths += ((int)sp.TotalMilliseconds) / 100;
                 }
                 i++;
             }
 
 
             MainForm.Instance.disableSpaceEnter = false;
-            MainForm.Instance.updateModifiedTable(loadedProfileDataSet, activeStepDateToMilliSeconds, activeStepNumber);
+            MainForm.Instance.updateModifiedTable(loadedProfileDataSet, activeStepStartInTenths, activeStepNumber);
             Close();
 
             // The form is already closed at this point, so this binding only affects the hidden
@@ -379,8 +379,7 @@ namespace norletro
             double duration = Math.Abs(double.Parse(dataGridView1.Rows[1].Cells[0].Value.ToString()) -
                 double.Parse(dataGridView1.Rows[0].Cells[0].Value.ToString()))
                 / double.Parse(dataGridView1.Rows[1].Cells[1].Value.ToString());
-            int temp = (int)(duration * 60);
-            return SecondToDateTime(temp);
+            return SecondToDateTime((int)(duration * 60));
         }
 
         /// <summary>
@@ -399,8 +398,7 @@ namespace norletro
         {
             DateTime now = DateTime.Now;
             DateTime dt = new DateTime(now.Year, now.Month, now.Day, 0, 0, 0);
-            DateTime newDateTime = dt.AddSeconds(zaman_sn);
-            return newDateTime;
+            return dt.AddSeconds(zaman_sn);
         }
 
         /// <summary>
@@ -470,8 +468,8 @@ namespace norletro
                             {
                                 if (speed != string.Empty && speed != "")
                                 {
-                                    double timeOfMilliseconds = Convert.ToDouble(pressure) / Convert.ToDouble(speed);
-                                    dataGridView1.Rows[rowix].Cells[2].Value = secondsToFormat(timeOfMilliseconds * 60);
+                                    double timeInMinutes = Convert.ToDouble(pressure) / Convert.ToDouble(speed);
+                                    dataGridView1.Rows[rowix].Cells[2].Value = secondsToFormat(timeInMinutes * 60);
 
                                     dataGridView1.Refresh();
                                 }
@@ -487,8 +485,8 @@ namespace norletro
 
                                 if (speed != string.Empty && speed != "")
                                 {
-                                    double timeOfMilliseconds = Convert.ToDouble(pressure) / Convert.ToDouble(speed);
-                                    dataGridView1.Rows[rowix].Cells[2].Value = secondsToFormat(timeOfMilliseconds * 60);
+                                    double timeInMinutes = Convert.ToDouble(pressure) / Convert.ToDouble(speed);
+                                    dataGridView1.Rows[rowix].Cells[2].Value = secondsToFormat(timeInMinutes * 60);
                                     dataGridView1.Refresh();
                                 }
                                 else if (time != string.Empty && time != "")
@@ -523,15 +521,15 @@ namespace norletro
                                         // current state, has none.
                                         if (Convert.ToDouble(pressure) != 0 && rowix > 0)
                                         {
-                                            double enDibDeg = (Convert.ToDouble(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString()));
-                                            double passedDepthOnCurrentRow = Math.Abs(Convert.ToDouble(pressure) - Convert.ToDouble(enDibDeg));
+                                            double oncekiDerinlik = (Convert.ToDouble(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString()));
+                                            double passedDepthOnCurrentRow = Math.Abs(Convert.ToDouble(pressure) - oncekiDerinlik);
 
                                             // Time is the distance in pressure divided by speed,
                                             // in minutes. For example, |60 - 30| / 10 gives 3,
                                             // written as "00:03:00".
-                                            double timeOfMilliseconds = passedDepthOnCurrentRow / (Convert.ToDouble(speed));
+                                            double timeInMinutes = passedDepthOnCurrentRow / (Convert.ToDouble(speed));
 
-                                            dataGridView1.Rows[rowix].Cells[2].Value = minutesToFormat(timeOfMilliseconds).ToString();
+                                            dataGridView1.Rows[rowix].Cells[2].Value = minutesToFormat(timeInMinutes);
                                         }
                                         else
                                         {
@@ -539,9 +537,9 @@ namespace norletro
                                             {
                                                 // Mevcut satırdaki zamanı bulmak için önceki satırdaki basınç kullanılır.
                                                 string derinlik = dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString();
-                                                double enDibDeg = Convert.ToDouble(derinlik);
-                                                double zaman = (Convert.ToDouble(enDibDeg) / Convert.ToDouble(speed));
-                                                dataGridView1.Rows[rowix].Cells[2].Value = secondsToFormat(zaman * 60).ToString();
+                                                double oncekiDerinlik = Convert.ToDouble(derinlik);
+                                                double zaman = (oncekiDerinlik / Convert.ToDouble(speed));
+                                                dataGridView1.Rows[rowix].Cells[2].Value = secondsToFormat(zaman * 60);
                                                 dataGridView1.Refresh();
                                             }
                                         }
@@ -581,13 +579,13 @@ namespace norletro
                                             // These start values differ, so if neither parse
                                             // succeeds the two stay unequal. TryParse sets the
                                             // value to 0 on failure, though, which overrides them.
-                                            double enDibDeg = 1000;
+                                            double oncekiDerinlik = 1000;
                                             double yeniDerinlik = 1001;
-                                            double.TryParse(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString(), out enDibDeg);
+                                            double.TryParse(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString(), out oncekiDerinlik);
                                             double.TryParse(dataGridView1.Rows[rowix].Cells[0].Value.ToString(), out yeniDerinlik);
-                                            if (enDibDeg != yeniDerinlik)
+                                            if (oncekiDerinlik != yeniDerinlik)
                                             {
-                                                newSpeed = Math.Round(Math.Abs(Convert.ToDouble(pressure) - enDibDeg) / formatToSecondsDouble(time), 2);
+                                                newSpeed = Math.Round(Math.Abs(Convert.ToDouble(pressure) - oncekiDerinlik) / formatToSecondsDouble(time), 2);
                                             }
                                             else
                                             {
@@ -608,13 +606,13 @@ namespace norletro
                                                 if (rowix - 1 > 0)
                                                 {
                                                     double newSpeed = 0;
-                                                    double enDibDeg = 1000;
+                                                    double oncekiDerinlik = 1000;
                                                     double yeniDerinlik = 1001;
-                                                    double.TryParse(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString(), out enDibDeg);
+                                                    double.TryParse(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString(), out oncekiDerinlik);
                                                     double.TryParse(dataGridView1.Rows[rowix].Cells[0].Value.ToString(), out yeniDerinlik);
-                                                    if (enDibDeg != yeniDerinlik)
+                                                    if (oncekiDerinlik != yeniDerinlik)
                                                     {
-                                                        newSpeed = Math.Round(Math.Abs(Convert.ToDouble(pressure) - enDibDeg) / formatToSecondsDouble(time), 2);
+                                                        newSpeed = Math.Round(Math.Abs(Convert.ToDouble(pressure) - oncekiDerinlik) / formatToSecondsDouble(time), 2);
                                                     }
                                                     else
                                                     {
@@ -648,19 +646,19 @@ namespace norletro
                                 {
                                     if (rowix - 1 > 0)
                                     {
-                                        double enDibDeg = Double.Parse(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString());
+                                        double oncekiDerinlik = Double.Parse(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString());
                                         if (speed != "0")
                                         {
-                                            double passedDepthOnCurrentRow = Math.Abs(Convert.ToDouble(pressure) - Convert.ToDouble(enDibDeg));
+                                            double passedDepthOnCurrentRow = Math.Abs(Convert.ToDouble(pressure) - oncekiDerinlik);
                                             double newSpeed = Math.Round(passedDepthOnCurrentRow / formatToSecondsDouble(time), 2);
                                             dataGridView1.Rows[rowix].Cells[1].Value = newSpeed;
                                             dataGridView1.Refresh();
                                         }
                                         else
                                         {
-                                            if (enDibDeg != Double.Parse(pressure))
+                                            if (oncekiDerinlik != Double.Parse(pressure))
                                             {
-                                                double passedDepthOnCurrentRow = Math.Abs(Convert.ToDouble(pressure) - Convert.ToDouble(enDibDeg));
+                                                double passedDepthOnCurrentRow = Math.Abs(Convert.ToDouble(pressure) - oncekiDerinlik);
                                                 double newSpeed = Math.Round(passedDepthOnCurrentRow / formatToSecondsDouble(time), 2);
                                                 dataGridView1.Rows[rowix].Cells[1].Value = newSpeed;
                                                 dataGridView1.Refresh();
@@ -676,11 +674,11 @@ namespace norletro
                                 {
                                     if (rowix - 1 > 0)
                                     {
-                                        double enDibDeg = Convert.ToDouble(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString());
+                                        double oncekiDerinlik = Convert.ToDouble(dataGridView1.Rows[rowix - 1].Cells[0].Value.ToString());
 
                                         // Mevcut derinlik, önceki derinlik ile aynı ise:
                                         // Süratin 0 olması doğru olanı.
-                                        if (enDibDeg == Convert.ToDouble(pressure))
+                                        if (oncekiDerinlik == Convert.ToDouble(pressure))
                                         {
                                             dataGridView1.Rows[rowix].Cells[1].Value = 0f;
                                             dataGridView1.Refresh();
@@ -690,14 +688,14 @@ namespace norletro
 
                                             if (speed != "0")
                                             {
-                                                double passedDepthOnCurrentRow = Math.Abs(Convert.ToDouble(pressure) - Convert.ToDouble(enDibDeg));
+                                                double passedDepthOnCurrentRow = Math.Abs(Convert.ToDouble(pressure) - oncekiDerinlik);
                                                 double newSpeed = Math.Round(passedDepthOnCurrentRow / formatToSecondsDouble(time), 2);
                                                 dataGridView1.Rows[rowix].Cells[1].Value = newSpeed;
                                                 dataGridView1.Refresh();
                                             }
-                                            else if (enDibDeg != Convert.ToDouble(pressure))
+                                            else if (oncekiDerinlik != Convert.ToDouble(pressure))
                                             {
-                                                double passedDepthOnCurrentRow = Math.Abs(Convert.ToDouble(pressure) - Convert.ToDouble(enDibDeg));
+                                                double passedDepthOnCurrentRow = Math.Abs(Convert.ToDouble(pressure) - oncekiDerinlik);
                                                 double newSpeed = Math.Round(passedDepthOnCurrentRow / formatToSecondsDouble(time), 2);
                                                 dataGridView1.Rows[rowix].Cells[1].Value = newSpeed;
                                                 dataGridView1.Refresh();
@@ -808,40 +806,35 @@ namespace norletro
             else
             {
                 string[] elems = format.Split(':');
-                double minutes = Convert.ToDouble(elems[0]);
-                double seconds = Convert.ToDouble(elems[1]);
-                double milliseconds = Convert.ToDouble(elems[2]);
+                double hours = Convert.ToDouble(elems[0]);
+                double minutes = Convert.ToDouble(elems[1]);
+                double seconds = Convert.ToDouble(elems[2]);
 
-                return minutes * 60 + seconds + milliseconds / 60;
+                return hours * 60 + minutes + seconds / 60;
             }
         }
 
         /// <summary>
         /// Takes a number and formats it as three two-digit fields, splitting it by 60 twice. For
         /// example, 210 gives "00:03:30". Input is rounded to an int first, with banker's rounding,
-        /// and 6000 or more widens the first field past two digits.
+        /// and 360000 (100 hours) or more widens the first field past two digits.
         /// </summary>
         public string secondsToFormat(double seconds)
         {
             string format = "00:00:00";
 
-            int toplamMilisaniye = Convert.ToInt32(seconds);
+            int toplamSaniye = Convert.ToInt32(seconds);
 
-            int toplamSaniye = Convert.ToInt32(toplamMilisaniye / 60);
+            int toplamDakika = toplamSaniye / 60;
 
-            toplamMilisaniye = Convert.ToInt32(toplamMilisaniye % 60);
-            int toplamDakika = Convert.ToInt32(toplamSaniye / 60);
-            toplamSaniye = Convert.ToInt32(toplamSaniye % 60);
+            toplamSaniye = toplamSaniye % 60;
+            int toplamSaat = toplamDakika / 60;
+            toplamDakika = toplamDakika % 60;
 
 
-            string strToplamMilisaniye;
             string strToplamSaniye;
             string strToplamDakika;
-
-            if (toplamMilisaniye.ToString().Length == 1)
-                strToplamMilisaniye = "0" + toplamMilisaniye;
-            else
-                strToplamMilisaniye = "" + toplamMilisaniye;
+            string strToplamSaat;
 
             if (toplamSaniye.ToString().Length == 1)
                 strToplamSaniye = "0" + toplamSaniye;
@@ -853,7 +846,12 @@ namespace norletro
             else
                 strToplamDakika = "" + toplamDakika;
 
-            format = strToplamDakika + ":" + strToplamSaniye + ":" + strToplamMilisaniye;
+            if (toplamSaat.ToString().Length == 1)
+                strToplamSaat = "0" + toplamSaat;
+            else
+                strToplamSaat = "" + toplamSaat;
+
+            format = strToplamSaat + ":" + strToplamDakika + ":" + strToplamSaniye;
 
             return format;
         }
@@ -986,18 +984,17 @@ namespace norletro
                 double derinlikFarki = firstDepthOfReplacementTable - userChosenDepth;
 
                 DataRow newProfileFirstRow = selectedProfileTable.Tables[0].Rows[0];
-                // Moving down: the variable holds the first row's gradient (column 1), not a
-                // depth. The time is the difference over that gradient, for example (40 - 30) / 5
-                // = 2 minutes. The first profile row is then replaced by this lead-in row, and a
+                // Moving down: the time is the difference over the first row's gradient (column 1),
+                // for example (40 - 30) / 5 = 2 minutes. The first profile row is then replaced by this lead-in row, and a
                 // gradient of 0 divides by zero.
-                double newProfileFirstDepth = Convert.ToDouble(newProfileFirstRow[1].ToString());
-                double frstPassedTime = derinlikFarki / newProfileFirstDepth;
+                double newProfileFirstSpeed = Convert.ToDouble(newProfileFirstRow[1].ToString());
+                double frstPassedTime = derinlikFarki / newProfileFirstSpeed;
                 string minuteAndSecondFormat = minutesToFormat(frstPassedTime);
                 Console.WriteLine("Cell Hucre: " + minuteAndSecondFormat);
 
                 DataGridViewRow dataRow = (DataGridViewRow)dataGridView1.Rows[0].Clone();
                 dataRow.Cells[0].Value = firstDepthOfReplacementTable;
-                dataRow.Cells[1].Value = newProfileFirstDepth;
+                dataRow.Cells[1].Value = newProfileFirstSpeed;
                 dataRow.Cells[2].Value = minuteAndSecondFormat;
                 dataRow.Cells[3].Value = false;
                 dataGridView1.Rows.Add(dataRow);
@@ -1065,7 +1062,7 @@ namespace norletro
             // pressure.
             if (speedActive == 0)
             {
-                string minSecTotalString = secondsToFormat((double)passedTimeOnActiveStep);
+                string minSecTotalString = secondsToFormat(passedTimeOnActiveStep);
 
                 firstRow = loadedProfileDataSet.Tables[0].NewRow();
                 firstRow[0] = 0;
@@ -1087,7 +1084,7 @@ namespace norletro
 
                     // This subtracts the previous row's pressure from this row's pressure (column
                     // 2), then divides by the active speed, giving minutes.
-                    string elapsedTime = minutesToFormat(System.Convert.ToDouble(Math.Abs(firstDepth - firstDepth2) / speedActive));
+                    string elapsedTime = minutesToFormat(Math.Abs(firstDepth - firstDepth2) / speedActive);
 
                     firstRow = loadedProfileDataSet.Tables[0].NewRow();
                     firstRow[0] = 0;
@@ -1149,7 +1146,7 @@ namespace norletro
             dataGridView2.DataSource = (loadedProfileDataSet.Tables[0]);
 
             int i = 0;
-            int activeStepDateToMilliSeconds = 0;
+            int activeStepStartInTenths = 0;
             foreach (DataRow row in loadedProfileDataSet.Tables[0].Rows)
             {
                 if (i < activeStepNumber + 2)
@@ -1162,14 +1159,14 @@ namespace norletro
                     TimeSpan sp = dateTimeFormat.TimeOfDay;
                     // The result is in tenths of a second. The rows before the index passed on
                     // (activeStepNumber + 2) are summed, firstRow and secondRow with them.
-                    activeStepDateToMilliSeconds += (int)sp.TotalMilliseconds / 100;
+                    activeStepStartInTenths += (int)sp.TotalMilliseconds / 100;
                 }
                 i++;
             }
 
             MainForm.Instance.modifyMiYapiliyor = false;
             MainForm.Instance.disableSpaceEnter = false;
-            MainForm.Instance.updateModifiedTable(loadedProfileDataSet, activeStepDateToMilliSeconds, activeStepNumber + 2);
+            MainForm.Instance.updateModifiedTable(loadedProfileDataSet, activeStepStartInTenths, activeStepNumber + 2);
             Close();
 
             dataGridView2.DataSource = loadedProfileDataSet.Tables[0];
