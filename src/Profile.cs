@@ -24,7 +24,7 @@ namespace norletro
         private ArrayList o2PairList;
         private ArrayList pollyList;
         private List<PointPairList> transPointPairListARray = new List<PointPairList>();
-        private int insertedID = -1;
+        private int selectedProfileID = -1;
         private GraphStartObject graphStartObj;
         private string pressure_txt = "Pressure";
         private string profileGraphPrev_txt = "Profile Graph Preview";
@@ -131,7 +131,7 @@ namespace norletro
             string value = profilesComboBox.SelectedValue.ToString();
             if (Int32.TryParse(value, out profileID))
             {
-                insertedID = profileID;
+                selectedProfileID = profileID;
                 drawGraphicFromSelectedProfileWithTime(profileID);
             }
         }
@@ -180,7 +180,7 @@ namespace norletro
                         o2PairList = new ArrayList();
                         pollyList = new ArrayList();
                         DataRow prevRow = null;
-                        bool isFirstRow = false;
+                        bool firstRowPlaced = false;
                         int hour = 0, min = 0, sec = 0;
                         // The largest pressure in the profile sets the height of the start marker
                         // and of its label. Its label sits 5 units below that depth, or 10 once
@@ -202,29 +202,29 @@ namespace norletro
 
                         prewGraph.GraphPane.GraphObjList.Add(label);
                         graphStartObj = new GraphStartObject(listOfStartEnd, label);
-                        int er = 0;
+                        int rowIndex = 0;
                         foreach (DataRow row in dataSet.Tables[0].Rows)
                         {
 
 
 
-                            bool isEver = bool.Parse(row[5].ToString());
+                            bool isO2 = bool.Parse(row[5].ToString());
                             double pressValue = double.Parse(row[2].ToString());
-                            double pressValueEver = double.Parse(row[3].ToString());
+                            double gradientValue = double.Parse(row[3].ToString());
 
-                            if (er > 0)
+                            if (rowIndex > 0)
                             {
                                 // The previous row's pressure is reread by index on every pass so
                                 // that the oxygen polygon can start at the pressure where this
                                 // segment begins. On the first row the value stays at the zero set
                                 // at the top of this method.
-                                oncekiBasnc = double.Parse(dataSet.Tables[0].Rows[er - 1][2].ToString());
+                                oncekiBasnc = double.Parse(dataSet.Tables[0].Rows[rowIndex - 1][2].ToString());
                             }
                             setMaxHeight(pressValue);
                             DateTime dtoffset = DateTime.Now;
                             DateTime newdt = new DateTime(dtoffset.Year, dtoffset.Month, dtoffset.Day, 0, 0, 0);
 
-                            if (isEver)
+                            if (isO2)
                             {
                                 if (prevRow != null)
                                 {
@@ -249,21 +249,21 @@ namespace norletro
                                     // time t1. That value is the polygon's left edge while t2 is
                                     // its right edge, so the blue fill spans the row's duration
                                     // ending at t2.
-                                    DateTime dummy = t2.AddHours(-d2.Hour).AddMinutes(-d2.Minute).AddSeconds(-d2.Second);
+                                    DateTime o2Start = t2.AddHours(-d2.Hour).AddMinutes(-d2.Minute).AddSeconds(-d2.Second);
                                     o2p.Add(new XDate(tarihDon(t1.ToString())), 1);
                                     o2p.Add(new XDate(tarihDon(t2.ToString())), 1);
                                     o2PairList.Add(o2p);
                                     // The argument order puts the previous row's pressure at the
                                     // polygon's left edge and this row's pressure at its right
                                     // edge, so the fill follows the segment of the profile curve.
-                                    PolyObj pl = o2Polly(dummy, t2, pressValue, oncekiBasnc);
+                                    PolyObj pl = o2Polly(o2Start, t2, pressValue, oncekiBasnc);
                                     pollyList.Add(pl);
                                 }
                             }
 
-                            // A row with both pressures at zero is plotted at midnight of today
-                            // and does not advance the running time.
-                            if (pressValue == 0 && pressValueEver == 0)
+                            // A row with pressure and gradient at zero is plotted at midnight of
+                            // today and does not advance the running time.
+                            if (pressValue == 0 && gradientValue == 0)
                             {
                                 // Such a row also sets no start time, so the next nonzero row
                                 // still counts as the first one and is placed at its own time of
@@ -281,7 +281,7 @@ namespace norletro
                                 // later row adds its hours, minutes and seconds to the running
                                 // total. Example: rows of 00:05:00 and 00:10:00 plot at 00:05:00
                                 // and 00:15:00.
-                                if (isFirstRow)
+                                if (firstRowPlaced)
                                 {
                                     // The parts are added separately, so minutes may go past 59.
                                     // AddHours, AddMinutes and AddSeconds still roll them over
@@ -298,7 +298,7 @@ namespace norletro
                                     min = d.Minute;
                                     sec = d.Second;
                                     pairlist.Add(new XDate(d), pressValue);
-                                    isFirstRow = true;
+                                    firstRowPlaced = true;
                                 }
 
 
@@ -316,7 +316,7 @@ namespace norletro
                             transPointPairListARray.Add(transPointPairList);
 
                             prevRow = row;
-                            er++;
+                            rowIndex++;
                         }
 
 
@@ -368,10 +368,10 @@ namespace norletro
             double deepest = 0;
             foreach (DataRow row in dataSet.Tables[0].Rows)
             {
-                double millK = double.Parse(row[2].ToString());
-                if (deepest < millK)
+                double pressure = double.Parse(row[2].ToString());
+                if (deepest < pressure)
                 {
-                    deepest = millK;
+                    deepest = pressure;
                 }
             }
             return deepest;
@@ -380,13 +380,13 @@ namespace norletro
         /// The polygon is a quadrilateral from the zero line up to the two pressures and back down
         /// to zero. It is placed behind the axis so the profile curve stays visible on top of it.
         /// </summary>
-        private PolyObj o2Polly(DateTime o2Start, DateTime o2End, double o2StartPressure, double o2EndPressure)
+        private PolyObj o2Polly(DateTime o2Start, DateTime o2End, double o2EndPressure, double o2StartPressure)
         {
             
             PolyObj polyObj = new PolyObj();
             polyObj.Points = new PointD[]{new PointD(new XDate(o2Start),0), 
-                new PointD(new XDate(o2Start), o2EndPressure),
-                new PointD(new XDate(o2End), o2StartPressure),
+                new PointD(new XDate(o2Start), o2StartPressure),
+                new PointD(new XDate(o2End), o2EndPressure),
                 new PointD(new XDate(o2End),0)
             };
             polyObj.Fill = new Fill(Color.LightBlue);
@@ -399,10 +399,10 @@ namespace norletro
             double deep = 0;
             foreach (DataRow row in rows)
             {
-                double millik = double.Parse(row[2].ToString());
-                if (deep < millik)
+                double pressure = double.Parse(row[2].ToString());
+                if (deep < pressure)
                 {
-                    deep = millik;
+                    deep = pressure;
                 }
             }
             return deep;
@@ -419,8 +419,7 @@ namespace norletro
             TimeSpan timeOfDt = dt.TimeOfDay;
             DateTime dtoffset = DateTime.Now;
             DateTime newdt = new DateTime(dtoffset.Year, dtoffset.Month, dtoffset.Day, 0, 0, 0);
-            DateTime newdt2 = newdt.AddHours(timeOfDt.Hours).AddMinutes(timeOfDt.Minutes).AddSeconds(timeOfDt.Seconds);
-            return newdt2;
+            return newdt.AddHours(timeOfDt.Hours).AddMinutes(timeOfDt.Minutes).AddSeconds(timeOfDt.Seconds);
         }
         private double maxPressureHeight = 0;
         private double maxDepth = 0;
@@ -538,16 +537,16 @@ namespace norletro
         {
             if (profilesComboBox.SelectedIndex > -1)
             {
-                if (insertedID != -1)
+                if (selectedProfileID != -1)
                 {
                     // Read again: a reopened form was cleared, and an edit may have changed the steps.
-                    drawGraphicFromSelectedProfileWithTime(insertedID);
+                    drawGraphicFromSelectedProfileWithTime(selectedProfileID);
                     bool openperson = false;
 
                     string profileName = ((DataRowView)profilesComboBox.Items[profilesComboBox.SelectedIndex])["ProfileName"].ToString();
                     // A temporary profile ID is created for this treatment, and the participant
                     // form and the main form both receive this ID, not the stored profile ID.
-                    int id = Classes.Record.createTempProfileID(insertedID, profileName);
+                    int id = Classes.Record.createTempProfileID(selectedProfileID, profileName);
                     bool isNeedScale = detectGraphScaleNeed();
                     if (isNeedScale)
                     {
@@ -573,7 +572,7 @@ namespace norletro
                     MainForm.Instance.disableSpaceEnter = false;
                     // The lists and the dataset are passed by reference. Later calls to
                     // clearEveryThing or a redraw on this form clear those same lists.
-                    MainForm.Instance.loadProfile(pairlist,o2PairList, dataSet, id, transPointPairListARray, profileName, graphStartObj, pollyList, openperson, insertedID);
+                    MainForm.Instance.loadProfile(pairlist,o2PairList, dataSet, id, transPointPairListARray, profileName, graphStartObj, pollyList, openperson, selectedProfileID);
                     // The form is hidden, not closed, so its state stays alive for the main form.
                     this.Hide();
                 }
@@ -594,7 +593,7 @@ namespace norletro
             else
             {
                 // open addperson form
-                aperson = new addperson(insertedID, MainForm.Instance, false,"");
+                aperson = new addperson(selectedProfileID, MainForm.Instance, false,"");
                 aperson.Show();
             }
         }
@@ -616,12 +615,12 @@ namespace norletro
                     maxDepth = Convert.ToDouble(row[2]) / factor;
                 }
             }
-            var pressURE = Convert.ToDouble(Classes.BooUtil.Settings.MaxPressure);
+            var maxPressure = Convert.ToDouble(Classes.BooUtil.Settings.MaxPressure);
             if (factor == 1f)
             {
-                pressURE *= 33;
+                maxPressure *= 33;
             }
-            if (maxDepth > pressURE)
+            if (maxDepth > maxPressure)
             {
                 return true;
             }
@@ -669,8 +668,8 @@ namespace norletro
                     }
                     else
                     {
-                        editprofile eree = new editprofile(profileID, this);
-                        eree.Show();
+                        editprofile editor = new editprofile(profileID, this);
+                        editor.Show();
                     }
                 }
             }

@@ -17,7 +17,7 @@ namespace norletro
             this.ds = ds;
             this.dataGridView1.DataSource = ds.Tables[0];
             this.activeStepNumber = activeStepNumber;
-            // Shows the raw step number, so the default of -1 appears as "-1".
+            // Shows the step number as passed in.
             label1.Text = activeStepNumber.ToString();
         }
     }

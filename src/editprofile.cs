@@ -190,12 +190,12 @@ namespace norletro
                             {
                                 try
                                 {
-                                    cmd.Parameters.Add("@profileID", OleDbType.Integer).Value = Convert.ToInt32(profileID);
+                                    cmd.Parameters.Add("@profileID", OleDbType.Integer).Value = profileID;
                                     cmd.Parameters.Add("@pressure", OleDbType.Double).Value = p;
                                     cmd.Parameters.Add("@gradient", OleDbType.Double).Value = d;
                                     cmd.Parameters.Add("@time", OleDbType.DBTime).Value = ts;
                                     cmd.Parameters.AddWithValue("@o2", o2);
-                                    int result = cmd.ExecuteNonQuery();
+                                    cmd.ExecuteNonQuery();
                                 }
                                 catch (OleDbException ex)
                                 {
@@ -277,7 +277,7 @@ namespace norletro
                                             using (OleDbCommand rCommand2 = new OleDbCommand(rowSQl, conn))
                                             {
                                                 rCommand2.Parameters.Add("@profileID", OleDbType.Integer).Value =
-                                                                            Convert.ToInt32(maxID);
+                                                                            maxID;
                                                 rCommand2.Parameters.Add("@pressure", OleDbType.Double).Value = P;
                                                 rCommand2.Parameters.Add("@gradient", OleDbType.Double).Value = D;
                                                 rCommand2.Parameters.Add("@time", OleDbType.DBTime).Value = ts;
@@ -450,8 +450,8 @@ namespace norletro
                                         if (Convert.ToDouble(lP) != 0 && rowix > 0)
                                         {
                                             double i = double.Parse(profileGridView.Rows[rowix - 1].Cells[0].Value.ToString());
-                                            Double hesaplanan = Math.Abs(Convert.ToDouble(lP) - Convert.ToDouble(i)) / Convert.ToDouble(lFsw);
-                                            profileGridView.Rows[rowix].Cells[2].Value = (minutesToFormat(hesaplanan).ToString());
+                                            Double hesaplanan = Math.Abs(Convert.ToDouble(lP) - i) / Convert.ToDouble(lFsw);
+                                            profileGridView.Rows[rowix].Cells[2].Value = minutesToFormat(hesaplanan);
                                         }
                                         else
                                         {
@@ -464,8 +464,8 @@ namespace norletro
                                                 // gives 180 seconds, shown as "00:03:00".
                                                 string rowontemp = profileGridView.Rows[rowix - 1].Cells[0].Value.ToString();
                                                 double rowontempval = Convert.ToDouble(rowontemp);
-                                                double hesaplanan = (Convert.ToDouble(rowontempval)) / Convert.ToDouble(lFsw);
-                                                profileGridView.Rows[rowix].Cells[2].Value = secondsToFormat(hesaplanan * 60).ToString();
+                                                double hesaplanan = rowontempval / Convert.ToDouble(lFsw);
+                                                profileGridView.Rows[rowix].Cells[2].Value = secondsToFormat(hesaplanan * 60);
                                                 profileGridView.Refresh();
                                             }
                                         }
@@ -587,7 +587,7 @@ namespace norletro
                                             // rate = round(|P - previous P| /
                                             // formatToSecondsDouble(T), 2). For example, P = 0
                                             // after 30 with "00:15:00" gives 30 / 15 = 2.
-                                            double hesaplanan = Math.Round((Math.Abs((double)(Convert.ToDouble(lP) - oncekiderinlik)) / formatToSecondsDouble(lT)), 2);
+                                            double hesaplanan = Math.Round((Math.Abs(Convert.ToDouble(lP) - oncekiderinlik) / formatToSecondsDouble(lT)), 2);
                                             profileGridView.Rows[rowix].Cells[1].Value = hesaplanan;
                                             profileGridView.Refresh();
                                         }
@@ -599,7 +599,7 @@ namespace norletro
                                             }
                                             else
                                             {
-                                                double hesaplanan = Math.Round((Math.Abs((double)(Convert.ToDouble(lP) - oncekiderinlik)) / formatToSecondsDouble(lT)), 2);
+                                                double hesaplanan = Math.Round((Math.Abs(Convert.ToDouble(lP) - oncekiderinlik) / formatToSecondsDouble(lT)), 2);
                                                 profileGridView.Rows[rowix].Cells[1].Value = hesaplanan;
                                                 profileGridView.Refresh();
                                             }
@@ -620,14 +620,14 @@ namespace norletro
                                         // unlike the leave branch.
                                         if (oncekiderinlik == double.Parse(lP))
                                         {
-                                            profileGridView.Rows[rowix].Cells[1].Value = (float)0.0f;
+                                            profileGridView.Rows[rowix].Cells[1].Value = 0.0f;
                                             profileGridView.Refresh();
                                         }
                                         else
                                         {
                                             if (lFsw != "0")
                                             {
-                                                double hesaplanan = Math.Round((Math.Abs((double)(Convert.ToDouble(lP) - oncekiderinlik)) / formatToSecondsDouble(lT)), 2);
+                                                double hesaplanan = Math.Round((Math.Abs(Convert.ToDouble(lP) - oncekiderinlik) / formatToSecondsDouble(lT)), 2);
                                                 profileGridView.Rows[rowix].Cells[1].Value = hesaplanan;
                                                 profileGridView.Refresh();
                                             }
@@ -639,7 +639,7 @@ namespace norletro
                                                 }
                                                 else
                                                 {
-                                                    double hesaplanan = Math.Round((Math.Abs((double)(Convert.ToDouble(lP) - oncekiderinlik)) / formatToSecondsDouble(lT)), 2);
+                                                    double hesaplanan = Math.Round((Math.Abs(Convert.ToDouble(lP) - oncekiderinlik) / formatToSecondsDouble(lT)), 2);
                                                     profileGridView.Rows[rowix].Cells[1].Value = hesaplanan;
                                                     profileGridView.Refresh();
                                                 }
@@ -694,10 +694,10 @@ namespace norletro
         {
             string format = "00:00:00";
             int hsaniye = Convert.ToInt32(seconds);
-            int hdakika = Convert.ToInt32(hsaniye / 60);
-            hsaniye = Convert.ToInt32(hsaniye % 60);
-            int hsaat = Convert.ToInt32(hdakika / 60);
-            hdakika = Convert.ToInt32(hdakika % 60);
+            int hdakika = hsaniye / 60;
+            hsaniye = hsaniye % 60;
+            int hsaat = hdakika / 60;
+            hdakika = hdakika % 60;
             string _saniye, _dakika, _saat;
             if (hsaniye.ToString().Length == 1)
             {
@@ -780,10 +780,10 @@ namespace norletro
             else
             {
                 string[] dakikaSaniye = format.Split(':');
-                double dakika = Convert.ToDouble(dakikaSaniye[0]);
-                double saniye = Convert.ToDouble(dakikaSaniye[1]);
-                double saat = Convert.ToDouble(dakikaSaniye[2]);
-                return (dakika * 60) + saniye + (saat / 60);
+                double saat = Convert.ToDouble(dakikaSaniye[0]);
+                double dakika = Convert.ToDouble(dakikaSaniye[1]);
+                double saniye = Convert.ToDouble(dakikaSaniye[2]);
+                return (saat * 60) + dakika + (saniye / 60);
             }
         }
         /// <summary>
