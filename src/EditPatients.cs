@@ -102,7 +102,7 @@ namespace norletro
             getSelectedPersons();
             listSelectedPersons();
 
-            fillOtherPersons();
+            fillPersonPickers();
         }
 
         protected override void Dispose(bool disposing)
@@ -437,13 +437,11 @@ namespace norletro
                 // Each row sits y_margin below the previous row, and the first row sits at
                 // y_margin. With y_margin = 25 the rows land at 25, 50, 75 and so on, below label1
                 // at y = 11.
-                int y_multi = y_margin, colorNo;
+                int rowY = y_margin, colorNo;
 
                 if (count != 0)
                 {
-                    int bef = count - 1;
-                    Panel befPanel = addedPanels[bef];
-                    y_multi = befPanel.Location.Y + y_margin;
+                    rowY = addedPanels[count - 1].Location.Y + y_margin;
                 }
 
                 // Alternates the two background colors: even rows are light blue, odd rows light
@@ -458,10 +456,10 @@ namespace norletro
 
                 myPanel.AutoScroll = true;
 
-                myPanel.Location = new Point(12, y_multi);
+                myPanel.Location = new Point(12, rowY);
                 myPanel.Name = "P" + count;
                 myPanel.BackColor = perColor[colorNo];
-                // The Tag holds the person id as a string. removeUserFromDb matches rows against
+                // The Tag holds the person id as a string. toggleUserRemoval matches rows against
                 // it, so every row for the same person toggles together.
                 myPanel.Tag = item.id.ToString();
 
@@ -474,7 +472,7 @@ namespace norletro
 
                 // Rows loaded from the database only mark or unmark for deletion. Nothing is
                 // deleted until the edits are saved.
-                myPanel.panelinButonu.Click += removeUserFromDb;
+                myPanel.panelinButonu.Click += toggleUserRemoval;
 
                 addedPanels.Add(myPanel);                
                 panel1.Controls.Add(myPanel);
@@ -487,7 +485,7 @@ namespace norletro
         /// Fills the four role pickers with visible persons of each role type. The others picker
         /// gets every visible person whose type is none of the four roles.
         /// </summary>
-        private void fillOtherPersons()
+        private void fillPersonPickers()
         {
 
             string supervisorCombo = "SELECT  FirstName &' ' & SurName AS FullName,ID FROM patient WHERE SubCategory = " + ConstVars.SUPERVISOR_TYPE.ToString() + " AND Hidden = 0";
@@ -635,15 +633,13 @@ namespace norletro
                 personName = drview["FullName"].ToString();
             }
 
-            int y_multi = y_margin;
+            int rowY = y_margin;
 
             // Places the new row y_margin below the last row in addedPanels. Example: with three
             // rows at y = 25, 50 and 75, the new row goes to y = 100.
             if (addedPanels.Count > 0)
             {
-                int bef = addedPanels.Count - 1;
-                int y_befY = addedPanels[bef].Location.Y;
-                y_multi = y_befY + y_margin;
+                rowY = addedPanels[addedPanels.Count - 1].Location.Y + y_margin;
             }                        
 
             ListPanel myPanel = new ListPanel();
@@ -656,7 +652,7 @@ namespace norletro
 
             myPanel.AutoScroll = true;
 
-            myPanel.Location = new Point(12, y_multi);
+            myPanel.Location = new Point(12, rowY);
             myPanel.Name = "P" + addedPanels.Count;
             myPanel.BackColor = Color.DarkOrange;
             myPanel.Tag = sel.ToString();
@@ -683,40 +679,39 @@ namespace norletro
             Button parentButton = (Button)sender;
             // The button's Tag was set from patientID in createButton, so it is the person id as a
             // boxed int.
-            int inner = Convert.ToInt32(parentButton.Tag);
-            Control tmpC = parentButton.Parent;
-            ListPanel myPanel = (ListPanel)tmpC;
+            int personID = Convert.ToInt32(parentButton.Tag);
+            ListPanel myPanel = (ListPanel)parentButton.Parent;
 
             panel1.Controls.Remove(myPanel);
             addedPanels.Remove(myPanel);
             
-            toAddUserIDs.Remove(inner);
+            toAddUserIDs.Remove(personID);
         }
 
         /// <summary>
         /// Toggles the deletion mark of a saved row. A marked row turns red and its ID is queued.
         /// Pressing again turns it gray and removes the ID from the queue.
         /// </summary>
-        private void removeUserFromDb(object sender, EventArgs e)
+        private void toggleUserRemoval(object sender, EventArgs e)
         {
             Button parentButton = (Button)sender;
-            int inner = Convert.ToInt32(parentButton.Tag);
+            int personID = Convert.ToInt32(parentButton.Tag);
 
             foreach (ListPanel item in addedPanels)
             {
-                if (Convert.ToString(item.Tag) == inner.ToString())
+                if (Convert.ToString(item.Tag) == personID.ToString())
                 {
                     if (item.seciliMi)
                     {
                         item.BackColor = Color.Gray;
                         item.secme();
-                        toDeleteUserIDs.Remove(inner);
+                        toDeleteUserIDs.Remove(personID);
                     }
                     else
                     {
                         item.BackColor = Color.Red;
                         item.sec();
-                        toDeleteUserIDs.Add(inner);
+                        toDeleteUserIDs.Add(personID);
                     }
                 }
             }
@@ -744,7 +739,7 @@ namespace norletro
         {
             string query;            
 
-            // -1 is the "unchanged" marker set by fillOtherPersons. Any other value is the new
+            // -1 is the "unchanged" marker set by fillPersonPickers. Any other value is the new
             // supervisor ID.
             if (!(supervisorChange == -1))
             {
@@ -888,7 +883,7 @@ namespace norletro
                 {
                     // Added persons are stored with person type 0. That type is none of the four
                     // role types, so on the next load these rows appear as other persons.
-                    string query2 = "INSERT INTO doneprofile_patients(personID,personType,doneprofileID)VALUES(" + item.ToString() + ",0," + this.doneProfileID.ToString() + ")";
+                    string query2 = "INSERT INTO doneprofile_patients(personID,personType,doneprofileID)VALUES(" + item.ToString() + "," + ConstVars.DEFAULT_TYPE.ToString() + "," + this.doneProfileID.ToString() + ")";
 
                     using (OleDbConnection conn = this.conn = new OleDbConnection(connectionString))
                     {

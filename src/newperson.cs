@@ -52,13 +52,12 @@ namespace norletro
             // ends, so the field never holds an open connection between calls.
             using (conn = new OleDbConnection(connectionString))
             {
-                 int title = -1;
+                 int subCategory = -1;
                  string tcno="";
                  string fname="";
                  string lname="";
                  string address="";
                  string phone="";
-                 string bday="";
                  string  notes="";
                  string kita="";
                  string ünvan="";
@@ -67,19 +66,17 @@ namespace norletro
                  lname = surnameTxtbx.Text;
                  address = adressTxtbx.Text;
                  phone = phoneTxtbx.Text;
-                 bday = "";
                  notes = notesTxtbx.Text;
                  kita = textBox1.Text;
                  ünvan = textBox2.Text;
                  // SelectedValue is cast directly to SubCatData; with no ValueMember set,
                  // SelectedValue is the bound item itself. If the list is empty, nothing is
-                 // selected and title stays -1.
-                 SubCatData title_ = (SubCatData)gorevComboBox.SelectedValue;
-                 if (title_ != null) title = title_.Value;
+                 // selected and subCategory stays -1.
+                 SubCatData selectedTask = (SubCatData)gorevComboBox.SelectedValue;
+                 if (selectedTask != null) subCategory = selectedTask.Value;
 
                  // The form field picked from the list goes into SubCategory, while the free-text
-                 // field shown beside label2 goes into the title column, even though the local
-                 // variable named title holds the list value.
+                 // field shown beside label2 goes into the title column.
                  string cmdString = "INSERT INTO patient (TCNO,FirstName,SurName,Adress,Telephone,Bday,Notes,title,kita,SubCategory) VALUES(@TCNO,@FirstName,@SurName,@Adress,@Telephone,@Bday,@Notes,@title,@kita,@SubCategory)";
                 using (OleDbCommand command = new OleDbCommand(cmdString, conn))
                 {
@@ -96,7 +93,7 @@ namespace norletro
                     // OLE DB binds parameters by position, not by name, so the order of these Add
                     // calls must match the order of the placeholders in the INSERT text;
                     // reordering either one shifts values into the wrong columns.
-                    command.Parameters.Add("@SubCategory", OleDbType.Integer, int.MaxValue).Value = title;
+                    command.Parameters.Add("@SubCategory", OleDbType.Integer, int.MaxValue).Value = subCategory;
 
 
                     // If Open throws, the exception leaves this handler uncaught, because the try
@@ -117,9 +114,9 @@ namespace norletro
                             cleatBoxes();
 
                         }
-                        catch (OleDbException msg)
+                        catch (OleDbException ex)
                         {
-                            MessageBox.Show(msg.Message);
+                            MessageBox.Show(ex.Message);
                         }
                         finally
                         {
