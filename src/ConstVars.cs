@@ -28,7 +28,7 @@ namespace norletro
         public static string personsFormShowed = "Kişi Listesi Formu Gösteriliyor";
         public static string personsFormCanceled = "Kişi Listesi Formu Kapatıldı";
         public static string ventilationValueChanged = "Ventilasyon Değeri Değiştirildi";
-        public static string switchToOwMessageShowed = "Oksijene geç mesajı gösterildi";
+        public static string switchToOxygenMessageShowed = "Oksijene geç mesajı gösterildi";
 
         /// <summary>
         /// Role codes are compared as plain ints; 4 is not assigned here, so a stored 4 matches

@@ -115,8 +115,6 @@ namespace norletro.Classes
         /// </summary>
         public static String getUniqueSymanticFileName(String tabloAdi)
         {
-            String returnValue = "";
-
             String tempData = "";
             String tempDataCode = "";
 
@@ -146,8 +144,7 @@ namespace norletro.Classes
                 sb.Append(hash[i].ToString("X2"));
             }
 
-            returnValue = tempData + sb;
-            return returnValue;
+            return tempData + sb;
         }
 
         public static void InsertLogToDB(int doneProfileID, double pressureMC, double tempMC, double o2, double humidity)
@@ -218,8 +215,7 @@ namespace norletro.Classes
             String query = "SELECT Max(ID) AS SONID FROM doneprofiles;";
             OleDbCommand cmd = new OleDbCommand(query, conn);
             // The cast throws if the table is empty, because MAX returns DBNull.
-            int returnValue = (int)cmd.ExecuteScalar();
-            return returnValue;
+            return (int)cmd.ExecuteScalar();
         }
 
         public static List<personDet> getPersonsWithTreatmentID(int treatmentID)

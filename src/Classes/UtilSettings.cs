@@ -34,8 +34,7 @@ namespace norletro.Classes
             catch (Exception e)
             {
                 MessageBox.Show("Settings file not found. Creating new one.\r\nDefault settings will be used.\r\n" + e.Message);
-                UtilSettings settings = new UtilSettings();
-                return settings;
+                return new UtilSettings();
             }
         }
 

@@ -112,24 +112,19 @@ namespace norletro.Classes
         /// </summary>
         private static DateTime convertFileNameToDateTime(String filename)
         {
-            String fn = filename;
-
-            String[] splittenbyPlus = fn.Split('+');
+            String[] splittenbyPlus = filename.Split('+');
             String date = splittenbyPlus[0];
             String restOfString = splittenbyPlus[1];
-
-            String[] splittenByUnderLine = date.Split('_');
 
             String[] splittenByUnderlineByPassing = date.Split('_');
             // Split always returns at least one element, so the MinValue branch is never taken.
             if (splittenByUnderlineByPassing.Length != 0)
             {
-                int gun = int.Parse(splittenByUnderlineByPassing[0]);
+                int yil = int.Parse(splittenByUnderlineByPassing[0]);
                 int ay = int.Parse(splittenByUnderlineByPassing[1]);
-                int yil = int.Parse(splittenByUnderlineByPassing[2]);
+                int gun = int.Parse(splittenByUnderlineByPassing[2]);
 
-                DateTime fileDateTime = new DateTime(gun, ay, yil);
-                return fileDateTime;
+                return new DateTime(yil, ay, gun);
             }
             else
             {

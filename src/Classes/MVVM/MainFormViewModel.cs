@@ -529,9 +529,6 @@ namespace norletro.Classes.MVVM
             });
         }
 
-        /// <summary>
-        /// The method keeps this spelling, and callers use this exact name.
-        /// </summary>
         public void UpdateHighOxtgenTextFieldUI(string highOxygenTxt)
         {
             MainForm.UpdateHighOxygenLblTextField(() =>

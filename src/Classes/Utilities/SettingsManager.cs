@@ -55,14 +55,14 @@ namespace norletro.Classes.Utilities
         public SettingsManager()
         {
             settingsData = new SettingsData();
-            string databaseFolderPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Settings");
-            settingsFilePath = Path.Combine(databaseFolderPath, "Settings.json");
+            string settingsFolderPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Settings");
+            settingsFilePath = Path.Combine(settingsFolderPath, "Settings.json");
 
             if (!File.Exists(settingsFilePath))
             {
-                if (!Directory.Exists(databaseFolderPath))
+                if (!Directory.Exists(settingsFolderPath))
                 {
-                    Directory.CreateDirectory(databaseFolderPath);
+                    Directory.CreateDirectory(settingsFolderPath);
                 }
                 WriteToFile(settingsFilePath, settingsData);
             }

@@ -37,7 +37,6 @@ namespace norletro.Classes.Utilities
         /// running plus 15 s paused reports 55.
         /// </summary>
         private double offsetValue = 0.0;
-        private double tempOffset = 0.0;
         private bool work = true;
 
         public StopWatchTimers(Action timerTick, Action<double> stopWatch1ValChanged, Action<double> stopWatch2ValChanged, Action<double> stopWatch3ValChanged, Action<double> stopWatch4ValChanged)
@@ -69,8 +68,7 @@ namespace norletro.Classes.Utilities
                 // set back to true here.
                 if (!work)
                 {
-                    this.tempOffset = stopWatch4.Elapsed.TotalSeconds;
-                    this.offsetValue += this.tempOffset;
+                    this.offsetValue += stopWatch4.Elapsed.TotalSeconds;
                     work = true;                    
                 }
                 // Enter restarts stopwatch 3 from zero and resumes stopwatch 2, so stopwatch 3
@@ -92,7 +90,7 @@ namespace norletro.Classes.Utilities
             this.timerTick?.Invoke();
 
             TimeSpan ts = stopWatch2.Elapsed;
-            TimeSpan dms = TimeSpan.FromSeconds(offsetValue);
+            TimeSpan pausedTime = TimeSpan.FromSeconds(offsetValue);
            
             stopWatch1ValChanged?.Invoke(stopWatch1.Elapsed.TotalSeconds);            
             
@@ -100,7 +98,7 @@ namespace norletro.Classes.Utilities
             // during a pause.
             if (work)
             {
-                stopWatch2ValChanged?.Invoke((ts+ dms).TotalSeconds);
+                stopWatch2ValChanged?.Invoke((ts+ pausedTime).TotalSeconds);
             }
 
             stopWatch3ValChanged?.Invoke(stopWatch3.Elapsed.TotalSeconds);
@@ -154,8 +152,7 @@ namespace norletro.Classes.Utilities
         {
             if (!work)
             {
-                this.tempOffset = stopWatch4.Elapsed.TotalSeconds;
-                this.offsetValue += this.tempOffset;
+                this.offsetValue += stopWatch4.Elapsed.TotalSeconds;
                 this.work = true;                
             }
             stopWatch3.Reset();
