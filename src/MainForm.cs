@@ -657,8 +657,8 @@ namespace norletro
         [Obsolete("PID() is deprecated. We are not using PID with codesys anymore.")]
         private double PID(double setval, double gercekdeger, double Integrl)
         {
-            // When the controller reports no connection, the output stays at the midpoint of 500.
-            if (newPlcUtility.GetStatus())
+            // Outside automatic mode, the output stays at the midpoint of 500.
+            if (newPlcUtility.GetAutomationStatus())
             {
                 AB_setbasinc.Text = (Math.Round(setval, 2) / getFactor()).ToString("0.00");
                 double difference = (gercekdeger / 10) - oncekiGercekDeger;

@@ -18,7 +18,7 @@ namespace norletro.PLC
     {
         EBus.EventBus eventBus;
 
-        Thread plcThread, plcThread2;
+        Thread readThread, writeThread;
 
         SRCodesysNetVars readObject;
         SRCodesysNetVars writeObject;
@@ -45,7 +45,7 @@ namespace norletro.PLC
             return plcReadedDatas;
         }
 
-        public bool GetStatus()
+        public bool GetAutomationStatus()
         {
             // Returns false before the first poll.
             return readValues.Count > 0 ? (bool)readValues[0] : false;
@@ -204,13 +204,13 @@ namespace norletro.PLC
             // readObject straight away.
             CodesysInitializer();
 
-            this.plcThread = new Thread(this.ReadValuesFromPLC);
-            this.plcThread2 = new Thread(this.WriteValuesToPLC);
+            this.readThread = new Thread(this.ReadValuesFromPLC);
+            this.writeThread = new Thread(this.WriteValuesToPLC);
             // Background threads, so they end with the program: nothing stops the loops at exit.
-            this.plcThread.IsBackground = true;
-            this.plcThread2.IsBackground = true;
+            this.readThread.IsBackground = true;
+            this.writeThread.IsBackground = true;
             // Only the read thread starts here. The write thread starts from the first read pass.
-            this.plcThread.Start();
+            this.readThread.Start();
         }
 
 
@@ -222,7 +222,6 @@ namespace norletro.PLC
                       // Replaces the whole list instead of filling it in place. A getter on
                       // another thread therefore sees either the previous list or the new one.
                       this.readValues = this.readObject.ReadValues();
-                    double x = Convert.ToDouble(this.readValues[10]);
 
                     // The fire tank pressure is always reported as 100, whatever the controller
                     // returns.
@@ -250,12 +249,12 @@ namespace norletro.PLC
 
         private void StartWriteThread()
         {
-            if (!this.plcThread2.IsAlive && this.isWriteStarted)
+            if (!this.writeThread.IsAlive && this.isWriteStarted)
             {
                 // A writer that has ended can't be started again: a new one takes its place.
-                if (this.plcThread2.ThreadState.HasFlag(ThreadState.Stopped))
-                    this.plcThread2 = new Thread(this.WriteValuesToPLC) { IsBackground = true };
-                this.plcThread2.Start();
+                if (this.writeThread.ThreadState.HasFlag(ThreadState.Stopped))
+                    this.writeThread = new Thread(this.WriteValuesToPLC) { IsBackground = true };
+                this.writeThread.Start();
             }
         }
 
@@ -365,8 +364,8 @@ namespace norletro.PLC
 
         public bool CheckReadThreadIsRunning()
         {
-            // Only valid after startThreads. Before that, plcThread is null.
-            return plcThread.IsAlive;
+            // Only valid after startThreads. Before that, readThread is null.
+            return readThread.IsAlive;
         }
     }
 }

@@ -51,7 +51,7 @@ namespace norletro.PLC
 
             
             plcReadedDatas = new PLCReadDatas();
-            EventBus.Instance.Subscribe<PLCTargetPressureChangedEvent>(EventBus.EventBusChannelKeys.PLC_WRITE_CHANNEL, TargetProfileChanges);
+            EventBus.Instance.Subscribe<PLCTargetPressureChangedEvent>(EventBus.EventBusChannelKeys.PLC_WRITE_CHANNEL, TargetPressureChanges);
             EventBus.Instance.Subscribe<PLCMissionTimeChanged>(EventBus.EventBusChannelKeys.PLC_WRITE_CHANNEL, MissionTimeChanges);
             EventBus.Instance.Subscribe<PLCProfileLoadedAndRunning>(EventBus.EventBusChannelKeys.PLC_WRITE_CHANNEL, PLCProfileLoadedAndrunningEvent);
 
@@ -99,7 +99,7 @@ namespace norletro.PLC
 
 
 
-        private void TargetProfileChanges(PLCTargetPressureChangedEvent data)
+        private void TargetPressureChanges(PLCTargetPressureChangedEvent data)
         {
             this.targetPressure = data.targetPressure;
         }
@@ -144,8 +144,8 @@ namespace norletro.PLC
                 hregs[10] = 1;
                 // Oxygen is sent as percent times 100, for example 20.95 % becomes 2095.
                 hregs[11] = targetPressure;
-                hregs[12] = (short)currentMainChamberOxygenPercent;
-                hregs[13] = (short)currentAnteChamberOxygenPercent; ;
+                hregs[12] = currentMainChamberOxygenPercent;
+                hregs[13] = currentAnteChamberOxygenPercent;
                 hregs[14] = currentMissionTimeHour;
                 hregs[15] = currentMissionTimeMinute;
                 hregs[16] = currentMissionTimeSecond;
@@ -202,13 +202,13 @@ namespace norletro.PLC
                 .SetAutomationStatus(automaticStatus == 1 ? true : false, prButton == 1 ? true : false)
                 .SetFireStatus(fireStatus == 1 ? true : false)
                 .SetMainChamberValues(Convert.ToDouble(mcTempVal) / 100,
-                (double)Convert.ToDouble(col18) / 10,
-                (double)Convert.ToDouble(mcPressure) / 10,
+                Convert.ToDouble(col18) / 10,
+                Convert.ToDouble(mcPressure) / 10,
                 (float)currentMainChamberOxygenPercent / 100,
                 0)
                 .SetFrontChamberValues(Convert.ToDouble(fcTempVal) / 100,
-                (double)Convert.ToDouble(fcPressure) / 10,
-                (double)Convert.ToDouble(mcO2AnalyserVal) / 10,
+                Convert.ToDouble(fcPressure) / 10,
+                Convert.ToDouble(mcO2AnalyserVal) / 10,
                 (float)currentAnteChamberOxygenPercent / 100,
                  0)
                 .SetFireTankPressure(Convert.ToDouble(col20));
