@@ -13,17 +13,17 @@ out=tests/bin/Release/net48
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* $out/
 log=$(mktemp)
 run() {
-    # A run that hangs (a crashed runtime whose crash report never ends, say) ends after ten
-    # minutes; the tests take about four.
-    timeout -k 10 600 mono $out/xunit.console.exe $out/norletro.Tests.dll -noappdomain -parallel none "$@" 2>&1 | tee "$log"
+    # A run that hangs ends after seven minutes (the tests take about four): Mono first prints its
+    # threads' stacks (SIGQUIT), then it is killed.
+    timeout -s QUIT -k 10 420 mono $out/xunit.console.exe $out/norletro.Tests.dll -noappdomain -parallel none "$@" 2>&1 | tee "$log"
     rc=${PIPESTATUS[0]}
 }
 run "$@"
-# Mono's native code (libgdiplus, libX11) was seen to crash as the tests' windows come and go on
-# several threads in one process. Such a run gives no test's result: it runs again, twice at most.
+# Mono's native code (libgdiplus, libX11) was seen to crash or hang as the tests' windows come and
+# go on several threads in one process. Such a run gives no test's result: it runs again, twice at most.
 for again in 1 2; do
-    grep -q "Native Crash Reporting" "$log" || break
-    echo "Mono crashed in native code; the tests run once more."
+    grep -q "Native Crash Reporting" "$log" || [ "$rc" -eq 124 ] || [ "$rc" -eq 137 ] || break
+    echo "Mono crashed or hung; the tests run once more."
     run "$@"
 done
 total=$(grep -oE 'Total: [0-9]+' "$log" | tail -1 | grep -oE '[0-9]+')
