@@ -658,8 +658,9 @@ namespace norletro
 
             DateTime dtStepLeftAfterWaitingMod = (dtSecondStep.AddHours(-dtFirstStep.Hour)).AddMinutes(-dtFirstStep.Minute).AddSeconds(-dtFirstStep.Second);
             // The step after the hold gets what is left of its time once the time spent before
-            // waiting is taken off.
-            TimeSpan spStepLeftAfterWaitingMod = tsSecondStep - tsFirstStep;
+            // waiting is taken off, or none when that time had already run out (the last row
+            // passed while the chamber was still above 3 msw).
+            TimeSpan spStepLeftAfterWaitingMod = tsSecondStep > tsFirstStep ? tsSecondStep - tsFirstStep : TimeSpan.Zero;
             yuklenenProfilVerileri.Tables[0].Rows[ActiveStepNumber + 2][4] = spStepLeftAfterWaitingMod.ToString();
 
             reDrawFullGraphLeftWaitingMode();

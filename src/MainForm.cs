@@ -737,7 +737,8 @@ namespace norletro
         /// </summary>
         public void yeniAdimHesapla()
         {
-            double factor = getFactor();
+            // Bar per msw, as getFactor gives it for msw.
+            double mswFactor = 0.100693064;
 
             // On the last row no step is taken; only the check for the end of the treatment below
             // still runs.
@@ -781,13 +782,13 @@ namespace norletro
             {
             }
 
-            // The treatment counts as finished only if pressure first rose above 3 in the display
-            // unit and has now fallen back below 3. Without the first condition it would end
-            // immediately at the surface.
-            SathiTerk(plcReadedDatas.mainChamberPressure / factor);
+            // The treatment counts as finished only if pressure first rose above 3 msw, whatever
+            // the display unit, and has now fallen back below 3 msw. Without the first condition
+            // it would end immediately at the surface.
+            SathiTerk(plcReadedDatas.mainChamberPressure / mswFactor);
             if (satihTerkEdildiMi)
             {
-                if (plcReadedDatas.mainChamberPressure / factor < 3)
+                if (plcReadedDatas.mainChamberPressure / mswFactor < 3)
                 {// 3msw'den cok ise SETBASINC degeri 0 gonderilmez. Tedavinin gercekliginin bozulmamasi icin
                     _mainFormVModel.UpdateStopBtnBGColorUI(Color.Red);
                     _mainFormVModel.UpdateStartBtnBGColorUI(Color.LightGray);

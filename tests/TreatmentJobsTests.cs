@@ -366,6 +366,36 @@ namespace norletro.Tests
         }
 
         [Fact]
+        public void TreatmentInBarEndsAtTheSurfaceAndAsksForTheReport()
+        {
+            // The surface is 3 msw (0.3 bar) in any unit; in bar a 20 (0.61 bar) profile passes it.
+            BooUtil.Settings.PressureUnit = "bar";
+            Start(q => "No");
+            Choose(StoreShortProfile());
+            Press("baslat_btn");
+            Assert.True(WaitFor(() => Asked(EndQuestion("No")), 25), "the treatment in bar did not end with the report question");
+        }
+
+        [Fact]
+        public void StopAndStartPastTheLastRowOfAProfileEndingAtDepthGoOn()
+        {
+            Start(q => "No");
+            // 0 to 20 in 3 s, 20 for 2 s: the chamber stays above 3 msw after the last row.
+            Choose(StoreProfile("Derin", 0, 0, 0, false, 20, 400, 3, false, 20, 0, 2, false));
+            Press("baslat_btn");
+            Assert.True(WaitFor(() => Field<double>("swtSecondsTimerTick") > 7, 10), "the profile did not run past its last row");
+            Press("stop_btn");
+            Assert.True(WaitFor(() => Text("alertLbl") == MonoResourceManager.Instance.Rm.GetString("Waiting")), "no waiting mode");
+            // Başlat: the step has no time left, and the treatment goes on at depth.
+            Press("baslat_btn");
+            Assert.True(WaitFor(() => !Field<bool>("beklemeModuAktifMi")), "the hold did not end");
+            Thread.Sleep(1500);
+            Assert.True(ui.IsAlive);
+            Assert.Equal(Field<string>("lblStatus_sistem_calisiyor"), Text("alertLbl"));
+            Assert.InRange(Field<double>("setDegeri"), 15, 25);
+        }
+
+        [Fact]
         public void ModifiedOrReplacedStepsGoOnInTheMainWindow()
         {
             Start(q => "No");
