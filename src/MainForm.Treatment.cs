@@ -574,8 +574,13 @@ namespace norletro
             fullProfileGraph.GraphPane.GraphObjList.Clear();
 
             zedGraphYenile();
-            // Unloaded: Start does not run the cancelled profile's steps.
+            // Unloaded: Start does not run the cancelled profile's steps, and the next Start
+            // begins a new session with its mission time from zero.
             profileLoaded = false;
+            basladimi = false;
+            MissionTimerTimer.Enabled = false;
+            resetMissionTimer();
+            _mainFormVModel.UpdateSystemStatusUI(lblStatus_sistem_duruyor);
             _mainFormVModel.UpdateStartBtnEnableStatusUI(false);
             girişToolStripMenuItem.Enabled = true;
             değiştirToolStripMenuItem.Enabled = false;

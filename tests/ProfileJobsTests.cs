@@ -307,7 +307,11 @@ namespace norletro.Tests
             OnMainWindow(main =>
             {
                 Profile profile = Choose(main, "No");
+                // Cancelled while its treatment runs: the session ends and the mission time is reset.
+                Find<Button>(main, "baslat_btn").PerformClick();
+                Pump(() => Find<Label>(main, "lblMissionTime").Text == "00:00:01");
                 Field<ToolStripMenuItem>(main, "iptalToolStripMenuItem").PerformClick();
+                Assert.Equal("00:00:00", Find<Label>(main, "lblMissionTime").Text);
 
                 GraphPane pane = Field<ZedGraphControl>(main, "fullProfileGraph").GraphPane;
                 Assert.Empty(pane.CurveList);
@@ -320,9 +324,25 @@ namespace norletro.Tests
                 Assert.Equal(4, pane.CurveList["Profil"].Points.Count);
                 Assert.Equal(1, MainForm.ActiveStepNumber);
                 Assert.True(Find<Button>(main, "baslat_btn").Enabled);
+                // Başlat starts it: the stopwatch runs and the mission time counts from zero.
+                Find<Button>(main, "baslat_btn").PerformClick();
+                Assert.True(Field<Classes.Utilities.StopWatchTimers>(main, "swt").IsRunning);
+                Assert.Equal("00:00:00", Find<Label>(main, "lblMissionTime").Text);
+                Pump(() => Find<Label>(main, "lblMissionTime").Text == "00:00:01");
                 Field<ToolStripMenuItem>(main, "iptalToolStripMenuItem").PerformClick();
                 profile.Close();
             });
+        }
+
+        /// <summary>Lets the window's timers tick until done holds, for five seconds at most.</summary>
+        private static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(done());
         }
 
         [Fact]
