@@ -72,16 +72,6 @@ namespace norletro.Tests
             return MonoResourceManager.Instance.Rm.GetString(key);
         }
 
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
         /// <summary>
         /// Runs action, answers each message box it shows as the user does (Yes to a question, OK
         /// to a notice) and returns their texts.

@@ -309,7 +309,7 @@ namespace norletro.Tests
                 Profile profile = Choose(main, "No");
                 // Cancelled while its treatment runs: the session ends and the mission time is reset.
                 Find<Button>(main, "baslat_btn").PerformClick();
-                Pump(() => Find<Label>(main, "lblMissionTime").Text == "00:00:01");
+                Assert.True(WaitFor(() => Find<Label>(main, "lblMissionTime").Text == "00:00:01", 5));
                 Field<ToolStripMenuItem>(main, "iptalToolStripMenuItem").PerformClick();
                 Assert.Equal("00:00:00", Find<Label>(main, "lblMissionTime").Text);
 
@@ -328,21 +328,10 @@ namespace norletro.Tests
                 Find<Button>(main, "baslat_btn").PerformClick();
                 Assert.True(Field<Classes.Utilities.StopWatchTimers>(main, "swt").IsRunning);
                 Assert.Equal("00:00:00", Find<Label>(main, "lblMissionTime").Text);
-                Pump(() => Find<Label>(main, "lblMissionTime").Text == "00:00:01");
+                Assert.True(WaitFor(() => Find<Label>(main, "lblMissionTime").Text == "00:00:01", 5));
                 Field<ToolStripMenuItem>(main, "iptalToolStripMenuItem").PerformClick();
                 profile.Close();
             });
-        }
-
-        /// <summary>Lets the window's timers tick until done holds, for five seconds at most.</summary>
-        private static void Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 100 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(done());
         }
 
         [Fact]

@@ -68,16 +68,6 @@ namespace norletro.Tests
             return items.Cast<object>().Select(box.GetItemText);
         }
 
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
         /// <summary>
         /// Runs action and answers the message boxes it shows as the user does: Yes to a question,
         /// OK to a notice. The product's MessageBox.Show calls stay as they are.

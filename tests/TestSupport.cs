@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -35,6 +36,21 @@ namespace norletro.Tests
             grid.BeginEdit(true);
             grid.EditingControl.Text = text;
             grid.CurrentCell = grid.Rows[row].Cells[(column + 1) % 4];
+        }
+
+        /// <summary>
+        /// Runs the window's timers and events on this thread until done holds, for the seconds
+        /// given at most; returns done.
+        /// </summary>
+        public static bool WaitFor(Func<bool> done, int seconds = 10)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return done();
         }
 
         /// <summary>Starts the controller stand-in (stubs/PlcStandIn); its standard input takes its commands.</summary>
