@@ -82,8 +82,10 @@ namespace norletro
             // reset and the disable.
             MissionTimerTimer.Enabled = false;
             resetMissionTimer();
-            // After this, -1 is the profile id passed to any later InsertLogToDB call.
+            // After this, -1 is the profile id passed to any later InsertLogToDB call, and no
+            // profile is loaded for Start, as after Profile > Cancel.
             done_profileID = -1;
+            profileLoaded = false;
             // basladimi was set false above, so only bittiNotifGoster decides here; the "treatment
             // ended" balloon is built once until that flag is cleared again.
             if (!basladimi && !bittiNotifGoster)

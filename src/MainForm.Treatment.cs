@@ -44,6 +44,11 @@ namespace norletro
             // not stack new lines on top of the previous ones.
             fullProfileGraph.GraphPane.CurveList.Clear();
             fullProfileGraph.GraphPane.GraphObjList.Clear();
+            // The readings of an earlier treatment are dropped, so the graph and the report show
+            // this treatment's own.
+            actualPointList.Clear();
+            sicaklikPointList.Clear();
+            oksijenOraniPointList.Clear();
 
             loadedProfile = profilePoints;
             loadedProfileName = profileName;
@@ -358,13 +363,14 @@ namespace norletro
             LogFilePath = norletro.Classes.Logger.createLogFile(loadedProfileName);
             //API end
             
-            // A press that resumes a started session leaves its mission time running.
+            // A press that resumes a started session leaves its mission time running; with no
+            // profile loaded it stays at zero.
             if (MissionTimerTimer.Enabled && !basladimi)
             {
                 MissionTimerTimer.Enabled = false;
                 resetMissionTimer();
             }
-            else{
+            else if (profileLoaded){
                 MissionTimerTimer.Enabled = true;
             }
 

@@ -250,7 +250,8 @@ namespace norletro.Tests
         public void TreatmentRunsItsStepsToTheEndAndAsksForTheReport()
         {
             Start(q => "No");
-            Choose(StoreShortProfile());
+            int profileID = StoreShortProfile();
+            Choose(profileID);
             int treatment = Field<int>("done_profileID");
             DateTime started = DateTime.Now;
             Press("baslat_btn");
@@ -289,6 +290,17 @@ namespace norletro.Tests
             string image = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "TreatmentRecords", "TreatmentGraphs", treatment + ".jpg");
             Assert.True(WaitFor(() => File.Exists(image) && File.GetLastWriteTime(image) >= started.AddSeconds(-1)), "no graph image");
             Assert.Equal("00:00:00", Text("lblMissionTime"));
+
+            // Başlat after the end: no profile is loaded, so nothing starts and no target is sent.
+            Press("baslat_btn");
+            Thread.Sleep(1500);
+            Assert.Equal(MonoResourceManager.Instance.Rm.GetString("System") + " " + MonoResourceManager.Instance.Rm.GetString("Idle"), Text("alertLbl"));
+            Assert.Equal("00:00:00", Text("lblMissionTime"));
+            Assert.False(Field<bool>("profiliBaslat"));
+            // Profile > İptal and the profile again: the next treatment draws none of this one's readings.
+            Click("iptalToolStripMenuItem");
+            Choose(profileID);
+            Assert.Equal(new[] { 0, 0, 0 }, Ui(() => new[] { "actualPointList", "sicaklikPointList", "oksijenOraniPointList" }.Select(l => Field<ZedGraph.PointPairList>(l).Count).ToArray()));
         }
 
         private System.Data.DataTable Steps
