@@ -301,6 +301,12 @@ namespace norletro.Tests
             Click("iptalToolStripMenuItem");
             Choose(profileID);
             Assert.Equal(new[] { 0, 0, 0 }, Ui(() => new[] { "actualPointList", "sicaklikPointList", "oksijenOraniPointList" }.Select(l => Field<ZedGraph.PointPairList>(l).Count).ToArray()));
+            // Its Başlat goes from its first step, not from where the last treatment's clock stopped.
+            Press("baslat_btn");
+            Assert.True(WaitFor(() => Field<bool>("basladimi")));
+            Thread.Sleep(1000);
+            Assert.Equal(1, MainForm.ActiveStepNumber);
+            Assert.InRange(Field<double>("setDegeri"), 0, 10);
         }
 
         private System.Data.DataTable Steps

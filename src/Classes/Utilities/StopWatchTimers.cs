@@ -87,8 +87,6 @@ namespace norletro.Classes.Utilities
         /// </summary>
         private void timer_Tick(object sender, EventArgs e)
         {
-            this.timerTick?.Invoke();
-
             TimeSpan ts = stopWatch2.Elapsed;
             TimeSpan pausedTime = TimeSpan.FromSeconds(offsetValue);
            
@@ -107,7 +105,10 @@ namespace norletro.Classes.Utilities
             {
                 stopWatch4ValChanged?.Invoke(stopWatch4.Elapsed.TotalSeconds);
             }
-            
+
+            // The tick's work reads this tick's counts, so a treatment's first tick does not see
+            // where the last treatment stopped.
+            this.timerTick?.Invoke();
         }
 
         /// <summary>
